@@ -31,7 +31,7 @@ public class BuildingType_BonusBox : BuildingType
 	protected override void Click_When_Playing()
 	{
 		__Log ("BonusBox Click" + this.m_BuildingData.m_FriendInfo.UserKey + ", nick :"+m_BuildingData.m_FriendInfo.NickName);	
-		Show_BalloonUI (eBUI_Type.BonusBox);
+		Show_BalloonUI (eBUI_Type.BonusBox, true);
 
 
 		// The claim request is sent on every click, after the balloon is shown; nothing here stops

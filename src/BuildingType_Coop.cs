@@ -102,7 +102,7 @@ public class BuildingType_Coop : BuildingType
 
 	public override void Button_Info()
 	{
-		UiMain.Show(eUI.Info_Normal);  
+		UiMain.Show(eUI.Info_Normal, true);
 		UiMain.Refresh(eUI.Info_Normal);
 		
 		C_ui_infoNormal ui = (C_ui_infoNormal)UiMain.Get(eUI.Info_Normal);
@@ -283,7 +283,7 @@ public class BuildingType_Coop : BuildingType
 		{
 			UiMain.HideAll(); 
 			UiMain.Show_DefaultUI(true);
-			UiMain.Show(eUI.UnderBt);
+			UiMain.Show(eUI.UnderBt, true);
 			UiMain.Refresh(eUI.UnderBt);						
 			ui.AddButton(eUnderBt.info, Button_Info);									
 		}

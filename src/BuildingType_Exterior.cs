@@ -20,7 +20,7 @@ public class BuildingType_Exterior : BuildingType
 	protected override void Click_When_Playing()
 	{
 		UiMain.Hide_FriendList();
-		UiMain.Show(eUI.UnderBt);
+		UiMain.Show(eUI.UnderBt, true);
 		UiMain.Refresh(eUI.UnderBt);						
 		
 		C_ui_underBt ui = (C_ui_underBt)UiMain.Get(eUI.UnderBt);

@@ -212,7 +212,7 @@ public class C_ui_login : MonoBehaviour
                 Util.Log("SetState (LoginProcess )m_Direct_Link  ->" + Global.m_Direct_Link);
                 // With no direct link, the player has to touch the screen to go on. Any direct
                 // link is forced to guest and continues at once without the touch screen.
-                if (Global.m_Direct_Link == eLCA.None) {
+                if (Global.m_Direct_Link == eLCA.none) {
 
                     Show_Button_TouchToScreen(true);
                     if (Util.isEditor == false) {

@@ -416,7 +416,7 @@ public class GameMain : MonoBehaviour
 		CoMgr.process( fTime );
 		update_CancelKeyProcess();
 		__DebugTest();
-		MsgMgr.Update( _bCheck_Chance_showUIRecipeNew: true );
+		MsgMgr.Update( _IsGameMain: true );
 
 
 	}

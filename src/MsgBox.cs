@@ -278,7 +278,7 @@ public static class MsgBox
 
 		if(Application.isEditor == true)
 		{
-			sPopupMessage = "Protocol :"+ _Ptcl +"->"+(eProtocol)_Ptcl+"\n AnsCode : "+ _AnsCode+" -> "+(eAnsCode)_AnsCode;
+			sPopupMessage = "Protocol :"+ _Ptcl +"->"+(PROTOCOL)_Ptcl+"\n AnsCode : "+ _AnsCode+" -> "+(eAnsCode)_AnsCode;
 		}
 		else 
 		{

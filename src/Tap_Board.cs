@@ -188,7 +188,7 @@ public class Tap_Board : Tap_
 		// No upper bound here; a page past the end simply comes back with fewer or no rows.
 		++mBoardPage;
 		Send_Load_Comment();
-		UiMain.Show_Loading_Test();
+		UiMain.Show_Loading_Test(true, false);
     }
 
 	void ShowPrevBoards()
@@ -199,7 +199,7 @@ public class Tap_Board : Tap_
 		}
 		_ClearList();
 		Send_Load_Comment();
-		UiMain.Show_Loading_Test();
+		UiMain.Show_Loading_Test(true, false);
     }
 	
 	void		Send_Load_Comment()

@@ -47,8 +47,8 @@ public static class UiMain
 		
 		m_parent = GameObject.Find("uiCamera");		
         // One slot per eUI value, indexed by casting to byte. Every eUI value used with this class
-        // must stay below 256 and below eUI.Count.
-        m_Ui	 = new UiBase[(byte)eUI.Count];
+        // must stay below 256 and below eUI.Max.
+        m_Ui	 = new UiBase[(byte)eUI.Max];
     }
 
 	public static void ReleaseAll()

@@ -344,11 +344,11 @@ public static class Util
             msg = "<<-----------------------------------  ";
         }
 
-        // Only values from 11 to 401 are printed as eProtocol names. Any other value is printed as
+        // Only values from 11 to 401 are printed as PROTOCOL names. Any other value is printed as
         // a plain number.
         if (_ptcl > 10 && _ptcl < 402)
         {
-            msg += (eProtocol)_ptcl;
+            msg += (PROTOCOL)_ptcl;
         }
         else
         {

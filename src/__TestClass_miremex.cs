@@ -162,7 +162,7 @@ public static class __TestClass_miremex
 		}
 		if(Util.__DebugKeyUp(KeyCode.Alpha8))
 		{
-			UiBase VisitUi = UiMain.Get(eUI.UnderBt);
+			C_ui_underBt VisitUi = (C_ui_underBt)UiMain.Get(eUI.UnderBt);
 			VisitUi.VisitToFriend_byUKey(8);
 		}
 		if(Util.__DebugKeyUp(KeyCode.Alpha9))

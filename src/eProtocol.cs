@@ -2,7 +2,7 @@
 /// Wire codes shared with the servers. Each value is fixed on both ends, so never renumber an
 /// entry. Add new codes under an unused number instead.
 /// </summary>
-public enum eProtocol
+public enum PROTOCOL
 {
 	/// <summary>
 	/// CM_ codes are requests and MC_ codes are their answers. The paired naming and the 리턴값 note
@@ -255,7 +255,7 @@ public enum eProtocol
 	CM_LOAD_FRIEND_BASEINFO		= 168,											// 사이드 정보 패널에서 정보를 땡겨 온다 
 	MC_LOAD_FRIEND_BASEINFO		= 169,		
 
-	CM_LOAD_INTRDUCE_INFO		= 170,											// 자기소개 
+	CM_LOAD_INTRODUCE_INFO	= 170,											// 자기소개 
 	MC_LOAD_INTRDUCE_INFO		= 171,
 
 	CM_LOAD_FRIENDCOUNT_INFO	= 172,											// 친구 카운트 

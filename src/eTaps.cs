@@ -18,4 +18,7 @@ public enum eTaps
 	Message, 
 
 	_Max,
+
+	Base,
+	EnemyInfo,
 };
