@@ -850,7 +850,7 @@ public class BuildingType
 	{
 		eCoopAbleState _CoopAbleState = Global.GetCoopAbleState();		// 조건 체크 1    최대 인원, 현재 조인 가능한가.
 
-		if( _CoopAbleState == eCoopAbleState.Yes )
+		if( _CoopAbleState == eCoopAbleState.Ok )
 		{
 			if( m_BuildingData.GetCoopState() != eCoopState.Normal )
 			{

@@ -239,7 +239,7 @@ public class BuildingType_Coop : BuildingType
 		{	
 			// With no coop yet, the click is passed to the request balloon in slot 0 instead of
 			// opening the button bar.
-			if ( (m_CoopAbleState == eCoopAbleState.Disable_0_None) && (m_CoopState == eCoopState.Normal) )
+			if ( (m_CoopAbleState == eCoopAbleState.Ok) && (m_CoopState == eCoopState.Normal) )
 			{	// 버튼을 살짝 누르면 꾹 눌리는 현상.
 				UI_L_Req_Coop ddd = (UI_L_Req_Coop)m_Balloon_UI[0].GetUI();
 				ddd.ui_icon_coop();
@@ -538,7 +538,7 @@ public class BuildingType_Coop : BuildingType
 			switch (_Type) 
 			{
 			case eBUI_Type.Req_Coop:
-				if ( (m_CoopAbleState == eCoopAbleState.Disable_0_None) && (m_CoopState == eCoopState.Normal) )
+				if ( (m_CoopAbleState == eCoopAbleState.Ok) && (m_CoopState == eCoopState.Normal) )
 					IsActive = true;
 				break;
 			case eBUI_Type.Accept_Coop:

@@ -224,7 +224,12 @@ public static class CDefine
         Snowglove_Type,
         BackGround_Type,
         Music_Type,
-        MAX_COUNT
+        MAX_COUNT,
+
+        // Inventory tabs (eInvenType) that hold the globes, the music and the backgrounds
+        Globe_Type = 2,
+        Background_Music = 3,
+        Background_Img = 4,
     }
 
     public enum ShopRenewalCashTypeEnum
@@ -250,6 +255,71 @@ public static class CDefine
 		Type_D,
 		Type_E,
         MAX_COUNT
+    }
+
+    // Type1 of a shop row is ShopRenewalTypeEnum and Type2 its sub-tab (the enums above); the enums
+    // below name the other shop columns (PayType, BuyLimType, Type3) and the item kinds rows sell.
+
+    public enum ShopRenewalPayEnum
+    {
+        Background = 0,
+        Coin,
+        Candy,
+        Cash,
+        Heart,
+    }
+
+    public enum ShopRenewalBuyLimitTypeEnum
+    {
+        Limit_Level = 1,
+        Limit_DecoPoint,
+    }
+
+    // Type3 of a shop row: Building_Mount rows sell a floor, Building_Buy_Mount rows a table (both
+    // limited by level), Building_Buy_Skin rows a snow-globe item (item_sg).
+    public enum ShopRenewalBuildingTypeEnum
+    {
+        Building_Mount = 0,
+        Building_Machine,
+        Building_Marketing,
+        Building_Production,
+        Building_Buy_Mount,
+        Building_Buy_Skin,
+    }
+
+    // Type3 of the cash tab row that upgrades the magic powder for candy.
+    public enum ShopRenewalTreasurePaybackTypeEnum
+    {
+        Treasure_GetItem = 0,
+    }
+
+    // Type of an item_c row (item_c_attribute); Item_Candy is the magic powder upgrade.
+    public enum ItemCTypeEnum
+    {
+        Manager_Profile = 0,
+        Item_Fever_Time_Boat,
+        Item_Fever_Time_FairyStone,
+        Item_Revive,
+        Item_Candy,
+        Item_Offer1,
+    }
+
+    // Type of a manager_attribute row: 1 is the cash manager.
+    public enum ManagerTypeEnum
+    {
+        Sage = 1,
+    }
+
+    // Guide_Type of a quest_attribute row: 1 points arrows through the UI (main button, shop item).
+    public enum QuestGuideTypeEnum
+    {
+        Quest_UI_Arrow = 1,
+    }
+
+    public enum eLayerIndex
+    {
+        UIMain = Layer_ui,
+        UIPopup = Layer_ui_PopUp,
     }
 
     public enum ShopCoop_MepaTypeEnum

@@ -5,7 +5,6 @@ using System.Threading;
 using UnityEngine;
 using Vectrosity;
 
-using CDefine = SHDefine;
 using CSprSelect = ToolFunc_SortSprFromDepth;
 
 public class C_ui_shop_new : UiBase
@@ -32,44 +31,44 @@ public class C_ui_shop_new : UiBase
 	/// Each per-list array has one slot per sub-tab, sized by that tab's MaxCount and indexed by
 	/// BackupShopSelectB.
 	/// </summary>
-	private UIDraggablePanel[]		m_TypeBMiffyScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount];
-	private UIDraggablePanel[]		m_TypeBInteriorScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount];
-	private UIDraggablePanel[]		m_TypeBExteriorScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount];
-	private UIDraggablePanel[]		m_TypeBSnowgloveScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount];
-	private UIDraggablePanel[]		m_TypeBCashScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalCashTypeEnum.MaxCount];
-	private UIDraggablePanel[]		m_TypeBHeartScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount];
-	private UIPanel[]		m_TypeBMiffyScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount];
-	private UIPanel[]		m_TypeBInteriorScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount];
-	private UIPanel[]		m_TypeBExteriorScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount];
-	private UIPanel[]		m_TypeBSnowgloveScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount];
-	private UIPanel[]		m_TypeBCashScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalCashTypeEnum.MaxCount];
-	private UIPanel[]		m_TypeBHeartScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount];
-	private UIGrid[]		m_TypeBMiffyScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount];
-	private UIGrid[]		m_TypeBInteriorScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount];
-	private UIGrid[]		m_TypeBExteriorScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount];
-	private UIGrid[]		m_TypeBSnowgloveScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount];
-	private UIGrid[]		m_TypeBCashScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalCashTypeEnum.MaxCount];
-	private UIGrid[]		m_TypeBHeartScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount];
-	private List<ShopItemUiData>[]		m_TypeBMiffyScroll_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount];
-	private List<ShopItemUiData>[]		m_TypeBInterior_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount];
-	private List<ShopItemUiData>[]		m_TypeBExterior_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount];
-	private List<ShopItemUiData>[]		m_TypeBSnowglove_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount];
-	private List<ShopItemUiData>[]		m_TypeBCashScroll_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalCashTypeEnum.MaxCount];
-	private List<ShopItemUiData>[]		m_TypeBHeartScroll_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_mainBt_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalTabTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_mainBt_GameObject = new GameObject[(int)CDefine.ShopRenewalTabTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_subBt0_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_subBt0_GameObject = new GameObject[(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_subBt1_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_subBt1_GameObject = new GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_subBt2_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_subBt2_GameObject = new GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_subBt3_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_subBt3_GameObject = new GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_subBt4_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalCashTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_subBt4_GameObject = new GameObject[(int)CDefine.ShopRenewalCashTypeEnum.MaxCount];
-	private UICheckbox[] m_ui_shop_bt_subBt5_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount];
-	private GameObject[] m_ui_shop_bt_subBt5_GameObject = new GameObject[(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount];
+	private UIDraggablePanel[]		m_TypeBMiffyScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT];
+	private UIDraggablePanel[]		m_TypeBInteriorScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT];
+	private UIDraggablePanel[]		m_TypeBExteriorScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT];
+	private UIDraggablePanel[]		m_TypeBSnowgloveScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT];
+	private UIDraggablePanel[]		m_TypeBCashScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT];
+	private UIDraggablePanel[]		m_TypeBHeartScrollList_UIDraggablePanel = new UIDraggablePanel[(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT];
+	private UIPanel[]		m_TypeBMiffyScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT];
+	private UIPanel[]		m_TypeBInteriorScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT];
+	private UIPanel[]		m_TypeBExteriorScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT];
+	private UIPanel[]		m_TypeBSnowgloveScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT];
+	private UIPanel[]		m_TypeBCashScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT];
+	private UIPanel[]		m_TypeBHeartScrollList_UIPanel = new UIPanel[(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT];
+	private UIGrid[]		m_TypeBMiffyScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT];
+	private UIGrid[]		m_TypeBInteriorScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT];
+	private UIGrid[]		m_TypeBExteriorScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT];
+	private UIGrid[]		m_TypeBSnowgloveScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT];
+	private UIGrid[]		m_TypeBCashScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT];
+	private UIGrid[]		m_TypeBHeartScrollList_UIGrid = new UIGrid[(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT];
+	private List<ShopItemUiData>[]		m_TypeBMiffyScroll_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT];
+	private List<ShopItemUiData>[]		m_TypeBInterior_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT];
+	private List<ShopItemUiData>[]		m_TypeBExterior_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT];
+	private List<ShopItemUiData>[]		m_TypeBSnowglove_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT];
+	private List<ShopItemUiData>[]		m_TypeBCashScroll_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT];
+	private List<ShopItemUiData>[]		m_TypeBHeartScroll_ShopItemUiData_List = new List<ShopItemUiData>[(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_mainBt_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalTypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_mainBt_GameObject = new GameObject[(int)CDefine.ShopRenewalTypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_subBt0_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_subBt0_GameObject = new GameObject[(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_subBt1_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_subBt1_GameObject = new GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_subBt2_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_subBt2_GameObject = new GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_subBt3_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_subBt3_GameObject = new GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_subBt4_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_subBt4_GameObject = new GameObject[(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT];
+	private UICheckbox[] m_ui_shop_bt_subBt5_CheckBox = new UICheckbox[(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT];
+	private GameObject[] m_ui_shop_bt_subBt5_GameObject = new GameObject[(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT];
 	private D_shop_renewal_attribute	pCsv = csvLoader.m_shop_renewal_attribute;
 	private D_item_sg_attribute			pSgCsv = csvLoader.m_item_sg_attribute;
 	private D_item_c_attribute			pcCsv = csvLoader.m_item_c_attribute;
@@ -449,12 +448,12 @@ public class C_ui_shop_new : UiBase
 		m_ui_shop_img_popup			= ObjLoader.Create("UI_data/0_prefab/0_panel/", "ui_shop_img_popup", GameObject.Find("ui_shop_list").transform);
 	
 	//	CheckBox
-		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTabTypeEnum.Miffy]				= GameObject.Find("ui_shop_bt_mainBt0").GetComponent<UICheckbox>();
-		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTabTypeEnum.Interior]			= GameObject.Find("ui_shop_bt_mainBt1").GetComponent<UICheckbox>();
-		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTabTypeEnum.Decoration]		= GameObject.Find("ui_shop_bt_mainBt2").GetComponent<UICheckbox>();
-		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTabTypeEnum.Snowglove]			= GameObject.Find("ui_shop_bt_mainBt3").GetComponent<UICheckbox>();
-		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTabTypeEnum.Cash]				= GameObject.Find("ui_shop_bt_mainBt4").GetComponent<UICheckbox>();
-		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTabTypeEnum.Exchange] 			= GameObject.Find("ui_shop_bt_mainBt5").GetComponent<UICheckbox>();
+		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTypeEnum.Miffy_Type]				= GameObject.Find("ui_shop_bt_mainBt0").GetComponent<UICheckbox>();
+		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTypeEnum.Produce_Type]			= GameObject.Find("ui_shop_bt_mainBt1").GetComponent<UICheckbox>();
+		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTypeEnum.Decoration_Type]		= GameObject.Find("ui_shop_bt_mainBt2").GetComponent<UICheckbox>();
+		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTypeEnum.Snowglove_Type]			= GameObject.Find("ui_shop_bt_mainBt3").GetComponent<UICheckbox>();
+		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTypeEnum.Cash_Type]				= GameObject.Find("ui_shop_bt_mainBt4").GetComponent<UICheckbox>();
+		m_ui_shop_bt_mainBt_CheckBox[(int)CDefine.ShopRenewalTypeEnum.Heart_Type] 			= GameObject.Find("ui_shop_bt_mainBt5").GetComponent<UICheckbox>();
 
 		m_ui_shop_bt_subBt0_GameObject[(int)CDefine.ShopRenewalMiffyTypeEnum.Type_A]		= GameObject.Find("ui_shop_bt_subBt0_0");
 		m_ui_shop_bt_subBt0_CheckBox[(int)CDefine.ShopRenewalMiffyTypeEnum.Type_A]			= m_ui_shop_bt_subBt0_GameObject[(int)CDefine.ShopRenewalMiffyTypeEnum.Type_A].GetComponent<UICheckbox>();
@@ -468,44 +467,44 @@ public class C_ui_shop_new : UiBase
 		m_ui_shop_bt_subBt0_CheckBox[(int)CDefine.ShopRenewalMiffyTypeEnum.Type_E]			= m_ui_shop_bt_subBt0_GameObject[(int)CDefine.ShopRenewalMiffyTypeEnum.Type_E].GetComponent<UICheckbox>();
 
 		
-		m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.Inside]		= GameObject.Find("ui_shop_bt_subBt1_0");
-		m_ui_shop_bt_subBt1_CheckBox[(int)CDefine.ShopRenewalInteriorTypeEnum.Inside]		= m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.Inside].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.Wall]		= GameObject.Find("ui_shop_bt_subBt1_1");
-		m_ui_shop_bt_subBt1_CheckBox[(int)CDefine.ShopRenewalInteriorTypeEnum.Wall]			= m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.Wall].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.Firewall]	= GameObject.Find("ui_shop_bt_subBt1_2");
-		m_ui_shop_bt_subBt1_CheckBox[(int)CDefine.ShopRenewalInteriorTypeEnum.Firewall]		= m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalInteriorTypeEnum.Firewall].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.Table_Type]		= GameObject.Find("ui_shop_bt_subBt1_0");
+		m_ui_shop_bt_subBt1_CheckBox[(int)CDefine.ShopRenewalProduceTypeEnum.Table_Type]		= m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.Table_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Type]		= GameObject.Find("ui_shop_bt_subBt1_1");
+		m_ui_shop_bt_subBt1_CheckBox[(int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Type]			= m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Friend_Type]	= GameObject.Find("ui_shop_bt_subBt1_2");
+		m_ui_shop_bt_subBt1_CheckBox[(int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Friend_Type]		= m_ui_shop_bt_subBt1_GameObject[(int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Friend_Type].GetComponent<UICheckbox>();
 
-		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Desk]			= GameObject.Find("ui_shop_bt_subBt2_0");
-		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecorationTypeEnum.Desk]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Desk].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Floor]		= GameObject.Find("ui_shop_bt_subBt2_1");
-		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecorationTypeEnum.Floor]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Floor].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Wall]			= GameObject.Find("ui_shop_bt_subBt2_2");
-		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecorationTypeEnum.Wall]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Wall].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Window]		= GameObject.Find("ui_shop_bt_subBt2_3");
-		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecorationTypeEnum.Window]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Window].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Ceiling]		= GameObject.Find("ui_shop_bt_subBt2_4");
-		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecorationTypeEnum.Ceiling]		= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecorationTypeEnum.Ceiling].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Floor_WallType]			= GameObject.Find("ui_shop_bt_subBt2_0");
+		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecoration_TypeEnum.Floor_WallType]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Floor_WallType].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Deco_Props_Type]		= GameObject.Find("ui_shop_bt_subBt2_1");
+		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecoration_TypeEnum.Deco_Props_Type]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Deco_Props_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Air_Props_Type]			= GameObject.Find("ui_shop_bt_subBt2_2");
+		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecoration_TypeEnum.Air_Props_Type]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Air_Props_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Way_Type]		= GameObject.Find("ui_shop_bt_subBt2_3");
+		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecoration_TypeEnum.Way_Type]			= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Way_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Sign_Type]		= GameObject.Find("ui_shop_bt_subBt2_4");
+		m_ui_shop_bt_subBt2_CheckBox[(int)CDefine.ShopRenewalDecoration_TypeEnum.Sign_Type]		= m_ui_shop_bt_subBt2_GameObject[(int)CDefine.ShopRenewalDecoration_TypeEnum.Sign_Type].GetComponent<UICheckbox>();
 		
-		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Color]			= GameObject.Find("ui_shop_bt_subBt3_0");
-		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Color]			= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Color].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Cotton]		= GameObject.Find("ui_shop_bt_subBt3_1");
-		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Cotton]		= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Cotton].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Clothes]		= GameObject.Find("ui_shop_bt_subBt3_2");
-		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Clothes]			= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Clothes].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Sticker]		= GameObject.Find("ui_shop_bt_subBt3_3");
-		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Sticker]			= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Sticker].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type]			= GameObject.Find("ui_shop_bt_subBt3_0");
+		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type]			= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type]		= GameObject.Find("ui_shop_bt_subBt3_1");
+		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type]		= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type]		= GameObject.Find("ui_shop_bt_subBt3_2");
+		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type]			= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type]		= GameObject.Find("ui_shop_bt_subBt3_3");
+		m_ui_shop_bt_subBt3_CheckBox[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type]			= m_ui_shop_bt_subBt3_GameObject[(int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type].GetComponent<UICheckbox>();
 
-		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.favorite_Gift]		= GameObject.Find("ui_shop_bt_subBt4_0");
-		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.favorite_Gift]		= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.favorite_Gift].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Best]				= GameObject.Find("ui_shop_bt_subBt4_1");
-		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Best]					= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Best].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Good]				= GameObject.Find("ui_shop_bt_subBt4_2");
-		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Good]					= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Good].GetComponent<UICheckbox>();
-		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Hate]				= GameObject.Find("ui_shop_bt_subBt4_3");
-		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Hate]					= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Hate].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Candy_Direct_Buy_Type]		= GameObject.Find("ui_shop_bt_subBt4_0");
+		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Candy_Direct_Buy_Type]		= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Candy_Direct_Buy_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Free_Candy_Buy_Type]				= GameObject.Find("ui_shop_bt_subBt4_1");
+		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Free_Candy_Buy_Type]					= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Free_Candy_Buy_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Gold_Buy_Type]				= GameObject.Find("ui_shop_bt_subBt4_2");
+		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Gold_Buy_Type]					= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Gold_Buy_Type].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Magic_Buy_Type]				= GameObject.Find("ui_shop_bt_subBt4_3");
+		m_ui_shop_bt_subBt4_CheckBox[(int)CDefine.ShopRenewalCashTypeEnum.Magic_Buy_Type]					= m_ui_shop_bt_subBt4_GameObject[(int)CDefine.ShopRenewalCashTypeEnum.Magic_Buy_Type].GetComponent<UICheckbox>();
 		
-		m_ui_shop_bt_subBt5_GameObject[(int)CDefine.ShopRenewalHeartTypeEnum.Heart]				= GameObject.Find("ui_shop_bt_subBt5_0");
-		m_ui_shop_bt_subBt5_CheckBox[(int)CDefine.ShopRenewalHeartTypeEnum.Heart]				= m_ui_shop_bt_subBt5_GameObject[(int)CDefine.ShopRenewalHeartTypeEnum.Heart].GetComponent<UICheckbox>();
+		m_ui_shop_bt_subBt5_GameObject[(int)CDefine.ShopRenewalHeartTypeEnum.All_Heart_Type]				= GameObject.Find("ui_shop_bt_subBt5_0");
+		m_ui_shop_bt_subBt5_CheckBox[(int)CDefine.ShopRenewalHeartTypeEnum.All_Heart_Type]				= m_ui_shop_bt_subBt5_GameObject[(int)CDefine.ShopRenewalHeartTypeEnum.All_Heart_Type].GetComponent<UICheckbox>();
 
 		// The preview popup is created once and reused; ShowPreview looks it up again through this
 		// component.
@@ -554,36 +553,36 @@ public class C_ui_shop_new : UiBase
 	{
 		Util.Log("&&&&&&&&&&&&&&&&&&&&&&&&&&&ClearCheckTab() ")	;
 
-		for (int i =0;i<(int)CDefine.ShopRenewalTabTypeEnum.MaxCount; ++i)
+		for (int i =0;i<(int)CDefine.ShopRenewalTypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_mainBt_CheckBox[i].isChecked  =false;
 		}
-		for (int i = 0; i < (int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount; ++i)
+		for (int i = 0; i < (int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_subBt0_CheckBox[i].isChecked  =false;
 			ObjLoader.SetLayer_Not_Render(m_ui_shop_bt_subBt0_GameObject[i]);
 		}
-		for (int i = 0; i < (int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount; ++i)
+		for (int i = 0; i < (int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_subBt1_CheckBox[i].isChecked  =false;
 			ObjLoader.SetLayer_Not_Render(m_ui_shop_bt_subBt1_GameObject[i]);
 		}
-		for (int i = 0; i < (int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount; ++i)
+		for (int i = 0; i < (int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_subBt2_CheckBox[i].isChecked  =false;
 			ObjLoader.SetLayer_Not_Render(m_ui_shop_bt_subBt2_GameObject[i]);
 		}
-		for (int i = 0; i < (int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount; ++i)
+		for (int i = 0; i < (int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_subBt3_CheckBox[i].isChecked  =false;
 			ObjLoader.SetLayer_Not_Render(m_ui_shop_bt_subBt3_GameObject[i]);
 		}
-		for (int i = 0; i < (int)CDefine.ShopRenewalCashTypeEnum.MaxCount; ++i)
+		for (int i = 0; i < (int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_subBt4_CheckBox[i].isChecked  =false;
 			ObjLoader.SetLayer_Not_Render(m_ui_shop_bt_subBt4_GameObject[i]);
 		}
-		for (int i = 0; i < (int)CDefine.ShopRenewalHeartTypeEnum.MaxCount; ++i)
+		for (int i = 0; i < (int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT; ++i)
 		{
 			m_ui_shop_bt_subBt5_CheckBox[i].isChecked  =false;
 			ObjLoader.SetLayer_Not_Render(m_ui_shop_bt_subBt5_GameObject[i]);
@@ -601,10 +600,10 @@ public class C_ui_shop_new : UiBase
 		
 		switch (Global.m_MyInfo.m_BackupShopSelectA)
 		{
-		case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+		case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 			// Only the Miffy sub-tab buttons are hidden when their grid has no items; the other
 			// tabs always show all their sub-tab buttons.
-			for (int i =0; i<(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount; i++)
+			for (int i =0; i<(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT; i++)
 			{
 				if (m_TypeBMiffyScrollList_UIGrid[i].transform.GetChildCount()==0)
 				{
@@ -617,36 +616,36 @@ public class C_ui_shop_new : UiBase
 			}
 			m_ui_shop_bt_subBt0_CheckBox[Global.m_MyInfo.m_BackupShopSelectB].isChecked = true;
 			break;
-		case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
-			for (int i = 0; i<(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount; i++)
+		case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
+			for (int i = 0; i<(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT; i++)
 			{
 				ObjLoader.SetLayer_UI(m_ui_shop_bt_subBt1_GameObject[i]);
 			}
 			m_ui_shop_bt_subBt1_CheckBox[Global.m_MyInfo.m_BackupShopSelectB].isChecked = true;
 			break;
-		case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
-			for (int i = 0; i<(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount; i++)
+		case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
+			for (int i = 0; i<(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT; i++)
 			{
 				ObjLoader.SetLayer_UI(m_ui_shop_bt_subBt2_GameObject[i]);
 			}
 			m_ui_shop_bt_subBt2_CheckBox[Global.m_MyInfo.m_BackupShopSelectB].isChecked = true;
 			break;
-		case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
-			for (int i = 0; i<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount; i++)
+		case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
+			for (int i = 0; i<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT; i++)
 			{
 				ObjLoader.SetLayer_UI(m_ui_shop_bt_subBt3_GameObject[i]);
 			}
 			m_ui_shop_bt_subBt3_CheckBox[Global.m_MyInfo.m_BackupShopSelectB].isChecked = true;
 			break;
-		case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
-			for (int i = 0; i<(int)CDefine.ShopRenewalCashTypeEnum.MaxCount; i++)
+		case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
+			for (int i = 0; i<(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT; i++)
 			{
 				ObjLoader.SetLayer_UI(m_ui_shop_bt_subBt4_GameObject[i]);
 			}
 			m_ui_shop_bt_subBt4_CheckBox[Global.m_MyInfo.m_BackupShopSelectB].isChecked = true;
 			break;
-		case (int)(CDefine.ShopRenewalTabTypeEnum.Exchange):
-			for (int i = 0; i<(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount; i++)
+		case (int)(CDefine.ShopRenewalTypeEnum.Heart_Type):
+			for (int i = 0; i<(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT; i++)
 			{
 				ObjLoader.SetLayer_UI(m_ui_shop_bt_subBt5_GameObject[i]);
 			}
@@ -658,27 +657,27 @@ public class C_ui_shop_new : UiBase
 		
 		// All lists are hidden here; the selected one is shown only after the loading delay in
 		// Process.
-		for (int i =0; i<(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBMiffyScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBInteriorScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBHeartScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBExteriorScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBSnowgloveScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalCashTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBCashScrollList_UIPanel[i].gameObject);
 		}
@@ -697,49 +696,49 @@ public class C_ui_shop_new : UiBase
 		Util.Log("Call  ShowScrollList()");
 		Util.Log("Global.m_MyInfo.m_BackupShopSelectB : "+ Global.m_MyInfo.m_BackupShopSelectB);
 		
-		for (int i =0; i<(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBMiffyScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBInteriorScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBHeartScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBExteriorScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBSnowgloveScrollList_UIPanel[i].gameObject);
 		}
-		for (int i =0; i<(int)CDefine.ShopRenewalCashTypeEnum.MaxCount; ++i)
+		for (int i =0; i<(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT; ++i)
 		{
 			ObjLoader.SetLayer_Not_Render(m_TypeBCashScrollList_UIPanel[i].gameObject);
 		}
 
 		switch (Global.m_MyInfo.m_BackupShopSelectA)
 		{
-			case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+			case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 				ObjLoader.SetLayer_UI(m_TypeBMiffyScrollList_UIPanel[Global.m_MyInfo.m_BackupShopSelectB].gameObject);
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+			case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 				ObjLoader.SetLayer_UI(m_TypeBInteriorScrollList_UIPanel[Global.m_MyInfo.m_BackupShopSelectB].gameObject);
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+			case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 				ObjLoader.SetLayer_UI(m_TypeBExteriorScrollList_UIPanel[Global.m_MyInfo.m_BackupShopSelectB].gameObject);
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+			case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 				ObjLoader.SetLayer_UI(m_TypeBSnowgloveScrollList_UIPanel[Global.m_MyInfo.m_BackupShopSelectB].gameObject);
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+			case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 				ObjLoader.SetLayer_UI(m_TypeBCashScrollList_UIPanel[Global.m_MyInfo.m_BackupShopSelectB].gameObject);
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Exchange:
+			case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
 				ObjLoader.SetLayer_UI(m_TypeBHeartScrollList_UIPanel[Global.m_MyInfo.m_BackupShopSelectB].gameObject);
 				break;
 			default:
@@ -753,27 +752,27 @@ public class C_ui_shop_new : UiBase
 		
 		switch (Global.m_MyInfo.m_BackupShopSelectA)
 		{
-			case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+			case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 				gridTransform = m_TypeBMiffyScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBMiffyScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+			case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 				gridTransform = m_TypeBInteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBInteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+			case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 				gridTransform = m_TypeBExteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBExteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+			case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 				gridTransform = m_TypeBSnowgloveScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBSnowgloveScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+			case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 				gridTransform = m_TypeBCashScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBCashScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Exchange:
+			case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
 				gridTransform = m_TypeBHeartScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBHeartScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
@@ -798,24 +797,24 @@ public class C_ui_shop_new : UiBase
 			
 			switch (Global.m_MyInfo.m_BackupShopSelectA)
 			{
-				case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+				case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 					Util.Log("m_ShopRenewalMiffyList count : "+ pCsv.m_ShopRenewalMiffyList[Global.m_MyInfo.m_BackupShopSelectB].Count);
 					Util.Log("ID : "+ pCsv.m_ShopRenewalMiffyList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					sd.Reassign(pCsv.m_ShopRenewalMiffyList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+				case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 					sd.Reassign(pCsv.m_ShopRenewalInteriorList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+				case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 					sd.Reassign(pCsv.m_ShopRenewalDecorationList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+				case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 					sd.Reassign(pCsv.m_ShopRenewalSnowgloveList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+				case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 					sd.Reassign(pCsv.m_ShopRenewalCashList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Exchange:
+				case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
 					sd.Reassign(pCsv.m_ShopRenewalHeartList[Global.m_MyInfo.m_BackupShopSelectB][i].ID);
 					break;
 			}
@@ -838,7 +837,7 @@ public class C_ui_shop_new : UiBase
 			float pp = 0.0f;//shopcsv index
 			switch (Global.m_MyInfo.m_BackupShopSelectA)
 			{
-				case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+				case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 					gridTransform_Count = pCsv.m_ShopRenewalMiffyList[Global.m_MyInfo.m_BackupShopSelectB].Count ;
 					for (int i=0;i<gridTransform_Count;++i)
 					{
@@ -854,7 +853,7 @@ public class C_ui_shop_new : UiBase
 						}
 					}
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Exchange:
+				case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
 					gridTransform_Count = pCsv.m_ShopRenewalHeartList[Global.m_MyInfo.m_BackupShopSelectB].Count ;
 					for (int i=0;i<gridTransform_Count;++i)
 					{
@@ -866,7 +865,7 @@ public class C_ui_shop_new : UiBase
 						}
 					}
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+				case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 					gridTransform_Count = pCsv.m_ShopRenewalInteriorList[Global.m_MyInfo.m_BackupShopSelectB].Count ;
 					for (int i=0;i<gridTransform_Count;++i)
 					{
@@ -878,7 +877,7 @@ public class C_ui_shop_new : UiBase
 						}
 					}
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+				case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 					gridTransform_Count = pCsv.m_ShopRenewalDecorationList[Global.m_MyInfo.m_BackupShopSelectB].Count ;
 					for (int i=0;i<gridTransform_Count;++i)
 					{
@@ -890,7 +889,7 @@ public class C_ui_shop_new : UiBase
 						}
 					}
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+				case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 					gridTransform_Count = pCsv.m_ShopRenewalSnowgloveList[Global.m_MyInfo.m_BackupShopSelectB].Count ;
 					for (int i=0;i<gridTransform_Count;++i)
 					{
@@ -902,7 +901,7 @@ public class C_ui_shop_new : UiBase
 						}
 					}
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+				case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 					gridTransform_Count = pCsv.m_ShopRenewalCashList[Global.m_MyInfo.m_BackupShopSelectB].Count ;
 					for (int i=0;i<gridTransform_Count;++i)
 					{
@@ -934,27 +933,27 @@ public class C_ui_shop_new : UiBase
 		
 		switch (Global.m_MyInfo.m_BackupShopSelectA)
 		{
-			case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+			case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 				gridTransform = m_TypeBMiffyScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBMiffyScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+			case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 				gridTransform = m_TypeBInteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBInteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+			case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 				gridTransform = m_TypeBExteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBExteriorScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+			case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 				gridTransform = m_TypeBSnowgloveScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBSnowgloveScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+			case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 				gridTransform = m_TypeBCashScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBCashScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Exchange:
+			case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
 				gridTransform = m_TypeBHeartScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform;
 				child_cnt = m_TypeBHeartScrollList_UIGrid[Global.m_MyInfo.m_BackupShopSelectB].transform.GetChildCount();
 				break;
@@ -973,19 +972,19 @@ public class C_ui_shop_new : UiBase
 			
 			switch (Global.m_MyInfo.m_BackupShopSelectA)
 			{
-				case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+				case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 					sd.Reassign();
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+				case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 					sd.Reassign();
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+				case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 					sd.Reassign();
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+				case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 					sd.Reassign();
 					break;
-				case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+				case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 					sd.Reassign();
 					break;
 				default :
@@ -1002,7 +1001,7 @@ public class C_ui_shop_new : UiBase
 	/// </summary>
 	void	AddScrolList()
 	{
-		for (int j=0;j<(int)CDefine.ShopRenewalMiffyTypeEnum.MaxCount;++j)
+		for (int j=0;j<(int)CDefine.ShopRenewalMiffyTypeEnum.MAX_COUNT;++j)
 		{
 			for (int i = 0; i < pCsv.m_ShopRenewalMiffyList[j].Count; ++i) 
 			{
@@ -1012,7 +1011,7 @@ public class C_ui_shop_new : UiBase
 			m_TypeBMiffyScrollList_UIPanel[j].Refresh();
 			m_TypeBMiffyScrollList_UIDraggablePanel[j].RestrictWithinBounds(false);
 		}
-		for (int j=0;j<(int)CDefine.ShopRenewalHeartTypeEnum.MaxCount;++j)
+		for (int j=0;j<(int)CDefine.ShopRenewalHeartTypeEnum.MAX_COUNT;++j)
 		{
 			for (int i = 0; i < pCsv.m_ShopRenewalHeartList[j].Count; ++i) 
 			{
@@ -1022,7 +1021,7 @@ public class C_ui_shop_new : UiBase
 			m_TypeBHeartScrollList_UIPanel[j].Refresh();
 			m_TypeBHeartScrollList_UIDraggablePanel[j].RestrictWithinBounds(false);
 		}
-		for (int j=0;j<(int)CDefine.ShopRenewalInteriorTypeEnum.MaxCount;++j)
+		for (int j=0;j<(int)CDefine.ShopRenewalProduceTypeEnum.MAX_COUNT;++j)
 		{
 			for (int i = 0; i < pCsv.m_ShopRenewalInteriorList[j].Count; ++i) 
 			{
@@ -1032,7 +1031,7 @@ public class C_ui_shop_new : UiBase
 			m_TypeBInteriorScrollList_UIPanel[j].Refresh();
 			m_TypeBInteriorScrollList_UIDraggablePanel[j].RestrictWithinBounds(false);
 		}
-		for (int j=0;j<(int)CDefine.ShopRenewalDecorationTypeEnum.MaxCount;++j)
+		for (int j=0;j<(int)CDefine.ShopRenewalDecoration_TypeEnum.MAX_COUNT;++j)
 		{
 			for (int i = 0; i < pCsv.m_ShopRenewalDecorationList[j].Count; ++i) 
 			{
@@ -1042,7 +1041,7 @@ public class C_ui_shop_new : UiBase
 			m_TypeBExteriorScrollList_UIPanel[j].Refresh();
 			m_TypeBExteriorScrollList_UIDraggablePanel[j].RestrictWithinBounds(false);
 		}
-		for (int j=0;j<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MaxCount;++j)
+		for (int j=0;j<(int)CDefine.ShopRenewalSnowgloveTypeEnum.MAX_COUNT;++j)
 		{
 			for (int i = 0; i <pCsv.m_ShopRenewalSnowgloveList[j].Count; ++i) 
 			{
@@ -1052,7 +1051,7 @@ public class C_ui_shop_new : UiBase
 			m_TypeBSnowgloveScrollList_UIPanel[j].Refresh();
 			m_TypeBSnowgloveScrollList_UIDraggablePanel[j].RestrictWithinBounds(false);
 		}
-		for (int j=0;j<(int)CDefine.ShopRenewalCashTypeEnum.MaxCount;++j)
+		for (int j=0;j<(int)CDefine.ShopRenewalCashTypeEnum.MAX_COUNT;++j)
 		{
 			for (int i = 0; i <pCsv.m_ShopRenewalCashList[j].Count; ++i) 
 			{
@@ -1074,7 +1073,7 @@ public class C_ui_shop_new : UiBase
 		
 		switch (_Type1)
 		{
-			case (int)CDefine.ShopRenewalTabTypeEnum.Miffy:
+			case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
 				Util.Log("AddItem : _Type1 : "+ _Type1+" / _Type2 : "+_Type2+" / EventType : "+EventType);
 				// Miffy grids are chosen by _Type2 plus an offset for the event type. For example,
 				// Type_B with _Type2 0 goes into grid 1. The sum must stay below the Miffy
@@ -1105,19 +1104,19 @@ public class C_ui_shop_new : UiBase
 					obj = ObjLoader.Create("UI_data/0_prefab/3_scroll/", "ui_shop_scroll_bt_nomal",	m_TypeBMiffyScrollList_UIGrid[_Type2+4].transform);
 				}
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Interior:
+			case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
 				obj		= ObjLoader.Create("UI_data/0_prefab/3_scroll/", "ui_shop_scroll_bt_nomal",	m_TypeBInteriorScrollList_UIGrid[_Type2].transform);	//	_Type2
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Decoration:
+			case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
 				obj		= ObjLoader.Create("UI_data/0_prefab/3_scroll/", "ui_shop_scroll_bt_nomal",	m_TypeBExteriorScrollList_UIGrid[_Type2].transform);	//	_Type2
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Snowglove:
+			case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
 				obj		= ObjLoader.Create("UI_data/0_prefab/3_scroll/", "ui_shop_scroll_bt_nomal",	m_TypeBSnowgloveScrollList_UIGrid[_Type2].transform);	//	_Type2
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Cash:
+			case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
 				obj		= ObjLoader.Create("UI_data/0_prefab/3_scroll/", "ui_shop_scroll_bt_nomal",	m_TypeBCashScrollList_UIGrid[_Type2].transform);		//	_Type2
 				break;
-			case (int)CDefine.ShopRenewalTabTypeEnum.Exchange:
+			case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
 				obj	= ObjLoader.Create("UI_data/0_prefab/3_scroll/", "ui_shop_scroll_bt_nomal",	m_TypeBHeartScrollList_UIGrid[_Type2].transform);
 				break;
 			default:
@@ -1134,7 +1133,7 @@ public class C_ui_shop_new : UiBase
 	void	ui_shop_bt_mainBt0()
 	{
 		Util.Log("**********ui_shop_bt_mainBt0");
-		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTabTypeEnum.Miffy;
+		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTypeEnum.Miffy_Type;
 
 		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalMiffyTypeEnum.Type_A;
 		ShowTab();
@@ -1142,36 +1141,36 @@ public class C_ui_shop_new : UiBase
 	
 	void 	ui_shop_bt_mainBt1()
 	{
-		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTabTypeEnum.Interior;
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalInteriorTypeEnum.Inside;
+		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTypeEnum.Produce_Type;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalProduceTypeEnum.Table_Type;
 		ShowTab();
 	}
 	
 	void 	ui_shop_bt_mainBt2()
 	{
-		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTabTypeEnum.Decoration;
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecorationTypeEnum.Desk;
+		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTypeEnum.Decoration_Type;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecoration_TypeEnum.Floor_WallType;
 		ShowTab();
 	}
 	
 	void 	ui_shop_bt_mainBt3()
 	{
-		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTabTypeEnum.Snowglove;
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Color;
+		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type;
 		ShowTab();
 	}
 	
 	void 	ui_shop_bt_mainBt4()
 	{
-		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTabTypeEnum.Cash;
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.favorite_Gift;
+		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTypeEnum.Cash_Type;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.Candy_Direct_Buy_Type;
 		ShowTab();
 	}
 	
 	void 	ui_shop_bt_mainBt5()
 	{
-		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTabTypeEnum.Exchange;
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalHeartTypeEnum.Heart;
+		Global.m_MyInfo.m_BackupShopSelectA = (int)CDefine.ShopRenewalTypeEnum.Heart_Type;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalHeartTypeEnum.All_Heart_Type;
 		ShowTab();
 	}
 
@@ -1209,19 +1208,19 @@ public class C_ui_shop_new : UiBase
 	
 	void	ui_shop_bt_subBt1_0()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalInteriorTypeEnum.Inside;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalProduceTypeEnum.Table_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt1_1()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalInteriorTypeEnum.Wall;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt1_2()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalInteriorTypeEnum.Firewall;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalProduceTypeEnum.Produce_Interior_Friend_Type;
 		ShowScrollList();
 	}
 	
@@ -1233,31 +1232,31 @@ public class C_ui_shop_new : UiBase
 
 	void	ui_shop_bt_subBt2_0()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecorationTypeEnum.Desk;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecoration_TypeEnum.Floor_WallType;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt2_1()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecorationTypeEnum.Floor;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecoration_TypeEnum.Deco_Props_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt2_2()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecorationTypeEnum.Wall;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecoration_TypeEnum.Air_Props_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt2_3()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecorationTypeEnum.Window;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecoration_TypeEnum.Way_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt2_4()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecorationTypeEnum.Ceiling;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalDecoration_TypeEnum.Sign_Type;
 		ShowScrollList();
 	}
 
@@ -1265,25 +1264,25 @@ public class C_ui_shop_new : UiBase
 	
 	void	ui_shop_bt_subBt3_0()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Color;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt3_1()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Cotton;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt3_2()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Clothes;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt3_3()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Sticker;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type;
 		ShowScrollList();
 	}
 
@@ -1291,26 +1290,26 @@ public class C_ui_shop_new : UiBase
 
 	void	ui_shop_bt_subBt4_0()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.favorite_Gift;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.Candy_Direct_Buy_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt4_1()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.Good;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.Gold_Buy_Type;
 		ShowScrollList();
 	}
 	
 	void	ui_shop_bt_subBt4_3()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.Hate;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalCashTypeEnum.Magic_Buy_Type;
 		ShowScrollList();
 	}
 
 	
 	void	ui_shop_bt_subBt5_0()
 	{
-		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalHeartTypeEnum.Heart;
+		Global.m_MyInfo.m_BackupShopSelectB = (int)CDefine.ShopRenewalHeartTypeEnum.All_Heart_Type;
 		ShowScrollList();
 	}
 

@@ -90,11 +90,11 @@ public static class CheckkingDrateRelMgr
 				// request goes out one interval later.
 				if (m_TotalCurrentTime == 0)
 				{
-					m_TotalCurrentTime = Global.GetServerTime () + Global.GetElpasedTick ();
+					m_TotalCurrentTime = Global.GetServerTime () + (long)Global.GetElpasedTick ();
 				}
 				else
 				{
-					m_TempTotalCurrentTime = Global.GetServerTime () + Global.GetElpasedTick ();
+					m_TempTotalCurrentTime = Global.GetServerTime () + (long)Global.GetElpasedTick ();
 					
 					if (m_State == CheckkingDrateRelMgrState.None_CheckkingDrateRelMgrState)
 					{

@@ -154,7 +154,7 @@ public class PK_MC_LOAD_STORE_COOP : PACKET
 
 				// When the friend's shop cannot take more cooperation, request balloons are hidden
 				// and every cooperation object is forced to unable.
-				if(cur_state != eCoopAbleState.CanCoop)
+				if(cur_state != eCoopAbleState.Ok)
 				{
 					BuildingMgr.Hide_BalloonUI_All(eBUI_Type.Req_Coop);
 					BuildingMgr.SetCoopState_All_To_Unable(eDbType.Coop);

@@ -729,12 +729,12 @@ public static partial class QuestMgr{
 			// sets one and checks at once without waiting for the 5-unit gap.
 			if (m_TotalCurrentTime == 0)
 			{
-				m_TotalCurrentTime = Global.GetServerTime()+Global.GetElpasedTick();					
+				m_TotalCurrentTime = Global.GetServerTime()+(long)Global.GetElpasedTick();					
 				CheckStartQuest();
 			}
 			else
 			{
-				m_TempTotalCurrentTime = Global.GetServerTime()+Global.GetElpasedTick();			
+				m_TempTotalCurrentTime = Global.GetServerTime()+(long)Global.GetElpasedTick();			
 				
 				if (m_TempTotalCurrentTime - m_TotalCurrentTime >= 5)
 				{

@@ -54,20 +54,20 @@ public class ShopItemUiData : MonoBehaviour
         if( Util.IsLoging)
             Util.Log("ui_shop_scroll_bt_goInven");
 
-        if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Seasonal_Glove && PCsvData.Type2 != (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null)
+        if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type && PCsvData.Type2 != (int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type)
         {
             int InvenPos = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Globe_Type;                   //! 스노우 글러브
 
-            if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background)     //! 배경
+            if(PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type)     //! 배경
                  InvenPos = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Background_Img;                      //! 배경
-            else if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_BGM)        //! 음악
+            else if(PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type)        //! 음악
                  InvenPos = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Background_Music;                      //! 배경음악
-            else if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema)     //! 구슬
+            else if(PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type)     //! 구슬
                  InvenPos = (int)CDefine.ShopRenewalSnowgloveTypeEnum.Globe_Type;                      //! 구슬
 
             UiMain.OpenInven(InvenPos);
         }
-        else if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Building && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin)      //! 타일
+        else if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Miffy_Type && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin)      //! 타일
         {
             UiMain.OpenInven( 0 );
         }
@@ -85,26 +85,26 @@ public class ShopItemUiData : MonoBehaviour
         if( Util.IsLoging)
             Util.Log("Preview _ShopCode =" + ShopCode + ", itemCode=" + ItemCode);
 
-        if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Seasonal_Glove )
+        if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type )
         {
-            if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background)
+            if(PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type)
             {
                 Global.Show_Shop_Preview(false, ShopCode);
             }
-            else if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema)
+            else if(PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type)
             {
                 Global.Show_Shop_Preview(true, ShopCode);
             }
         }
-        else if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Building && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin) //! 미구현 타일
+        else if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Miffy_Type && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin) //! 미구현 타일
         {
             D_item_sg_attribute._Data ItemSgCsv = csvLoader.m_item_sg_attribute.GetData( ItemCode );
 
-            if( ItemSgCsv.Type == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background )
+            if( ItemSgCsv.Type == (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type )
             {
                 Global.Show_Shop_Preview(false, ShopCode);
             }
-            else if( ItemSgCsv.Type == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema )
+            else if( ItemSgCsv.Type == (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type )
             {
                 Global.Show_Shop_Preview(true, ShopCode);
             }
@@ -126,15 +126,15 @@ public class ShopItemUiData : MonoBehaviour
         switch( PCsvData.Type1 )                       //! 분류(1)
         {
             //! 보물 상자
-            case (int)CDefine.ShopRenewalTypeEnum.Treasure:
+            case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
                 CheckCash();
                 break;
             //! 생산
-            case (int)CDefine.ShopRenewalTypeEnum.Production:
+            case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
             //! 건물
-            case (int)CDefine.ShopRenewalTypeEnum.Building:
-            case (int)CDefine.ShopRenewalTypeEnum.Island:
-            case (int)CDefine.ShopRenewalTypeEnum.Skin:
+            case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
                 // A false result with cash pay still goes to billing, because the coin state does
                 // not gate real-money purchases.
                 if( CheckCoin())
@@ -184,7 +184,7 @@ public class ShopItemUiData : MonoBehaviour
               break;
 
             //! 글러브
-            case (int)CDefine.ShopRenewalTypeEnum.Seasonal_Glove:
+            case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:
                 // An owned or equipped glove only opens the preview inside CheckShowglove. If it
                 // is not owned, the preview opens here, so both paths show the preview.
                 if( !CheckShowglove() )
@@ -331,7 +331,7 @@ public class ShopItemUiData : MonoBehaviour
 
         // Cash production entries go straight to the confirmation popup. Everything else is sorted
         // by the item_c type of ItemID.
-        if( PCsvData.PayType == (int)CDefine.ShopRenewalPayEnum.Cash && PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Production)
+        if( PCsvData.PayType == (int)CDefine.ShopRenewalPayEnum.Cash && PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Produce_Type)
         {
             BuyManagerMessage();
         }
@@ -383,7 +383,7 @@ public class ShopItemUiData : MonoBehaviour
         switch( PCsvData.Type2 )
         {
             //! 배경
-            case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background:
+            case (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type:
                 //! 장착된 배경 ID = 현재 배경 ID .
                 if( Global.m_MyInfo.GetBackImage() == PCsvData.ItemID )
                 {
@@ -403,7 +403,7 @@ public class ShopItemUiData : MonoBehaviour
                 break;
 
              //! 음악
-            case (int)CDefine.ShopRenewalProductionTypeEnum.Production_BGM:
+            case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type:
                  //! 장착된 음악 ID = 현재 음악 ID .
                 if( Global.m_MyInfo.GetBackMusic() == PCsvData.ItemID )
                 {
@@ -423,7 +423,7 @@ public class ShopItemUiData : MonoBehaviour
                 break;
 
             //! 구슬
-            case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema:
+            case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type:
                  //! 장착된 구슬 ID = 현재 구슬 ID .
                 if( Global.m_MyInfo.GetGlobeID() == PCsvData.ItemID )
                 {
@@ -456,10 +456,10 @@ public class ShopItemUiData : MonoBehaviour
 
         switch( PCsvData.Type1 )                       //! 분류(1)
         {
-            case (int)CDefine.ShopRenewalTypeEnum.Production:
-            case (int)CDefine.ShopRenewalTypeEnum.Building:
-            case (int)CDefine.ShopRenewalTypeEnum.Island:
-            case (int)CDefine.ShopRenewalTypeEnum.Skin:
+            case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
                 // Outside the tutorial, non-cash entries whose Type3 is not 5 skip the balance
                 // check and return true. The buy click then goes through the lock check instead.
                 // The coin state is used only for tutorial, cash and Type3 5 entries, and for
@@ -505,10 +505,10 @@ public class ShopItemUiData : MonoBehaviour
         switch( PCsvData.Type1 )                       //! 분류(1)
         {
             //! 생산
-            case (int)CDefine.ShopRenewalTypeEnum.Production:
-            case (int)CDefine.ShopRenewalTypeEnum.Building:
-            case (int)CDefine.ShopRenewalTypeEnum.Island:
-            case (int)CDefine.ShopRenewalTypeEnum.Skin:
+            case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
                 if( Global.m_MyInfo.IsTutorial())
                 {
                     if( TutorialMgr.IsBuy(m_ShopCode) )
@@ -623,7 +623,7 @@ public class ShopItemUiData : MonoBehaviour
         bool IsAddInven = false;
 
         //! 구슬 윈도우.
-        if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Seasonal_Glove )
+        if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type )
         {
             // The null checks keep repeated assign calls from adding duplicate buttons or arrows.
             if(m_GO_ui_shop_scroll_bt_goInven == null )
@@ -633,13 +633,13 @@ public class ShopItemUiData : MonoBehaviour
                 Util.Initialize_text(m_GO_ui_shop_scroll_bt_goInven, "ui_shop_scroll_txt_goInven",70000687);
             }
 
-            if( PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema  || PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background )
+            if( PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type  || PCsvData.Type2 == (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type )
             {
                 IsAddInven = true;
             }
 
         }
-        else if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Building && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin)    //! 미구현 타일
+        else if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Miffy_Type && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin)    //! 미구현 타일
         {
             if(m_GO_ui_shop_scroll_bt_goInven == null )
             {
@@ -653,7 +653,7 @@ public class ShopItemUiData : MonoBehaviour
 
              D_item_sg_attribute._Data ItemSgCsv = csvLoader.m_item_sg_attribute.GetData( ItemCode );
 
-             if( ItemSgCsv.Type == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background ||  ItemSgCsv.Type == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema )
+             if( ItemSgCsv.Type == (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type ||  ItemSgCsv.Type == (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type )
              {
                 IsAddInven = true;
              }
@@ -827,7 +827,7 @@ public class ShopItemUiData : MonoBehaviour
                 // The candy treasure entry that gives an item is priced by the powder formula, not
                 // by PCsvData.Price. CheckCash uses the same formula in its confirmation text, so
                 // the shown price and the asked price match.
-                if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Treasure && PCsvData.Type2 == (int)CDefine.ShopRenewalTreasureTypeEnum.Treasure_Candy && PCsvData.Type3 == (int)CDefine.ShopRenewalTreasurePaybackTypeEnum.Treasure_GetItem )
+                if(PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Cash_Type && PCsvData.Type2 == (int)CDefine.ShopRenewalCashTypeEnum.Magic_Buy_Type && PCsvData.Type3 == (int)CDefine.ShopRenewalTreasurePaybackTypeEnum.Treasure_GetItem )
                 {
                     //! 마력의가루설정
                     int Cost = Get_MagicPowder_Cost();
@@ -888,8 +888,8 @@ public class ShopItemUiData : MonoBehaviour
         switch( PCsvData.Type1 )                       //! 분류(1)
         {
             //! 건물
-            case (int)CDefine.ShopRenewalTypeEnum.Building:
-            case (int)CDefine.ShopRenewalTypeEnum.Skin:
+            case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
+            case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
                 switch( PCsvData.Type3 )
                 {
                     //! 집 짓기
@@ -944,10 +944,10 @@ public class ShopItemUiData : MonoBehaviour
                 break;
 
             //! 생산
-            case (int)CDefine.ShopRenewalTypeEnum.Production:
-                if( PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null )
+            case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
+                if( PCsvData.Type2 == (int)CDefine.ShopRenewalProduceTypeEnum.Table_Type )
                 {
-                    if( PCsvData.Type3 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Buy_Stage)
+                    if( PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Mount)
                     {
                         if( PCsvData.PayType == (int)CDefine.ShopRenewalPayEnum.Cash)
                         {
@@ -975,8 +975,8 @@ public class ShopItemUiData : MonoBehaviour
                 break;
 
             //! 섬
-            case (int)CDefine.ShopRenewalTypeEnum.Island:
-                if( PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Mount )
+            case (int)CDefine.ShopRenewalTypeEnum.Decoration_Type:
+                if( PCsvData.Type2 == (int)CDefine.ShopRenewalDecoration_TypeEnum.Floor_WallType && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Mount )
                 {
                     BuildingCount_A = BuildingMgr.GetCountOf( eDbType.Floor );
                     BuildingMaxCount_A = csvLoader.m_maxGrade.GetBuy_Floor_Count( Global.m_MyInfo.GetLevel() );
@@ -993,8 +993,8 @@ public class ShopItemUiData : MonoBehaviour
                 break;
 
             //! 무기글러브, 보물 상자
-            case (int)CDefine.ShopRenewalTypeEnum.Seasonal_Glove:   
-            case (int)CDefine.ShopRenewalTypeEnum.Treasure:
+            case (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type:   
+            case (int)CDefine.ShopRenewalTypeEnum.Cash_Type:
              _Result_String = PCsvData.Description;
                 break;
 
@@ -1159,8 +1159,8 @@ public class ShopItemUiData : MonoBehaviour
         {
             switch(PCsvData.Type1)
             {
-                case (int)CDefine.ShopRenewalTypeEnum.Building:
-                case (int)CDefine.ShopRenewalTypeEnum.Skin:
+                case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
+                case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
                     if(PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Mount )
                     {
                         if(PCsvData.PayType != (int)CDefine.ShopRenewalPayEnum.Cash)
@@ -1180,8 +1180,8 @@ public class ShopItemUiData : MonoBehaviour
                     break;
 
                 //! 구마
-                case (int)CDefine.ShopRenewalTypeEnum.Production:
-                    if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null && PCsvData.Type3 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Buy_Stage)
+                case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
+                    if(PCsvData.Type2 == (int)CDefine.ShopRenewalProduceTypeEnum.Table_Type && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Mount)
                     {
                         if(PCsvData.PayType != (int)CDefine.ShopRenewalPayEnum.Cash)
                         {
@@ -1242,8 +1242,8 @@ public class ShopItemUiData : MonoBehaviour
         {
             switch(PCsvData.Type1)
             {
-                case (int)CDefine.ShopRenewalTypeEnum.Building:
-                case (int)CDefine.ShopRenewalTypeEnum.Skin:
+                case (int)CDefine.ShopRenewalTypeEnum.Miffy_Type:
+                case (int)CDefine.ShopRenewalTypeEnum.Heart_Type:
                     if(PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Mount )
                     {
                         if(PCsvData.PayType != (int)CDefine.ShopRenewalPayEnum.Cash)
@@ -1265,8 +1265,8 @@ public class ShopItemUiData : MonoBehaviour
                     break;
 
                 //! 구마
-                case (int)CDefine.ShopRenewalTypeEnum.Production:
-                    if(PCsvData.Type2 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null && PCsvData.Type3 == (int)CDefine.ShopRenewalProductionTypeEnum.Production_Buy_Stage)
+                case (int)CDefine.ShopRenewalTypeEnum.Produce_Type:
+                    if(PCsvData.Type2 == (int)CDefine.ShopRenewalProduceTypeEnum.Table_Type && PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Mount)
                     {
                         if(PCsvData.PayType != (int)CDefine.ShopRenewalPayEnum.Cash)
                         {
@@ -1313,14 +1313,14 @@ public class ShopItemUiData : MonoBehaviour
     ////
     private void InvenProcess()
     {
-        if (PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Building)
+        if (PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Miffy_Type)
         {
             if (PCsvData.Type3 == (int)CDefine.ShopRenewalBuildingTypeEnum.Building_Buy_Skin)
             {
                 D_item_sg_attribute._Data CsvD = csvLoader.m_item_sg_attribute.GetData(PCsvData.ItemID);
                 switch (CsvD.Type)
                 {
-                    case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null:
+                    case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type:
                         //! 구슬 락걸기
                         if (!m_IsLock)
                         {
@@ -1346,7 +1346,7 @@ public class ShopItemUiData : MonoBehaviour
                         break;
 
                     //! 배경
-                    case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background:
+                    case (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type:
                         // An equipped item gets the equip lock, which has no padlock image. An
                         // owned but unequipped item gets the inventory button instead. The loop
                         // does not break, so a duplicate entry in the inventory just repeats the
@@ -1368,7 +1368,7 @@ public class ShopItemUiData : MonoBehaviour
                         break;
 
                     //! 음악
-                    case (int)CDefine.ShopRenewalProductionTypeEnum.Production_BGM:
+                    case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type:
                         if(Global.m_MyInfo.GetBackMusic() == PCsvData.ItemID )
                         {
                             ShowLockImage_byEquip(csvLoader.m_string_common.GetName( 70000011 ));
@@ -1386,7 +1386,7 @@ public class ShopItemUiData : MonoBehaviour
                         break;
 
                     //! 구슬
-                    case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema:
+                    case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type:
 
                         if(Util.IsLoging)
                             Util.Log("CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type");
@@ -1423,11 +1423,11 @@ public class ShopItemUiData : MonoBehaviour
                 }
             }
         }
-        else if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Seasonal_Glove)
+        else if( PCsvData.Type1 == (int)CDefine.ShopRenewalTypeEnum.Snowglove_Type)
         {
             switch( PCsvData.Type2 )
             {
-                case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Null:
+                case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Glove_Extend_Type:
                     //! 구슬 락걸기
                     if (!m_IsLock)
                     {
@@ -1450,7 +1450,7 @@ public class ShopItemUiData : MonoBehaviour
                     break;
 
                 //! 배경
-                case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Background:
+                case (int)CDefine.ShopRenewalSnowgloveTypeEnum.BackGround_Type:
                     if(Global.m_MyInfo.GetBackImage() == PCsvData.ItemID )
                     {
                         ShowLockImage_byEquip(csvLoader.m_string_common.GetName( 70000011 ));
@@ -1468,7 +1468,7 @@ public class ShopItemUiData : MonoBehaviour
                     break;
 
                 //! 음악
-                case (int)CDefine.ShopRenewalProductionTypeEnum.Production_BGM:
+                case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Music_Type:
                     if(Global.m_MyInfo.GetBackMusic() == PCsvData.ItemID )
                     {
                         ShowLockImage_byEquip(csvLoader.m_string_common.GetName( 70000011 ));
@@ -1486,7 +1486,7 @@ public class ShopItemUiData : MonoBehaviour
                     break;
 
                 //! 구슬
-                case (int)CDefine.ShopRenewalProductionTypeEnum.Production_Thema:
+                case (int)CDefine.ShopRenewalSnowgloveTypeEnum.Snowglove_Type:
                     if(Global.m_MyInfo.GetGlobeID() == PCsvData.ItemID )           
                     {
                         ShowLockImage_byEquip(csvLoader.m_string_common.GetName( 70000011 ));

@@ -176,7 +176,7 @@ public static class UnkownLetterEventMgr
     {
         // Local server time is the last server time plus the elapsed ticks. Both must use the same
         // unit as the stored letter time.
-        CurrentTime = Global.GetServerTime() + Global.GetElpasedTick(); 
+        CurrentTime = Global.GetServerTime() + (long)Global.GetElpasedTick(); 
 
         m_GapTime = CurrentTime - Global.m_MyInfo.m_Recommand_Friend_Info.m_i64LastMysteryLetterTime;
 

@@ -41,7 +41,7 @@ public static class __TestClass_miremex
 		m_BuildingData = BuildingMgr.Add(30000009, ref Index, 0, 999, 3);
 		// Client estimate of the current server time; the +2 and +3 below set end times a few
 		// units ahead of it.
-		long lServerTime = Global.GetServerTime() + Global.GetElpasedTick();
+		long lServerTime = Global.GetServerTime() + (long)Global.GetElpasedTick();
 		
         switch(_pState)
         {
@@ -154,7 +154,7 @@ public static class __TestClass_miremex
 		{
 			// 번 icon 생성
 			m_BuildingData = BuildingMgr.IsExist(eDbType.Mepa);
-			long lServerTime = Global.GetServerTime() + Global.GetElpasedTick();
+			long lServerTime = Global.GetServerTime() + (long)Global.GetElpasedTick();
 			// Throws if no Mepa building exists, because IsExist's result is used without a null
 			// check.
 			m_BuildingData.Set_Info(m_cook, lServerTime + 2, eBS_ByServer._2_Producing);

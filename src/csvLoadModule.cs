@@ -20,7 +20,7 @@ public class csvLoadModule:abstractSetData
 	/// Field initializers in derived classes run before this base constructor, so their
 	/// dictionaries and lists exist when SetData is called from here.
 	/// </summary>
-	public csvLoadModule(string _fileName, bool _needCollect_AllCode)
+	public csvLoadModule(string _fileName, bool _needCollect_AllCode=false)
 	{
 		LoadResource(m_BasicPath, _fileName);
 	}

@@ -21,6 +21,11 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() where T : class { return m_GameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : class { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		{
+			return Array.FindAll(m_GameObject.GetComponentsInChildren<Component>(includeInactive), c => type.IsInstanceOfType(c));
+		}
+
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			m_GameObject.SendMessage(methodName, value, options);

@@ -145,7 +145,10 @@ namespace UnityEngine
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
-		public void LookAt(Vector3 worldPosition)
+		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+
+		/// <summary>Turns forward toward the point; the roll that worldUp would set is not kept.</summary>
+		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
 			Vector3 dir = worldPosition - position;
 			if (dir.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(dir);

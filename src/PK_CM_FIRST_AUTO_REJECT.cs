@@ -1,0 +1,28 @@
+/// <summary>
+/// Sent once a waiting cooperation passed its first deadline: the server rejects it.
+/// </summary>
+public class PK_CM_FIRST_AUTO_REJECT :PACKET
+{
+	public CUserIndex m_cUserIdx;
+	public int Friend_UserKey;
+	public int iCoopObjectKey;
+	public int iItemID;
+
+	public PK_CM_FIRST_AUTO_REJECT()
+	{
+		ptcl = (int)PROTOCOL.CM_FIRST_AUTO_REJECT;
+
+		m_cUserIdx = new CUserIndex();
+		m_cUserIdx.Set_Value (Global.m_MyUserIndex.m_UKey);
+	}
+
+	public override void Send()
+	{
+		Initialize_REQ ();
+		SetData (ref m_cUserIdx);
+		SetData (ref Friend_UserKey);
+		SetData (ref iCoopObjectKey);
+		SetData (ref iItemID);
+		Release_REQ (ref NetMgr.m_pServer);
+	}
+}

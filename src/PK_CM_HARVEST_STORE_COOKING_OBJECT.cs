@@ -1,0 +1,32 @@
+using System;
+
+/// <summary>
+/// Collects a finished cook from a cooking table.
+/// </summary>
+public class PK_CM_HARVEST_STORE_COOKING_OBJECT : PACKET
+{
+	public CUserIndex m_cUserIdx;
+	public int m_iMePaObject_Key;
+	public int m_iCookID;
+	public BaseTileInfo m_cBaseInfo;
+
+	public PK_CM_HARVEST_STORE_COOKING_OBJECT()
+	{
+		ptcl = (ushort)PROTOCOL.CM_HARVEST_STORE_COOKING_OBJECT;
+
+		m_cUserIdx = new CUserIndex();
+		m_cUserIdx.Set_Value( Global.m_MyUserIndex.m_UKey );
+		m_cBaseInfo = new BaseTileInfo();
+	}
+
+	public override void Send()
+	{
+		Initialize_REQ();
+		SetData( ref m_cUserIdx );
+		SetData( ref m_iMePaObject_Key );
+		SetData( ref m_iCookID );
+		SetData( ref m_cBaseInfo );
+
+		Release_REQ( ref NetMgr.m_pServer );
+	}
+}

@@ -1,0 +1,22 @@
+/// <summary>
+/// The player's own place in the experience ranking.
+/// </summary>
+public class PK_CM_LOAD_MY_EXP_RANK :PACKET
+{
+	public CUserIndex m_cUserIdx;
+
+	public PK_CM_LOAD_MY_EXP_RANK()
+	{
+		ptcl = (int)PROTOCOL.CM_LOAD_MY_EXP_RANK;
+
+		m_cUserIdx = new CUserIndex();
+		m_cUserIdx.Set_Value (Global.m_MyUserIndex.m_UKey);
+	}
+
+	public override void Send()
+	{
+		Initialize_REQ ();
+		SetData (ref m_cUserIdx);
+		Release_REQ (ref NetMgr.m_pServer);
+	}
+}

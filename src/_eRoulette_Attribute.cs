@@ -1,0 +1,46 @@
+/// <summary>
+/// Columns of item_roulette_attribute, in file order: the deck, ten prize slots (type, value, weight),
+/// then two string IDs.
+/// </summary>
+public enum _eRoulette_Attribute
+{
+	Index = 0,
+	Buy_Type,
+	Price,
+	Continue_Price,
+	Low_Price,
+
+	Item1_Type,
+	Item1_Value,
+	Item1_Probablity,
+	Item2_Type,
+	Item2_Value,
+	Item2_Probablity,
+	Item3_Type,
+	Item3_Value,
+	Item3_Probablity,
+	Item4_Type,
+	Item4_Value,
+	Item4_Probablity,
+	Item5_Type,
+	Item5_Value,
+	Item5_Probablity,
+	Item6_Type,
+	Item6_Value,
+	Item6_Probablity,
+	Item7_Type,
+	Item7_Value,
+	Item7_Probablity,
+	Item8_Type,
+	Item8_Value,
+	Item8_Probablity,
+	Item9_Type,
+	Item9_Value,
+	Item9_Probablity,
+	Item10_Type,
+	Item10_Value,
+	Item10_Probablity,
+
+	_Description,
+	_Deck_StringNo,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Where a building being placed comes from.
+/// </summary>
+public enum eEnterType
+{
+	Shop,
+	Inventory,
+};

@@ -1,0 +1,7 @@
+public enum eLoginServerType
+{
+	Live,
+	QA,
+	MibeRa_InSide,
+	Custom,
+};
