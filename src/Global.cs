@@ -1708,7 +1708,7 @@ public static class Global
 
     public static float m_Prev_ZoomRate = 0.5f;
     public static eLCA m_Last_Connected_Account = eLCA.guest; 	
-	public static eLCA m_Direct_Link = eLCA.guest;
+	public static eLCA m_Direct_Link = eLCA.none;
 
 	public class _AuthInfo
 	{

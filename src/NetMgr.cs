@@ -124,6 +124,13 @@ public static class NetMgr
 		{
 		case PROTOCOL.LbC_SEND_NEW_GAMESERVER_INFO:	pk = new PK_LbC_SEND_NEW_GAMESERVER_INFO(ref p);	break;
 
+		case PROTOCOL.MC_CHECK_LOGIN:				pk = new PK_MC_CHECK_LOGIN(ref p);					break;
+		case PROTOCOL.MC_LOGIN:						pk = new PK_MC_LOGIN(ref p);						break;
+		case PROTOCOL.MC_MAKE_ACCOUNT:				pk = new PK_MC_MAKE_ACCOUNT(ref p);					break;
+		case PROTOCOL.MC_OVERLAP_RALRATIA_ID:		pk = new PK_MC_OVERLAP_RALRATIA_ID(ref p);			break;
+		case PROTOCOL.MC_RECOMMENDER_CHECK:			pk = new PK_MC_RECOMMENDER_CHECK(ref p);			break;
+		case PROTOCOL.MC_REQ_FACEBOOK_FRIEND_STATE:	pk = new PK_MC_REQ_FACEBOOK_FRIEND_STATE(ref p);	break;
+
 		case PROTOCOL.MC_LOAD_USERDATA_INFO:		pk = new PK_MC_LOAD_USERDATA_INFO(ref p);			break;
 		case PROTOCOL.MC_LOAD_STORE_BASE:			pk = new PK_MC_LOAD_STORE_BASE(ref p);				break;
 		case PROTOCOL.MC_LOAD_STORE_FLOOR_TILE:		pk = new PK_MC_LOAD_STORE_FLOOR(ref p);				break;

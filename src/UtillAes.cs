@@ -39,7 +39,7 @@ public static class UtillAes
 		System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(EncryptedData);
 		System.Security.Cryptography.CryptoStream cryptoStream = new System.Security.Cryptography.CryptoStream(memoryStream, Decryptor, System.Security.Cryptography.CryptoStreamMode.Read);
 		byte[] PlainText = new byte[EncryptedData.Length];
-		int DecryptedCount = cryptoStream.Read(PlainText, 0, PlainText.Length);
+		int DecryptedCount = cryptoStream.ReadAtLeast(PlainText, PlainText.Length, false);
 		memoryStream.Close();
 		cryptoStream.Close();
 		string DecryptedData = System.Text.Encoding.Unicode.GetString(PlainText, 0, DecryptedCount);

@@ -14,6 +14,8 @@ namespace StandInServer
 		readonly object m_SendLock = new object();
 		/// <summary>The account this connection logged in as, or null.</summary>
 		public Account User;
+		/// <summary>The sign-in of the last login on this connection, for the sign-up that may follow.</summary>
+		public SignIn LastSignIn;
 		public Client(Socket s) { m_Socket = s; }
 
 		public void Send(byte[] frame)

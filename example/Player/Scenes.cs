@@ -1,0 +1,89 @@
+// The scene table: the root objects of each scene that the game's code finds by name, with their
+// components and the inspector settings that Unity's scene files would hold. Every server setting points
+// at this machine: the login scene's LoginInfo resolves the center server by its name (game.example,
+// which /etc/hosts points at 127.0.0.1); GameInfo's custom type keeps its own address, 127.0.0.1.
+using System;
+using UnityEngine;
+
+namespace Player
+{
+	public static class Scenes
+	{
+		public const string FirstScene = "MiberaLogin";
+		const int UI = 8;
+
+		/// <summary>Starts the engine's loop on the scene and runs its first frame.</summary>
+		public static void Start(string scene)
+		{
+			PlayerLoop.Reset();
+			PlayerLoop.SceneBuilder = Build;
+			PlayerLoop.LoadScene(scene);
+			PlayerLoop.Frame();
+		}
+
+		public static void Build(string scene)
+		{
+			switch (scene)
+			{
+				case "MiberaLogin": BuildLogin(); break;
+				case "GameMain": BuildGameMain(); break;
+				default: Debug.LogError("The scene table has no scene " + scene); break;
+			}
+		}
+
+		static GameObject Obj(string name, Transform parent, int layer, params Type[] components)
+		{
+			GameObject go = new GameObject(name);
+			go.layer = layer;
+			if (parent != null) go.transform.parent = parent;
+			foreach (Type t in components) go.AddComponent(t);
+			return go;
+		}
+
+		/// <summary>The UI root and its camera, which renders the UI layer (8) and the popup layer (17).</summary>
+		static Transform UiCamera()
+		{
+			GameObject root = Obj("UI Root (2D)", null, UI, typeof(UIRoot));
+			GameObject cam = Obj("uiCamera", root.transform, UI);
+			cam.AddComponent<Camera>().cullingMask = 131328;
+			cam.AddComponent<UICamera>();
+			DGColor colors = cam.AddComponent<DGColor>();
+			colors.mName = new[] { "coin_normal", "error", "mActiveColor", "mNormalColor", "socialBoard_radio_active", "socialBoard_radio_normal" };
+			colors.mColor = new[] { Color.white, Color.red, Color.yellow, Color.white, Color.yellow, Color.white };
+			return cam.transform;
+		}
+
+		static void BuildLogin()
+		{
+			Transform cam = UiCamera();
+			Obj("ui_login_img_bg", cam, UI, typeof(UISprite));
+			Obj("ui_login_img_icon", cam, UI, typeof(UISprite));
+			Obj("SR_version", cam, UI, typeof(UILabel));
+			Transform input = Obj("ui_login_ui", cam, UI).transform;
+			Obj("ui_login_txt_id", input, UI, typeof(UILabel), typeof(UIInput));
+			Obj("ui_login_bt_login", input, UI, typeof(UIButtonMessage));
+
+			Obj("BGM_login", null, 0);
+			Obj("SoundMgr", null, 0, typeof(SoundMgr));
+			LoginInfo info = Obj("LoginInfo", null, 0).AddComponent<LoginInfo>();
+			info.m_Type = eLoginServerType.Live;
+			info.m_Language_OnEditor = eLanguage.English;
+			info.m_MarketType = MarketInfo.eType.Google;
+			info.IsPatchFromServer = true;
+			Obj("ui_login", null, 0, typeof(C_ui_login));
+			Obj("MiberaLogin", null, 0, typeof(MiberaLogin));
+		}
+
+		static void BuildGameMain()
+		{
+			UiCamera();
+			Obj("SoundMgr", null, 0, typeof(SoundMgr));
+			GameInfo info = Obj("GameInfo", null, 0).AddComponent<GameInfo>();
+			info.m_Type = eLoginServerType.Custom;
+			info.m_IP = "127.0.0.1";
+			info.m_Port = 12101;
+			info.m_Language_OnEditor = eLanguage.English;
+			Obj("GameMain", null, 0, typeof(GameMain));
+		}
+	}
+}
