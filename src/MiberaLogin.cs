@@ -17,11 +17,12 @@ public class MiberaLogin : MonoBehaviour
 		Global.m_Language = _info.Get_Language_String_OnEditor();
 		Global.Load_SavedFile();
 
-		csvLoader.Initialize();
-		MsgBox.initialize();
-
+		// The login UI routes every button under uiCamera to itself, so the message box, whose
+		// buttons keep their own target, is made after it.
 		C_ui_login _ui_login = GameObject.Find("ui_login").GetComponent<C_ui_login>();
 		_ui_login.Initialize();
+		csvLoader.Initialize();
+		MsgBox.initialize();
 		_ui_login.SetState(C_ui_login.eState.Logo_Mibera);
 	}
 

@@ -1,6 +1,5 @@
 // Starts the stand-in servers on 127.0.0.1: the load balancer on the center-server port, the game
-// server, the DrateRel listeners and the patch file server; they run until standard input closes or
-// the process is stopped.
+// server, the DrateRel listeners and the patch file server; they run until the process is stopped.
 using System;
 using System.IO;
 using System.Threading;
@@ -51,8 +50,7 @@ namespace StandInServer
 			string patch = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "patch");
 			Start(patch);
 			Log.Write("ready");
-			while (Console.In.ReadLine() != null) { }
-			Stop();
+			Thread.Sleep(Timeout.Infinite);
 		}
 	}
 }

@@ -12,6 +12,43 @@ namespace StandInServer
 		public long FbKey;
 	}
 
+	/// <summary>One object placed in a shop: its type (eDbType), key, item, tile and direction, and the
+	/// production state that coop and shared-menu objects carry.</summary>
+	public sealed class Placed
+	{
+		public const byte FLOOR = 0, WALL = 1, NORMAL = 2, COOP = 3, MEPA = 4;
+
+		public byte DbType;
+		public int UKey, Item;
+		public short X, Y;
+		public byte Dir, Scale = 3;
+
+		// Coop: the friend working on it, their level, eCoopState, eBS_ByServer, when it is done.
+		public int CoopUserKey;
+		public byte CoopLevel, CoopState, BuildState;
+		public long HarvestTime;
+		// Shared menu: the menu cooking (0 none), the friend who asked, its eCoopState.
+		public int MenuId, MepaUserKey;
+		public byte MepaState;
+	}
+
+	/// <summary>A held quest of one quest giver (Chamo 0 .. Mate 4).</summary>
+	public sealed class QuestSlot
+	{
+		public int Id;
+		public byte State;			// QuestData.HaveQuestState
+		public short Count, Max;
+		public int FinishedId;		// the last quest of the chain finished
+	}
+
+	/// <summary>A cooperation this account runs at a friend's shop, or one finished there.</summary>
+	public sealed class CoopAtFriend
+	{
+		public int FriendKey, ObjectKey, Item;
+		public byte State;
+		public long FirstFailTime, SecondFailTime;
+	}
+
 	public sealed class Account
 	{
 		public int UKey;
@@ -20,6 +57,51 @@ namespace StandInServer
 		public string Uuid = "", GvId = "", GpKey = "";
 		public long FbKey;
 		public string Recommender = "";
+
+		// Currencies and progress.
+		public int Coin = 1000, Candy = 30, Powder = 100, MaxPowder = 300, DecoPoint, Heart;
+		public int Exp;
+		public byte Level = 1;
+		// The tutorial flag: 0 done (eTutorialFlag.UnderWorking), anything else starts it at 1-1.
+		public byte TutorialFlag = 1;
+		public byte StarPopupFlag, MaxPowderUpgradeCount, OpeningFlag, PictureFlag, ShowPictureFlag = 1, FirstPaymentFlag, DailyEventCount;
+		public byte RoseSendAble;			// 0: today's free rose is still there
+		public int RoseCount;
+		// Options (COptionFlag): coop request, coop reward, mepa request, new gift, new message,
+		// add me, game connect, show picture.
+		public byte[] Options = { 1, 1, 1, 1, 1, 1, 1, 1 };
+
+		// The manager and its running settlement.
+		public int ManagerId;
+		public long ManagerMiddleTime, ManagerHarvestTime;
+		public int MiddleSumCoin, MiddleSumExp;
+
+		// Look of the shop.
+		public int BackImage = 32000001, BackMusic = 32000002, Globe = 32000000, GlobeScale = 32000008;
+		public int LastPosUserUID;
+
+		// Coop guests and hearts (the store base).
+		public short MaxTotalCoop = 30, CurTotalCoop = 3, MaxCoopObject = 3, MaxMepaObject = 3;
+		public long CoopRefillTime;
+		public byte InsertHeartCount, ReceiveHeartCount, MaxHeartCount = 10;
+
+		/// <summary>Chefs bought, by chef id; chef 0 comes with every shop.</summary>
+		public readonly List<byte> Chefs = new List<byte> { 0 };
+		public readonly List<Placed> Objects = new List<Placed>();
+		public readonly QuestSlot[] Quests = { new QuestSlot(), new QuestSlot(), new QuestSlot(), new QuestSlot(), new QuestSlot() };
+		public readonly List<int> Friends = new List<int>();
+		public readonly List<CoopAtFriend> CoopStates = new List<CoopAtFriend>();
+		public readonly List<CoopAtFriend> FinishedCoops = new List<CoopAtFriend>();
+		int m_NextObjectKey = 1;
+
+		public Placed Place(byte dbType, int item, int x, int y, byte dir = 0, byte scale = 3)
+		{
+			Placed p = new Placed { DbType = dbType, UKey = m_NextObjectKey++, Item = item, X = (short)x, Y = (short)y, Dir = dir, Scale = scale };
+			Objects.Add(p);
+			return p;
+		}
+
+		public List<Placed> ObjectsOf(byte dbType) { return Objects.FindAll(o => o.DbType == dbType); }
 	}
 
 	public sealed class World

@@ -41,7 +41,7 @@ public class UICheckbox : MonoBehaviour
 
 public class UIInput : MonoBehaviour
 {
-	public string text = "";
+	string m_Text = "";
 	public int maxChars;
 	public GameObject eventReceiver;
 	public string functionName = "OnSubmit";
@@ -49,6 +49,21 @@ public class UIInput : MonoBehaviour
 	public Action<string> onSubmit;
 	public Action onSelection;
 	bool m_Selected;
+
+	/// <summary>Setting the text writes it to the input's label and calls onChange when it changed.</summary>
+	public string text
+	{
+		get { return m_Text; }
+		set
+		{
+			value = value ?? "";
+			if (m_Text == value) return;
+			m_Text = value;
+			UILabel label = GetComponent<UILabel>();
+			if (label != null) label.text = value;
+			if (onChange != null) onChange(value);
+		}
+	}
 
 	public bool selected
 	{
@@ -72,7 +87,6 @@ public class UIInput : MonoBehaviour
 	{
 		selected = true;
 		text = maxChars > 0 && value.Length > maxChars ? value.Substring(0, maxChars) : value;
-		if (onChange != null) onChange(text);
 	}
 
 	/// <summary>Enter: onSubmit, then the message to the event receiver.</summary>

@@ -56,7 +56,9 @@ namespace UnityEngine
 		/// <summary>
 		/// One object a line, indented by tabs; the object's name, then its components, each optionally with
 		/// preset fields: Name[TAB]UILabel(text=Hi)[TAB]UIButtonMessage(target=root,functionName=OnOk).
-		/// A token "layer=N" sets the object's layer; "inactive" makes it start inactive.
+		/// A GameObject or component field names an object of the prefab.
+		/// A token "layer=N" sets the object's layer (children take their parent's); "inactive" makes it
+		/// start inactive.
 		/// </summary>
 		static GameObject ParsePrefab(string[] lines)
 		{
@@ -74,7 +76,11 @@ namespace UnityEngine
 					string[] tokens = raw.Substring(depth).Split('\t', StringSplitOptions.RemoveEmptyEntries);
 					GameObject go = new GameObject(tokens[0]);
 					if (root == null) root = go;
-					else go.transform.SetParentLocal(stack[depth - 1].transform);
+					else
+					{
+						go.transform.SetParentLocal(stack[depth - 1].transform);
+						go.layer = stack[depth - 1].layer;
+					}
 					if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
 					stack.Add(go);
 					for (int i = 1; i < tokens.Length; i++)
@@ -112,10 +118,27 @@ namespace UnityEngine
 				GameObject go = found != null ? found.gameObject : null;
 				v = t == typeof(GameObject) ? go : (object)go?.GetComponent(t);
 			}
-			else if (t.IsEnum) v = Enum.Parse(t, value);
-			else if (t == typeof(string[])) v = value.Split('|');
-			else v = Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+			else v = ParseValue(t, value);
 			if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+		}
+
+		/// <summary>A preset value: an enum name, a number, a colour "r;g;b[;a]", or an array of them split by '|'.</summary>
+		static object ParseValue(Type t, string value)
+		{
+			if (t.IsArray)
+			{
+				string[] parts = value.Split('|');
+				Array a = Array.CreateInstance(t.GetElementType(), parts.Length);
+				for (int i = 0; i < parts.Length; i++) a.SetValue(ParseValue(t.GetElementType(), parts[i]), i);
+				return a;
+			}
+			if (t.IsEnum) return Enum.Parse(t, value);
+			if (t == typeof(Color))
+			{
+				float[] c = Array.ConvertAll(value.Split(';'), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+				return new Color(c[0], c[1], c[2], c.Length > 3 ? c[3] : 1f);
+			}
+			return Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		internal static Transform FindDeep(Transform t, string name)

@@ -290,7 +290,7 @@ namespace UnityEngine
 		{
 			switch (c)
 			{
-				case UILabel l: return "\"" + l.text.Replace("\n", "\\n") + "\"";
+				case UILabel l: return "\"" + (l.text ?? "").Replace("\n", "\\n") + "\"";
 				case UISprite s: return string.IsNullOrEmpty(s.spriteName) ? null : "<" + s.spriteName + ">";
 				case UISlider s: return "[" + s.sliderValue.ToString("0.00") + "]";
 				case UICheckbox cb: return cb.isChecked ? "[x]" : "[ ]";
