@@ -546,13 +546,11 @@ public static class Global
 	{
 		if (_Is)
 		{
-			// This uses the cached fields directly, so GetMainCamera and GetCollisionCamera must
-			// have been called first.
-			m_pMainCam.enabled = m_pCollisionCam.enabled = true;
+			GetMainCamera().enabled = GetCollisionCamera().enabled = true;
 		}
 		else
 		{
-			m_pMainCam.enabled = m_pCollisionCam.enabled = false;
+			GetMainCamera().enabled = GetCollisionCamera().enabled = false;
 		}
 	}
 	

@@ -131,6 +131,7 @@ public static class NetMgr
 		case PROTOCOL.MC_RECOMMENDER_CHECK:			pk = new PK_MC_RECOMMENDER_CHECK(ref p);			break;
 		case PROTOCOL.MC_REQ_FACEBOOK_FRIEND_STATE:	pk = new PK_MC_REQ_FACEBOOK_FRIEND_STATE(ref p);	break;
 
+		case PROTOCOL.MC_NATIVE_SERVER_USER_JOIN:	pk = new PK_MC_NATIVE_SERVER_USER_JOIN(ref p);		break;
 		case PROTOCOL.MC_LOAD_USERDATA_INFO:		pk = new PK_MC_LOAD_USERDATA_INFO(ref p);			break;
 		case PROTOCOL.MC_LOAD_STORE_BASE:			pk = new PK_MC_LOAD_STORE_BASE(ref p);				break;
 		case PROTOCOL.MC_LOAD_STORE_FLOOR_TILE:		pk = new PK_MC_LOAD_STORE_FLOOR(ref p);				break;
@@ -138,6 +139,14 @@ public static class NetMgr
 		case PROTOCOL.MC_LOAD_STORE_NORMAL_OBJECT:	pk = new PK_MC_LOAD_STORE_NORMAL(ref p);			break;
 		case PROTOCOL.MC_LOAD_STORE_COOP_OBJECT:	pk = new PK_MC_LOAD_STORE_COOP(ref p);				break;
 		case PROTOCOL.MC_LOAD_STORE_MEPA_OBJECT:	pk = new PK_MC_LOAD_STORE_MEPA(ref p);				break;
+		case PROTOCOL.MC_LOAD_CHEF_STATE:			pk = new PK_MC_LOAD_CHEF_STATE(ref p);				break;
+		case PROTOCOL.MC_LOAD_FRIEND_LEVEL_LIST:	pk = new PK_MC_LOAD_FRIEND_LEVEL_LIST(ref p);		break;
+		case PROTOCOL.MC_LOAD_ING_QUEST:			pk = new PK_MC_LOAD_ING_QUEST(ref p);				break;
+		case PROTOCOL.MC_LOAD_COOPSTATE:			pk = new PK_MC_LOAD_COOPSTATE(ref p);				break;
+		case PROTOCOL.MC_LOAD_FINISH_COOP:			pk = new PK_MC_LOAD_FINISH_COOP(ref p);				break;
+		case PROTOCOL.MC_LOAD_FRIEND_BASEINFO:		pk = new PK_MC_LOAD_FRIEND_BASEINFO(ref p);			break;
+		case PROTOCOL.MC_LOAD_CHECK_SLEEP_USER:		pk = new PK_MC_LOAD_CHECK_SLEEP_USER(ref p);		break;
+		case PROTOCOL.MC_TEST_PING:					pk = new PK_MC_TEST_PING(ref p);					break;
 
 		case PROTOCOL.MC_LOAD_GIFT:					pk = new PK_MC_LOAD_GIFT(ref p);					break;
 		case PROTOCOL.MC_LOAD_COMMENT:				pk = new PK_MC_LOAD_COMMENT(ref p);					break;

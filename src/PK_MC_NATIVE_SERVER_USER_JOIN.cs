@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Answer to CM_NATIVE_SERVER_USER_JOIN: the game server takes this connection for the user. The
 /// server's clock starts the game's time, and the user data of the house to load (own or visited)
-/// is asked for; its answer runs the shop load chain.
+/// is asked for (its answer runs the shop load chain), then the player's quests.
 /// </summary>
 public class PK_MC_NATIVE_SERVER_USER_JOIN : PACKET
 {
@@ -42,5 +42,9 @@ public class PK_MC_NATIVE_SERVER_USER_JOIN : PACKET
 		p.iView_UserKey = Global.Get_VisitedUserKey();
 		p.Send();
 		p = null;
+
+		PK_CM_LOAD_ING_QUEST q = new PK_CM_LOAD_ING_QUEST();
+		q.Send();
+		q = null;
 	}
 }

@@ -74,15 +74,26 @@ namespace Player
 			Obj("MiberaLogin", null, 0, typeof(MiberaLogin));
 		}
 
+		/// <summary>
+		/// The game scene: the UI camera with the parents of the balloons over buildings and guests,
+		/// the parent of the building models (the world layer; the main camera comes with the game's
+		/// ParentCamera prefab), the sound manager, GameInfo and GameMain. Started in the editor
+		/// without the login scene (--editor --scene GameMain), GameInfo keeps the game offline, the
+		/// editor's own test run.
+		/// </summary>
 		static void BuildGameMain()
 		{
-			UiCamera();
+			Transform cam = UiCamera();
+			Obj("ui_balloon", cam, UI);
+			Obj("ui_balloonPhoto", cam, UI);
+			Obj("BG_Buildings", null, 0);
 			Obj("SoundMgr", null, 0, typeof(SoundMgr));
 			GameInfo info = Obj("GameInfo", null, 0).AddComponent<GameInfo>();
 			info.m_Type = eLoginServerType.Custom;
 			info.m_IP = "127.0.0.1";
 			info.m_Port = 12101;
 			info.m_Language_OnEditor = eLanguage.English;
+			info.TryOnline = !(Application.isEditor && !MiberaLoginInfo.m_IsMiberaLogin);
 			Obj("GameMain", null, 0, typeof(GameMain));
 		}
 	}

@@ -1,6 +1,7 @@
 // A TCP listener on 127.0.0.1 whose clients send framed messages: each frame carries its whole size and
 // a command number at fixed offsets of its header. Each client is served on its own thread.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -33,6 +34,7 @@ namespace StandInServer
 		readonly string m_Name;
 		readonly int m_HeaderSize, m_SizeOffset, m_CmdOffset;
 		TcpListener m_Listener;
+		readonly List<Client> m_Clients = new List<Client>();
 
 		protected FrameService(string name, int headerSize, int sizeOffset, int cmdOffset)
 		{
@@ -53,7 +55,16 @@ namespace StandInServer
 			new Thread(Accept) { IsBackground = true, Name = m_Name }.Start();
 		}
 
-		public void Stop() { m_Listener?.Stop(); }
+		/// <summary>Stops listening and drops every connection, as a server going down would.</summary>
+		public void Stop()
+		{
+			m_Listener?.Stop();
+			lock (m_Clients)
+			{
+				foreach (Client c in m_Clients) c.Socket.Close();
+				m_Clients.Clear();
+			}
+		}
 
 		void Accept()
 		{
@@ -63,7 +74,9 @@ namespace StandInServer
 				try { s = m_Listener.AcceptSocket(); }
 				catch (Exception) { return; }
 				s.NoDelay = true;
-				new Thread(() => Serve(new Client(s))) { IsBackground = true }.Start();
+				Client c = new Client(s);
+				lock (m_Clients) m_Clients.Add(c);
+				new Thread(() => Serve(c)) { IsBackground = true }.Start();
 			}
 		}
 
@@ -86,7 +99,12 @@ namespace StandInServer
 				}
 			}
 			catch (IOException) { }
-			finally { Closed(c); }
+			catch (ObjectDisposedException) { }
+			finally
+			{
+				lock (m_Clients) m_Clients.Remove(c);
+				Closed(c);
+			}
 		}
 
 		static bool ReadFull(Stream s, byte[] buffer, int count)

@@ -25,6 +25,7 @@ namespace StandInServer
 			SignIn s = new SignIn { Lca = r.Byte(), Uuid = r.Str(64), GvId = r.Str(64), GpKey = r.Str(64), FbKey = r.Long() };
 			string version = r.Str(16);
 			c.LastSignIn = s;
+			if (World.MuteLogin) return;
 			if (World.IsOldVersion(version)) { Answer(c, PROTOCOL.MC_LOGIN, Entered(OLD_VERSION, null)); return; }
 
 			Account a = World.BySignIn(s);

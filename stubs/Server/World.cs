@@ -72,7 +72,7 @@ namespace StandInServer
 		public byte[] Options = { 1, 1, 1, 1, 1, 1, 1, 1 };
 
 		// The manager and its running settlement.
-		public int ManagerId;
+		public int ManagerId = 10000000;		// manager_attribute: the basic manager
 		public long ManagerMiddleTime, ManagerHarvestTime;
 		public int MiddleSumCoin, MiddleSumExp;
 
@@ -109,6 +109,8 @@ namespace StandInServer
 		public readonly List<Account> Accounts = new List<Account>();
 		/// <summary>The oldest client version that may log in.</summary>
 		public string MinVersion = "1.0.0";
+		/// <summary>Takes logins and never answers them, as a stuck server would (a test's setting).</summary>
+		public bool MuteLogin;
 		int m_NextKey = 100;
 
 		public Account ByKey(int ukey) { return Accounts.Find(a => a.UKey == ukey); }
@@ -130,8 +132,31 @@ namespace StandInServer
 		{
 			Account a = new Account { UKey = m_NextKey++, Nick = nick, Sex = sex, Age = age };
 			Link(a, s);
+			StartingShop(a);
 			Accounts.Add(a);
 			return a;
+		}
+
+		// Items of the starting shop (Resources/Attribute/item_i_attribute.csv).
+		public const int FLOOR_WOOD = 30000030, WALL_PLAIN = 30000040, COOP_OVEN = 30000006, TABLE_BASIC = 30000001, DECO_PUMPKIN = 30000004;
+
+		/// <summary>
+		/// A new shop: four 7x7 floor pieces in the middle of the grid (tiles 63-76; the grid is 140
+		/// tiles, its centre 70, and the first globe's circle 56 tiles wide), two walls along the
+		/// top row, and on the floor an oven (coop, 2x2), a basic table (shared menu, 2x2) and a
+		/// pumpkin (normal, 1x1). An index is the centre tile of the piece.
+		/// </summary>
+		static void StartingShop(Account a)
+		{
+			a.Place(Placed.FLOOR, FLOOR_WOOD, 66, 66);
+			a.Place(Placed.FLOOR, FLOOR_WOOD, 73, 66);
+			a.Place(Placed.FLOOR, FLOOR_WOOD, 66, 73);
+			a.Place(Placed.FLOOR, FLOOR_WOOD, 73, 73);
+			a.Place(Placed.WALL, WALL_PLAIN, 66, 63);
+			a.Place(Placed.WALL, WALL_PLAIN, 73, 63);
+			a.Place(Placed.COOP, COOP_OVEN, 68, 68);
+			a.Place(Placed.MEPA, TABLE_BASIC, 72, 68);
+			a.Place(Placed.NORMAL, DECO_PUMPKIN, 65, 72);
 		}
 
 		/// <summary>The sign-in's ids name this account from now on (a device moves to it).</summary>

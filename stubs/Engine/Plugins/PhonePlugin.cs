@@ -366,9 +366,11 @@ public static class PhonePlugin
 		return new PurchaseInfo { mItemId = info.mItemId, mPayload = info.mPayload, mToken = info.mToken, mSignature = info.mSignature };
 	}
 
+	/// <summary>The device: PHONE_DEVICE_ID when set (another phone), else one stable id per machine and user.</summary>
 	static string MachineDeviceId()
 	{
-		return "dev-" + HexOf(Environment.MachineName + "/" + Environment.UserName, 16);
+		string id = Environment.GetEnvironmentVariable("PHONE_DEVICE_ID");
+		return string.IsNullOrEmpty(id) ? "dev-" + HexOf(Environment.MachineName + "/" + Environment.UserName, 16) : id;
 	}
 
 	/// <summary>A stable number made from the device id and a service name.</summary>

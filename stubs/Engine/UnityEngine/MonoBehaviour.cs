@@ -94,8 +94,10 @@ namespace UnityEngine
 					{
 						if (m.Name != name) continue;
 						ParameterInfo[] ps = m.GetParameters();
-						if (ps.Length == 1 && (value == null || ps[0].ParameterType.IsInstanceOfType(value))) { found = m; break; }
-						if (ps.Length == 0 && found == null) found = m;
+						// With a value, the overload that takes it; without one, the parameterless overload.
+						bool fits = value != null ? ps.Length == 1 && ps[0].ParameterType.IsInstanceOfType(value) : ps.Length == 0;
+						if (fits) { found = m; break; }
+						if (ps.Length <= 1 && found == null) found = m;
 					}
 				s_Methods[key] = found;
 				return found;

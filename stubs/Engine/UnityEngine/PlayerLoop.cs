@@ -14,7 +14,7 @@ namespace UnityEngine
 		/// <summary>Game time that one frame advances.</summary>
 		public static float Step = 1f / 30f;
 		/// <summary>Real milliseconds slept each frame, so that answers from local servers keep pace.</summary>
-		public static int SleepMs = 2;
+		public static int SleepMs = 5;
 		/// <summary>The host's part: creates the root objects of the named scene.</summary>
 		public static Action<string> SceneBuilder;
 		public static TextWriter Log = Console.Error;
