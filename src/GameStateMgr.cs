@@ -68,6 +68,12 @@ public static class GameStateMgr
 
 		if (Global.Get_IsMyHouse())
 		{
+			// The player's coops at friends' shops and the finished ones (a friend's house asks
+			// for them at the end of its coop pages).
+			GameObject goMain = GameObject.Find("GameMain");
+			if (null != goMain)
+				goMain.GetComponent<GameMain>().Send_Load_Coop_State();
+
 			if (Global.m_MyInfo.IsTutorial())
 				UiMain.OpenTutorial(Global.m_MyInfo.GetTutorialStep(), false);
 			else

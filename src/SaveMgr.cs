@@ -4,8 +4,9 @@ using System.Text;
 using System.Collections.Generic;
 
 /// <summary>
-/// Keeps the player's local settings in a plain "key=value" file under the user's application
-/// data: the options, the last connected account and the client-side counters that Global holds.
+/// Keeps the player's local settings in a plain "key=value" file in the game's own folder for its
+/// files on this platform (Util.SetFilePath): the options, the last connected account and the
+/// client-side counters that Global holds.
 /// </summary>
 public static class SaveMgr
 {
@@ -16,8 +17,9 @@ public static class SaveMgr
 		if (null != m_FilePath)
 			return;
 
-		string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "RestaurantGame");
-		m_FilePath = Path.Combine(dir, "SavedFile.txt");
+		string dir = string.Empty, path = string.Empty;
+		Util.SetFilePath(ref dir, ref path);
+		m_FilePath = path + "SavedFile.txt";
 	}
 
 	/// <summary>
