@@ -74,6 +74,10 @@ public static class GameStateMgr
 			if (null != goMain)
 				goMain.GetComponent<GameMain>().Send_Load_Coop_State();
 
+			// Back from a visit, the quest givers come into the house again (the quests stay loaded).
+			if (QuestMgr.IsCheking)
+				QuestMgr.InitCheck();
+
 			if (Global.m_MyInfo.IsTutorial())
 				UiMain.OpenTutorial(Global.m_MyInfo.GetTutorialStep(), false);
 			else

@@ -77,9 +77,9 @@ namespace Player
 		/// <summary>
 		/// The game scene: the UI camera with the parents of the balloons over buildings and guests,
 		/// the parent of the building models (the world layer; the main camera comes with the game's
-		/// ParentCamera prefab), the sound manager, GameInfo and GameMain. Started in the editor
-		/// without the login scene (--editor --scene GameMain), GameInfo keeps the game offline, the
-		/// editor's own test run.
+		/// ParentCamera prefab), the sound manager, GameInfo and GameMain. GameInfo.TryOnline is read
+		/// only in the editor when the game starts here without the login scene (--editor --scene
+		/// GameMain): that is the editor's offline test run.
 		/// </summary>
 		static void BuildGameMain()
 		{
@@ -93,7 +93,7 @@ namespace Player
 			info.m_IP = "127.0.0.1";
 			info.m_Port = 12101;
 			info.m_Language_OnEditor = eLanguage.English;
-			info.TryOnline = !(Application.isEditor && !MiberaLoginInfo.m_IsMiberaLogin);
+			info.TryOnline = !Application.isEditor;
 			Obj("GameMain", null, 0, typeof(GameMain));
 		}
 	}

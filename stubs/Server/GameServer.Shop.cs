@@ -44,15 +44,12 @@ namespace StandInServer
 
 		void CM_LOAD_USERDATA_INFO(Client c, BodyReader r)
 		{
-			int ukey = r.UserIndex();
+			r.UserIndex();
 			Account a = World.ByKey(r.Int());
-			BodyWriter w = new BodyWriter();
-			if (a == null)
-			{
-				Answer(c, PROTOCOL.MC_LOAD_USERDATA_INFO, w.Byte(NOT_EXIST_USER));
-				return;
-			}
-			w.Byte(SUCCESS).Byte(a.Sex).Byte(a.Age)
+			// An unknown user is answered with the whole layout, its fields empty.
+			BodyWriter w = new BodyWriter().Byte(a == null ? NOT_EXIST_USER : SUCCESS);
+			if (a == null) a = new Account();
+			w.Byte(a.Sex).Byte(a.Age)
 				.Int(a.Coin).Int(a.Candy).Int(a.Powder).Int(a.MaxPowder).Int(a.DecoPoint).Int(a.Heart).Int(a.Exp).Byte(a.Level)
 				.Int(a.ManagerId).Long(a.ManagerMiddleTime).Int(a.MiddleSumCoin).Int(a.MiddleSumExp).Long(a.ManagerHarvestTime)
 				.Int(a.BackImage).Int(a.BackMusic).Int(a.Globe).Int(a.GlobeScale).Int(a.LastPosUserUID)
@@ -169,15 +166,13 @@ namespace StandInServer
 			byte friendFlag = r.Byte();
 			Account shop = World.ByKey(move);
 			BodyWriter w = new BodyWriter().Byte(shop == null ? NOT_EXIST_USER : SUCCESS).Int(move).Byte(friendFlag);
-			if (shop != null)
-			{
-				int coopBusy = shop.ObjectsOf(Placed.COOP).FindAll(o => o.CoopUserKey != 0).Count;
-				int mepaBusy = shop.ObjectsOf(Placed.MEPA).FindAll(o => o.MepaUserKey != 0).Count;
-				w.Short(shop.MaxTotalCoop).Short(shop.CurTotalCoop)
-					.Short(shop.MaxCoopObject).Short(coopBusy)
-					.Short(shop.MaxMepaObject).Short(mepaBusy)
-					.Byte(shop.InsertHeartCount).Byte(shop.ReceiveHeartCount).Byte(shop.MaxHeartCount).Long(shop.CoopRefillTime);
-			}
+			if (shop == null) shop = new Account();
+			int coopBusy = shop.ObjectsOf(Placed.COOP).FindAll(o => o.CoopUserKey != 0).Count;
+			int mepaBusy = shop.ObjectsOf(Placed.MEPA).FindAll(o => o.MepaUserKey != 0).Count;
+			w.Short(shop.MaxTotalCoop).Short(shop.CurTotalCoop)
+				.Short(shop.MaxCoopObject).Short(coopBusy)
+				.Short(shop.MaxMepaObject).Short(mepaBusy)
+				.Byte(shop.InsertHeartCount).Byte(shop.ReceiveHeartCount).Byte(shop.MaxHeartCount).Long(shop.CoopRefillTime);
 			Answer(c, PROTOCOL.MC_LOAD_STORE_BASE, w);
 		}
 
@@ -239,7 +234,8 @@ namespace StandInServer
 			int objectKey = r.Int();
 			Account f = World.ByKey(friendKey);
 			BodyWriter w = new BodyWriter().Byte(f == null ? NOT_EXIST_USER : SUCCESS).Int(friendKey).Byte(flag).Int(objectKey);
-			if (f != null) w.Str(f.Nick, 13).Byte(f.Level).Int(f.RoseCount).Int(0);
+			if (f == null) f = new Account();
+			w.Str(f.Nick, 13).Byte(f.Level).Int(f.RoseCount).Int(0);
 			Answer(c, PROTOCOL.MC_LOAD_FRIEND_BASEINFO, w);
 		}
 

@@ -49,7 +49,7 @@ namespace StandInServer
 		public long FirstFailTime, SecondFailTime;
 	}
 
-	public sealed class Account
+	public sealed partial class Account
 	{
 		public int UKey;
 		public string Nick = "";
@@ -104,7 +104,7 @@ namespace StandInServer
 		public List<Placed> ObjectsOf(byte dbType) { return Objects.FindAll(o => o.DbType == dbType); }
 	}
 
-	public sealed class World
+	public sealed partial class World
 	{
 		public readonly List<Account> Accounts = new List<Account>();
 		/// <summary>The oldest client version that may log in.</summary>

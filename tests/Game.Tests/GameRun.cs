@@ -31,9 +31,25 @@ static class GameRun
 		s_ServersUp = false;
 	}
 
-	public static StandInServer.Account Account(string nick, string device)
+	/// <summary>A guest account on that device, with the starting shop; past the tutorial unless asked.</summary>
+	public static StandInServer.Account Account(string nick, string device, bool inTutorial = false)
 	{
-		lock (World) return World.Create(nick, 0, 0, new StandInServer.SignIn { Lca = 1, Uuid = device });
+		lock (World)
+		{
+			StandInServer.Account a = World.Create(nick, 0, 0, new StandInServer.SignIn { Lca = 1, Uuid = device });
+			if (!inTutorial) a.TutorialFlag = 0;
+			return a;
+		}
+	}
+
+	/// <summary>The commands that log a known guest account in and wait until its shop has loaded.</summary>
+	public const string LogIn = "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_account_guest\nwait 8\n";
+
+	/// <summary>The commands that sign a new guest account up and wait until its shop has loaded.</summary>
+	public static string SignUp(string nick)
+	{
+		return "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_account_guest\nwait 2\n"
+			+ "type ui_nickname_bt_nickname " + nick + "\nclick ui_nickname_bt_sign\nwait 8\n";
 	}
 
 	/// <summary>The player started on this device with these options, running the commands (one a line);
@@ -58,6 +74,51 @@ static class GameRun
 			Match failed = Regex.Match(output.Result, @"^\? .*$", RegexOptions.Multiline);
 			if (failed.Success) throw new InvalidOperationException("the player could not: " + failed.Value.Substring(2));
 			return new Run { Out = output.Result, Log = err.Result };
+		}
+	}
+
+	/// <summary>
+	/// A player that keeps running between steps, so that a test can act in between (stop a server,
+	/// change an account). Step runs commands and returns what they printed, with a `show` at the end.
+	/// </summary>
+	public sealed class Session : IDisposable
+	{
+		readonly Process m_Process;
+		readonly System.Text.StringBuilder m_Log = new System.Text.StringBuilder();
+
+		public Session(string device, string options = "")
+		{
+			ProcessStartInfo psi = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" " + options)
+			{
+				RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+			};
+			psi.Environment["PHONE_DEVICE_ID"] = device;
+			m_Process = Process.Start(psi);
+			m_Process.ErrorDataReceived += (o, e) => { lock (m_Log) m_Log.AppendLine(e.Data); };
+			m_Process.BeginErrorReadLine();
+		}
+
+		/// <summary>The game's log so far.</summary>
+		public string Log { get { lock (m_Log) return m_Log.ToString(); } }
+
+		public string Step(string commands)
+		{
+			m_Process.StandardInput.Write(commands.Replace("\r", "").TrimEnd('\n') + "\nshow\nwait 0\n");
+			m_Process.StandardInput.Flush();
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			string line;
+			while ((line = m_Process.StandardOutput.ReadLine()) != null && line != "> wait 0")
+				sb.AppendLine(line);
+			string output = sb.ToString();
+			if (output.Contains("\n? ") || output.StartsWith("? "))
+				throw new InvalidOperationException("the player could not carry out a command:\n" + output);
+			return output.Substring(output.LastIndexOf("> show\n") + 7);
+		}
+
+		public void Dispose()
+		{
+			if (!m_Process.HasExited) m_Process.Kill();
+			m_Process.Dispose();
 		}
 	}
 

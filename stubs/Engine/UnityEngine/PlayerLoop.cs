@@ -21,6 +21,7 @@ namespace UnityEngine
 		public static bool QuitRequested { get; private set; }
 		public static string LoadedScene { get; private set; } = "";
 
+		static bool s_Paused;
 		static string s_PendingScene;
 		static AsyncOperation s_PendingOp;
 		static readonly List<(Object obj, float at)> s_Destroy = new List<(Object, float)>();
@@ -59,6 +60,7 @@ namespace UnityEngine
 				if (go.transform.parent == null) go.DestroyNow();
 			s_Destroy.Clear();
 			s_PendingScene = null;
+			s_Paused = false;
 			QuitRequested = false;
 			Time.s_Time = 0f;
 			Time.s_FrameCount = 0;
@@ -106,6 +108,12 @@ namespace UnityEngine
 			Time.s_DeltaTime = dt;
 			Time.s_Time += dt;
 			Time.s_FrameCount++;
+			if (s_Paused)
+			{
+				// In the background the application runs no frames; only the clock goes on.
+				if (SleepMs > 0) Thread.Sleep(SleepMs);
+				return;
+			}
 
 			List<MonoBehaviour> all = new List<MonoBehaviour>(Behaviours());
 			foreach (MonoBehaviour mb in all)
@@ -183,12 +191,22 @@ namespace UnityEngine
 			return cams;
 		}
 
-		/// <summary>A click (NGUI's touch) on the visible object, or on the GUI button of that label; then a frame.</summary>
+		/// <summary>
+		/// A click on the visible object: NGUI's touch when the UI camera shows it, else a tap at its place
+		/// on the screen of the camera that shows it (the world), or a click on the GUI button of that label.
+		/// </summary>
 		public static bool Click(string name)
 		{
 			GameObject go = FindVisible(name);
 			if (go != null)
 			{
+				Camera cam = Cameras(GameObject.SceneObjects()).Find(c => c.Renders(go.layer));
+				if (cam.GetComponent<UICamera>() == null)
+				{
+					Vector3 vp = cam.WorldToViewportPoint(go.transform.position);
+					Tap(new Vector3(vp.x * Screen.width, vp.y * Screen.height, 0f));
+					return true;
+				}
 				UICamera.Click(go);
 				Frame();
 				return true;
@@ -241,11 +259,14 @@ namespace UnityEngine
 			Frame();
 		}
 
+		/// <summary>The application goes to the background (no frames run until it comes back) or returns.</summary>
 		public static void Pause(bool paused)
 		{
+			s_Paused = false;
 			foreach (MonoBehaviour mb in new List<MonoBehaviour>(Behaviours()))
 				if (mb.IsRunning) mb.CallMethod("OnApplicationPause", paused);
-			Frame();
+			if (!paused) Frame();
+			s_Paused = paused;
 		}
 
 		public static void Quit()
