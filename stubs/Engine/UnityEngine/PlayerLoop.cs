@@ -62,7 +62,7 @@ namespace UnityEngine
 			s_PendingScene = null;
 			s_Paused = false;
 			QuitRequested = false;
-			Time.s_Time = 0f;
+			Time.s_Time = Time.s_RealTime = 0f;
 			Time.s_FrameCount = 0;
 			Input.EndFrame();
 			Input.s_Held.Clear();
@@ -105,15 +105,16 @@ namespace UnityEngine
 				LoadScene(scene);
 				op.m_Done = true;
 			}
-			Time.s_DeltaTime = dt;
-			Time.s_Time += dt;
-			Time.s_FrameCount++;
+			Time.s_RealTime += dt;
 			if (s_Paused)
 			{
-				// In the background the application runs no frames; only the clock goes on.
+				// In the background the application runs no frames; only the real clock goes on.
 				if (SleepMs > 0) Thread.Sleep(SleepMs);
 				return;
 			}
+			Time.s_DeltaTime = dt;
+			Time.s_Time += dt;
+			Time.s_FrameCount++;
 
 			List<MonoBehaviour> all = new List<MonoBehaviour>(Behaviours());
 			foreach (MonoBehaviour mb in all)

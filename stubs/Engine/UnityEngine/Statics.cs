@@ -8,11 +8,12 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static float s_Time, s_DeltaTime;
+		internal static float s_Time, s_RealTime, s_DeltaTime;
 		internal static int s_FrameCount;
 		public static float deltaTime { get { return s_DeltaTime; } }
+		/// <summary>Game time: stands still while the application is in the background.</summary>
 		public static float time { get { return s_Time; } }
-		public static float realtimeSinceStartup { get { return s_Time; } }
+		public static float realtimeSinceStartup { get { return s_RealTime; } }
 		public static int frameCount { get { return s_FrameCount; } }
 	}
 

@@ -1,0 +1,102 @@
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+/// <summary>Into the game (jobs 8-10): my shop loads, the offline editor layout, the game loop.</summary>
+public class ShopLoadTests : System.IDisposable
+{
+	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
+
+	public ShopLoadTests() { GameRun.Servers(); }
+	public void Dispose() { GameRun.Servers(GameRun.PatchDir); }
+
+	static string Label(string text) { return "\"" + text.Replace("\n", "\\n") + "\""; }
+
+	[Fact]
+	public void MyShop_LoadsTheAccountsValuesAndObjects_PagesOfTenAskForTheNext()
+	{
+		StandInServer.Account a = GameRun.Account("Loader", "dev-loader");
+		a.Coin = 1234;
+		a.Candy = 56;
+		for (int i = 0; i < 12; i++) a.Place(0, StandInServer.World.FLOOR_WOOD, 59 + 7 * (i % 3), 59 + 7 * (i / 3));
+
+		GameRun.Run run = GameRun.Play("dev-loader", GameRun.LogIn + "show");
+		string screen = run.Shown();
+		Assert.Contains("ui_userInfo0_txt_nick  \"Loader\"", screen);
+		Assert.Contains("ui_userInfo0_txt_coin  \"1234\"", screen);
+		Assert.Contains("ui_userInfo0_txt_candy  \"56\"", screen);
+		Assert.Contains("ui_mainBt0_bt_shop  [button]", screen);
+		Assert.Equal(16, Regex.Matches(screen, @"^  30000030$", RegexOptions.Multiline).Count);
+		Assert.Contains("  30000006", screen);
+		Assert.Matches(@"Guests\n  10000000", screen);
+		Assert.Contains("byPageNum :2", run.Log);
+		Assert.DoesNotContain("byPageNum :3", run.Log);
+	}
+
+	[Fact]
+	public void OfflineEditorRun_BuildsTheFixedTestLayout()
+	{
+		GameRun.Run run = GameRun.Play("dev-offline", "wait 3\nshow", "--editor --scene GameMain");
+		string screen = run.Shown();
+		Assert.Contains("ui_userInfo0_txt_nick  \"Offline_Nick\"", screen);
+		Assert.Contains("  30000006", screen);
+		Assert.DoesNotContain("NetMgr.Connect", run.Log);
+	}
+
+	[Fact]
+	public void GameLoop_PingsEvery30s_PauseSchedulesPushes_ALongPauseQuits()
+	{
+		GameRun.Account("Looper", "dev-loop");
+		using (GameRun.Session s = new GameRun.Session("dev-loop"))
+		{
+			s.Step(GameRun.LogIn);
+			int pings = Regex.Matches(s.Log, "byPingType: KeepAlive").Count;
+			s.Step("wait 30");
+			Assert.Equal(pings + 1, Regex.Matches(s.Log, "byPingType: KeepAlive").Count);
+
+			s.Step("pause\nwait 60\nresume\nwait 1");
+			Assert.Contains("PhonePlugin: setLocalPushNotification", s.Log);
+			Assert.Contains("PhonePlugin: cancelLocalPushNotification", s.Log);
+			Assert.Contains("byPingType: Pause_Resume", s.Log);
+			Assert.Equal(pings + 1, Regex.Matches(s.Log, "byPingType: KeepAlive").Count);
+
+			string screen = s.Step("pause\nwait 1801\nresume\nwait 1");
+			Assert.Contains(Label(s_Strings.GetName(70000458)), screen);
+		}
+	}
+
+	[Fact]
+	public void BackKey_ClosesTheTopPanel_ThenAsksToQuit()
+	{
+		GameRun.Account("Backer", "dev-backkey");
+		using (GameRun.Session s = new GameRun.Session("dev-backkey"))
+		{
+			s.Step(GameRun.LogIn + "key Escape");
+			Assert.Contains("ui_shop_bt_end", s.Step("click ui_mainBt0_bt_shop\nwait 2"));
+			Assert.DoesNotContain("ui_shop_bt_end", s.Step("key Escape\nwait 1"));
+			Assert.Contains(Label(s_Strings.GetName(70000157)), s.Step("key Escape\nwait 1"));
+		}
+	}
+
+	[Fact]
+	public void ServerLostWhilePlaying_ReconnectIsOfferedTwice_ThenTheGameQuits()
+	{
+		GameRun.Account("Lost", "dev-lost");
+		using (GameRun.Session s = new GameRun.Session("dev-lost"))
+		{
+			s.Step(GameRun.LogIn);
+			GameRun.StopServers();
+			string offer = Label(string.Format(s_Strings.GetName(70000003), 1));
+			Assert.Contains(offer, s.Step("wait 2"));
+			// Each retry fails; the loading overlay gives up after 15 s of real time.
+			for (int i = 0; i < 3; i++)
+			{
+				s.Step("click ui_systemPopup_bt_ok\nwait 1");
+				Thread.Sleep(15500);
+				Assert.Contains(i < 2 ? offer : Label(string.Format(s_Strings.GetName(70000487), 901)), s.Step("wait 5"));
+			}
+			s.Step("click ui_systemPopup_bt_close");
+			Assert.Contains("PhonePlugin: GameExit", s.Log);
+		}
+	}
+}
