@@ -522,7 +522,7 @@ public static class BuildingMgr
 	/// Places the preview where it stands; false when it does not fit there. Online a new building
 	/// is bought (CM_BUY_STORE_*) or taken out of the inventory (CM_INVEN_INTERIOR_OUTPUT, the key in
 	/// MyInfo.SendInvenKey), and the answer adds it; a moved one is sent with CM_MOVE_STORE_*.
-	/// Offline the preview itself is placed, under construction.
+	/// Offline, and in the tutorial, the preview itself is placed, under construction.
 	/// </summary>
 	public static bool Apply_Preview()
 	{
@@ -538,7 +538,8 @@ public static class BuildingMgr
 
 		if( m_IsPreviewNew )
 		{
-			if( Global.__IsOnlineMode )
+			// The tutorial's building is bought by the tutorial's end (CM_UPDATE_TUTORIAL).
+			if( Global.__IsOnlineMode && !Global.m_MyInfo.IsTutorial() )
 			{
 				if( m_PreviewFrom == eEnterType.Shop )
 				{
@@ -550,11 +551,11 @@ public static class BuildingMgr
 				}
 				else
 				{
-					// Mepa and Coop come out of the item inventory, the rest out of the building one.
+					// The inventory panel kept the item's key and category when placing began.
 					PK_CM_INVEN_INTERIOR_OUTPUT _Packet = new PK_CM_INVEN_INTERIOR_OUTPUT();
 					_Packet.iInvenKey = Global.m_MyInfo.SendInvenKey;
 					_Packet.byDbType = (byte)_DbType;
-					_Packet.byInvenType = (byte)( ( _DbType == eDbType.Mepa || _DbType == eDbType.Coop ) ? 0 : 1 );
+					_Packet.byInvenType = (byte)Global.m_MyInfo.backupInvenIndex;
 					_Packet.iItemID = _pBD.GetItemCode();
 					_Packet.m_cBaseInfo.SetBy( ref _pBD );
 					_Packet.byScale = _pBD.GetScaleStep();

@@ -90,7 +90,8 @@ public class C_ui_coopBuy : UiBase
 	}
 
 	/// <summary>
-	/// Offline the coop is taken at once; online it needs the coop request, which has no sender in src.
+	/// Offline the coop is taken at once; online the request goes to the server and its answer
+	/// (PK_MC_REQUEST_COOP) marks the table.
 	/// </summary>
 	public void ui_coopBuy_bt_coop()
 	{
@@ -102,10 +103,23 @@ public class C_ui_coopBuy : UiBase
 
 		if (Global.__IsOnlineMode)
 		{
-			Util.LogError("C_ui_coopBuy : no CM_REQUEST_COOP sender, UKey " + bd.GetUKey());
+			PK_CM_REQUEST_COOP pk = new PK_CM_REQUEST_COOP();
+			pk.Friend_UserKey	= Global.m_VisitUser.UKey;
+			pk.iCoopObjectKey	= bd.GetUKey();
+			pk.iItemID			= bd.GetItemCode();
+			pk.Send();
+			UiMain.Show_Loading(true);
 			return;
 		}
 
+		Set_Requested(bd);
+	}
+
+	/// <summary>
+	/// The player's request is on the table: its balloon changes and this house takes no other coop.
+	/// </summary>
+	public static void Set_Requested(BuildingData bd)
+	{
 		bd.Set_CoopState(eCoopState.Request);
 		bd.Set_FriendInfo(Global.m_MyUserIndex.m_UKey, Global.m_MyNickName, Global.m_MyInfo.GetLevel());
 		bd.Show_BalloonUI(eBUI_Type.Req_Coop, false);

@@ -1157,9 +1157,9 @@ public class C_ui_inventory : UiBase
 	public void ui_inventory_page1()
 	{
 		if( Util.IsLoging) Util.Log("Next Event");
-		// The next-page check compares for equality only. With 0 pages (MaxCount 0), page 0 + 1
-		// never equals 0, so the page index keeps rising and every slot stays empty.
-		if( m_CurrentPage + 1 == m_MaxPage[(int)m_SelectType])
+		// The next page stops at the last page, and at the first while there are 0 pages (nothing
+		// loaded yet).
+		if( m_CurrentPage + 1 >= m_MaxPage[(int)m_SelectType])
 		{
 			
 		}

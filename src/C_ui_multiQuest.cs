@@ -103,7 +103,7 @@ public class C_ui_multiQuest : UiBase {
 	#endregion
 	
 	/// <summary>
-	/// The dialog's last shown screen. Open compares against it to decide whether to show a screen
+	/// The screen the dialog shows, None once hidden. Open compares against it to decide whether to show a screen
 	/// or hide the dialog.
 	/// </summary>
 	public QuestState	m_QuestState = QuestState.None_TimeLimit_Constant_State;
@@ -234,11 +234,11 @@ public class C_ui_multiQuest : UiBase {
 		m_ui_multiQuest_txt_reward1 = GameObject.Find("ui_multiQuest_txt_reward1").GetComponent<UILabel>();
 		
 		//MainQuest 획득 보상 1
-		m_ui_quest_icon_reward0 = GameObject.Find("ui_quest_icon_reward0").GetComponent<UISprite>();
-		m_ui_quest_icon_reward1 = GameObject.Find("ui_quest_icon_reward1").GetComponent<UISprite>();
+		m_ui_quest_icon_reward0 = Util.FindChild(m_pGO,"ui_quest_icon_reward0").GetComponent<UISprite>();
+		m_ui_quest_icon_reward1 = Util.FindChild(m_pGO,"ui_quest_icon_reward1").GetComponent<UISprite>();
 		
-		m_ui_quest_txt_reward0 = GameObject.Find("ui_quest_txt_reward0").GetComponent<UILabel>();
-		m_ui_quest_txt_reward1 = GameObject.Find("ui_quest_txt_reward1").GetComponent<UILabel>();
+		m_ui_quest_txt_reward0 = Util.FindChild(m_pGO,"ui_quest_txt_reward0").GetComponent<UILabel>();
+		m_ui_quest_txt_reward1 = Util.FindChild(m_pGO,"ui_quest_txt_reward1").GetComponent<UILabel>();
 		#endregion
 		
 		#region QuestBg_Object
@@ -2113,6 +2113,7 @@ public class C_ui_multiQuest : UiBase {
 	{
 		Util.Log("Hide() ");
 		base.Hide();
+		m_QuestState = QuestState.None_TimeLimit_Constant_State;
 		
 		Global.Set_EnableCamScroll(true);
 		Global.Set_EnableCamZoom(true);

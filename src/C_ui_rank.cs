@@ -14,6 +14,9 @@ public class C_ui_rank : UiBase
 	private UICheckbox		m_CB_All;
 	private UICheckbox		m_CB_Friend;
 	private bool			m_IsFriend;
+	private GameObject		m_GO_My;
+	private UILabel			m_LB_MyRank;
+	private UILabel			m_LB_MyValue;
 
 	public override void Initialize(eUI _ui)
 	{
@@ -26,6 +29,9 @@ public class C_ui_rank : UiBase
 		}
 		m_CB_All	= Util.FindChild(m_pGO, "ui_rank_bt_all").GetComponent<UICheckbox>();
 		m_CB_Friend	= Util.FindChild(m_pGO, "ui_rank_bt_friend").GetComponent<UICheckbox>();
+		m_GO_My		= Util.FindChild(m_pGO, "ui_rank_my");
+		m_LB_MyRank	= Util.FindChild(m_GO_My, "ui_rank_txt_myRank").GetComponent<UILabel>();
+		m_LB_MyValue	= Util.FindChild(m_GO_My, "ui_rank_txt_myValue").GetComponent<UILabel>();
 	}
 
 	/// <summary>
@@ -50,6 +56,8 @@ public class C_ui_rank : UiBase
 		}
 		m_CB_All.isChecked		= !_IsFriend;
 		m_CB_Friend.isChecked	= _IsFriend;
+		// The player's own place comes with the exp and social point rankings of all users.
+		ObjLoader.SetLayer_Not_Render(m_GO_My);
 	}
 
 	void Load(RankingInfo.eType _Type, bool _IsFriend)
@@ -99,6 +107,16 @@ public class C_ui_rank : UiBase
 		ObjLoader.SetLayer(n.mObj, m_pGO.layer);
 
 		m_Grid.Reposition();
+	}
+
+	/// <summary>
+	/// The player's own rank and value, under the rows.
+	/// </summary>
+	public void Setting_My(int _Rank, int _Value)
+	{
+		m_LB_MyRank.text	= _Rank.ToString();
+		m_LB_MyValue.text	= _Value.ToString();
+		ObjLoader.SetLayer(m_GO_My, m_pGO.layer);
 	}
 
 	void ui_rank_bt_type0()		{ Load(RankingInfo.eType.Rose,	m_IsFriend);	}

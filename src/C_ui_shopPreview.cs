@@ -15,17 +15,25 @@ public class C_ui_shopPreview : UiBase
 		Initialize_text(m_pGO, "ui_shopPreview_txt_back",	70000235);
 	}
 
+	/// <summary>
+	/// On the popup layer: the camera zoomed out to the whole globe shows the popup layer only.
+	/// </summary>
 	public override void Just_Show(bool _IsShow)
 	{
-		base.Just_Show(_IsShow);
+		IsShowing = _IsShow;
 
 		// The house is looked at alone.
 		if (_IsShow)
 		{
+			ObjLoader.SetLayer_UI_PopUp(m_pGO);
 			UiMain.Show(eUI.FriendList, false);
 			UiMain.Show(eUI.MainBt0, false);
 			UiMain.Show(eUI.UserInfo0, false);
 			GuestMgr.Hide_All();
+		}
+		else
+		{
+			ObjLoader.SetLayer_Not_Render(m_pGO);
 		}
 	}
 

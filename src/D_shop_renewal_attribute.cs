@@ -1075,9 +1075,7 @@ public class D_shop_renewal_attribute : csvLoadModule
 
     #region Compararer
     /// <summary>
-    /// Never returns 0, even for equal Display_No, so the comparer is not a consistent ordering and
-    /// rows that tie can come out in any order after Sort. List.Sort is not stable either, so equal
-    /// keys never keep their file order.
+    /// List.Sort is not stable, so rows with equal Display_No can come out in any order.
     /// </summary>
     public class ComparerOfDataByDisplay_No : IComparer<D_shop_renewal_attribute._Data>     
     {
@@ -1087,13 +1085,12 @@ public class D_shop_renewal_attribute : csvLoadModule
             {
                 return -1;
             } 
-            return 1;
+            return x.Display_No == y.Display_No ? 0 : 1;
         }
     }
 
     /// <summary>
-    /// Same shape as the other comparers: it returns -1 or 1 and never 0. Nothing in this class
-    /// uses it.
+    /// It returns -1 or 1 and never 0. Nothing in this class uses it.
     /// </summary>
     public class ComparerOfDataByDisplay_Special_No : IComparer<D_shop_renewal_attribute._Data>     
     {
@@ -1109,8 +1106,7 @@ public class D_shop_renewal_attribute : csvLoadModule
 
     /// <summary>
     /// LevelUpSort relies on this to pull rows whose Display_Level_No was set to 1 ahead of the
-    /// rest, since BasicSort numbers every other row from 10 upward. Like the other comparers it
-    /// never returns 0, so ties come out in any order.
+    /// rest, since BasicSort numbers every other row from 10 upward. Ties come out in any order.
     /// </summary>
     public class ComparerOfDataByDisplay_Level_No : IComparer<D_shop_renewal_attribute._Data>     
     {
@@ -1120,7 +1116,7 @@ public class D_shop_renewal_attribute : csvLoadModule
             {
                 return -1;
             } 
-            return 1;
+            return x.Display_Level_No == y.Display_Level_No ? 0 : 1;
         }
     }
     #endregion

@@ -66,6 +66,15 @@ public static class GameStateMgr
 
 		SetState(eGameState.Playing);
 
+		// Heart balloons: in a friend's house on the guests for giving, at home for the hearts
+		// friends left (the answer reserves them and puts them on the guests).
+		GuestMgr.Fill();
+		HGMgr.Initialize();
+		if (Global.m_HouseType == eHouseType.Other)
+			HGMgr.Add_InFriendHouse();
+		else if (Global.Get_IsMyHouse())
+			HGMgr.Send_Load(1);
+
 		if (Global.Get_IsMyHouse())
 		{
 			// The player's coops at friends' shops and the finished ones (a friend's house asks
@@ -77,6 +86,15 @@ public static class GameStateMgr
 			// Back from a visit, the quest givers come into the house again (the quests stay loaded).
 			if (QuestMgr.IsCheking)
 				QuestMgr.InitCheck();
+
+			// A store purchase paid but not granted yet (the game closed before its receipt's answer).
+			BillingMgr.CheckingBilling();
+
+			// The events of a visit to the own house: the mystery letter's timer, the login-hour
+			// reward, the daily check.
+			UnkownLetterEventMgr.Start();
+			LoginEventMgr.CheckingLoginEvent();
+			DailyEventMgr.Send_Check();
 
 			if (Global.m_MyInfo.IsTutorial())
 				UiMain.OpenTutorial(Global.m_MyInfo.GetTutorialStep(), false);

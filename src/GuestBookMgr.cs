@@ -107,9 +107,8 @@ public static class GuestBookMgr
     //=================================
     public static void PrevPage()
     {
-        // Page 0 is the unloaded state, so there is nothing before it; page 1 still asks for page
-        // 0.
-        if( m_GuestBookgPage == 0 )
+        // Page 1 is the first page, so there is nothing before it.
+        if( m_GuestBookgPage <= 1 )
             return;
 
         PK_CM_LOAD_GUESTBOOK pk = new PK_CM_LOAD_GUESTBOOK();

@@ -110,6 +110,19 @@ public static class GuestMgr
 		return Mathf.Min( GUEST_MIN + BuildingMgr.GetCountOf( eDbType.Mepa ), CDefine.m_MaxChair * 2 );
 	}
 
+	/// <summary>
+	/// A house opens with its guests in (the manager first at home), so that balloons can be put on
+	/// them at once (HGMgr).
+	/// </summary>
+	public static void Fill()
+	{
+		if( Global.Get_IsMyHouse() && m_Manager == null )
+			m_Manager = Create_Special( MANAGER_ID );
+
+		while( m_Guests.Count < GetGuestMax() )
+			Spawn();
+	}
+
 	static void Spawn()
 	{
 		Guest _Guest = new Guest();

@@ -152,6 +152,101 @@ public static class NetMgr
 		case PROTOCOL.MC_LOAD_COMMENT:				pk = new PK_MC_LOAD_COMMENT(ref p);					break;
 		case PROTOCOL.MC_SEARCH_FRIEND_ID:			pk = new PK_MC_SEARCH_FRIEND_ID(ref p);				break;
 
+		// Friends and visits (hearts)
+		case PROTOCOL.MC_RECOMMEND_FRIEND:			pk = new PK_MC_RECOMMEND_FRIEND(ref p);				break;
+		case PROTOCOL.MC_GIVE_HEART_FRIEND:		pk = new PK_MC_GIVE_HEART_FRIEND(ref p);			break;
+		case PROTOCOL.MC_LOAD_HEART_FROM_FRIEND:	pk = new PK_MC_LOAD_HEART_FROM_FRIEND(ref p);		break;
+		case PROTOCOL.MC_GET_HEART_FROM_FRIEND:	pk = new PK_MC_GET_HEART_FROM_FRIEND(ref p);		break;
+		case PROTOCOL.MC_REQUEST_COOP:				pk = new PK_MC_REQUEST_COOP(ref p);					break;
+
+		// inventory
+		case PROTOCOL.MC_INVEN_LOAD:				pk = new PK_MC_INVEN_LOAD(ref p);					break;
+		case PROTOCOL.MC_RESETNEW_INVEN:			pk = new PK_MC_RESETNEW_INVEN(ref p);				break;
+		case PROTOCOL.MC_EQUIP_INVENITEM:			pk = new PK_MC_EQUIP_INVENITEM(ref p);				break;
+		case PROTOCOL.MC_DELETE_INVENITEM:			pk = new PK_MC_DELETE_INVENITEM(ref p);				break;
+		case PROTOCOL.MC_INVEN_SIZEUP:				pk = new PK_MC_INVEN_SIZEUP(ref p);					break;
+		case PROTOCOL.MC_INVEN_INTERIOR_INPUT:		pk = new PK_MC_INVEN_INTERIOR_INPUT(ref p);			break;
+		case PROTOCOL.MC_INVEN_INTERIOR_OUTPUT:	pk = new PK_MC_INVEN_INTERIOR_OUTPUT(ref p);		break;
+
+		// tutorial
+		case PROTOCOL.MC_UPDATE_TUTORIAL:			pk = new PK_MC_UPDATE_TUTORIAL(ref p);				break;
+
+		// editor tools
+		case PROTOCOL.MC_TEST_SETINFO:				pk = new PK_MC_TEST_SETINFO(ref p);					break;
+
+		// quests and level up
+		case PROTOCOL.MC_GET_NEW_QUEST:				pk = new PK_MC_GET_NEW_QUEST(ref p);				break;
+		case PROTOCOL.MC_UPDATE_INGQUEST_CURCOUNT:	pk = new PK_MC_UPDATE_INGQUEST_CURCOUNT(ref p);		break;
+		case PROTOCOL.MC_UPDATE_INGQUEST_STATE:		pk = new PK_MC_UPDATE_INGQUEST_STATE(ref p);		break;
+		case PROTOCOL.MC_COMPLETE_QUEST:			pk = new PK_MC_COMPLETE_QUEST(ref p);				break;
+		case PROTOCOL.MC_USE_CANDY_END_QUEST:		pk = new PK_MC_USE_CANDY_END_QUEST(ref p);			break;
+		case PROTOCOL.MC_SEND_LEVEL_UP:				pk = new PK_MC_SEND_LEVEL_UP(ref p);				break;
+		case PROTOCOL.MC_LOAD_ALWAYS_QUEST:			pk = new PK_MC_LOAD_ALWAYS_QUEST(ref p);			break;
+		case PROTOCOL.MC_UPDATE_ALWAYS_QUEST_STATE:	pk = new PK_MC_UPDATE_ALWAYS_QUEST_STATE(ref p);	break;
+		case PROTOCOL.MC_COMPLETE_ALWAYS_QUEST:		pk = new PK_MC_COMPLETE_ALWAYS_QUEST(ref p);		break;
+		case PROTOCOL.MC_USE_CANDY_END_ALWAYS_QUEST:	pk = new PK_MC_USE_CANDY_END_ALWAYS_QUEST(ref p);	break;
+		case PROTOCOL.MC_LOAD_SOCIAL_QUEST:			pk = new PK_MC_LOAD_SOCIAL_QUEST(ref p);			break;
+		case PROTOCOL.MC_GET_NEW_SOCIAL_QUEST:		pk = new PK_MC_GET_NEW_SOCIAL_QUEST(ref p);			break;
+
+		// guestbook, roses and rankings
+		case PROTOCOL.MC_LOAD_GUESTBOOK:			pk = new PK_MC_LOAD_GUESTBOOK(ref p);				break;
+		case PROTOCOL.MC_SEND_GUESTBOOK:			pk = new PK_MC_SEND_GUESTBOOK(ref p);				break;
+		case PROTOCOL.MC_DELETE_GUESTBOOK:			pk = new PK_MC_DELETE_GUESTBOOK(ref p);				break;
+		case PROTOCOL.MC_GIVE_ROSE:					pk = new PK_MC_GIVE_ROSE(ref p);					break;
+		case PROTOCOL.MC_LOAD_ROSE_RANKING:
+		case PROTOCOL.MC_LOAD_EXP_RANKING:
+		case PROTOCOL.MC_LOAD_SOCIALPOINT_RANKING:	pk = new PK_MC_LOAD_RANKING(ref p);					break;
+		case PROTOCOL.MC_LOAD_FRIEND_ROSERANK:
+		case PROTOCOL.MC_LOAD_FRIEND_EXPRANK:
+		case PROTOCOL.MC_LOAD_FRIEND_SOCIALPOINT_RANK:	pk = new PK_MC_LOAD_FRIEND_RANK(ref p);			break;
+		case PROTOCOL.MC_LOAD_MY_EXP_RANK:
+		case PROTOCOL.MC_LOAD_MY_SOCIALPOINT_RANK:	pk = new PK_MC_LOAD_MY_RANK(ref p);					break;
+
+		// buildings
+		case PROTOCOL.MC_ACTIVE_STORE_COOP_OBJECT:
+		case PROTOCOL.MC_ACTIVE_FROM_CANDY_COOP_OBJECT:	pk = new PK_MC_ACTIVE_STORE_COOP_OBJECT(ref p);	break;
+		case PROTOCOL.MC_HARVEST_STORE_COOP_OBJECT:	pk = new PK_MC_HARVEST_STORE_COOP_OBJECT(ref p);	break;
+		case PROTOCOL.MC_SELL_STORE_FLOOR_TILE:
+		case PROTOCOL.MC_SELL_STORE_WALL_OBJECT:
+		case PROTOCOL.MC_SELL_STORE_NORMAL_OBJECT:
+		case PROTOCOL.MC_SELL_STORE_COOP_OBJECT:
+		case PROTOCOL.MC_SELL_STORE_MEPA_OBJECT:	pk = new PK_MC_SELL_STORE_OBJECT(ref p);			break;
+		case PROTOCOL.MC_MOVE_STORE_FLOOR_TILE:
+		case PROTOCOL.MC_MOVE_STORE_WALL_OBJECT:
+		case PROTOCOL.MC_MOVE_STORE_NORMAL_OBJECT:
+		case PROTOCOL.MC_MOVE_STORE_COOP_OBJECT:
+		case PROTOCOL.MC_MOVE_STORE_MEPA_OBJECT:	pk = new PK_MC_MOVE_STORE_OBJECT(ref p);			break;
+		case PROTOCOL.MC_INTERIOR_FAST_BUILDING:	pk = new PK_MC_INTERIOR_FAST_BUILDING(ref p);		break;
+		case PROTOCOL.MC_INTERIOR_FAST_HARVEST:		pk = new PK_MC_INTERIOR_FAST_HARVEST(ref p);		break;
+		case PROTOCOL.MC_COOK_FAST_HARVEST:			pk = new PK_MC_COOK_FAST_HARVEST(ref p);			break;
+		case PROTOCOL.MC_INTERIOR_UPGRADE:			pk = new PK_MC_INTERIOR_UPGRADE(ref p);				break;
+		case PROTOCOL.MC_HARVEST_GUEST_EVENT:		pk = new PK_MC_HARVEST_GUEST_EVENT(ref p);			break;
+
+		// events
+		case PROTOCOL.MC_CONNECT_EVENT_UP:			pk = new PK_MC_CONNECT_EVENT_UP(ref p);				break;
+		case PROTOCOL.MC_EVENT_UP_VALUE:			pk = new PK_MC_EVENT_UP_VALUE(ref p);				break;
+		case PROTOCOL.MC_DAILY_CHECK_EVENT:			pk = new PK_MC_DAILY_CHECK_EVENT(ref p);			break;
+		case PROTOCOL.MC_SHOW_MYSTERY_LETTER:		pk = new PK_MC_SHOW_MYSTERY_LETTER(ref p);			break;
+		case PROTOCOL.MC_MANAGER_MIDDLE_CALC:		pk = new PK_MC_MANAGER_MIDDLE_CALC(ref p);			break;
+
+		// messages
+		case PROTOCOL.MC_NOTICE_SEND_ALLUSER:		pk = new PK_MC_NOTICE_SEND_ALLUSER(ref p);			break;
+
+		// shop
+		case PROTOCOL.MC_BUY_STORE_FLOOR_TILE:
+		case PROTOCOL.MC_BUY_STORE_WALL_OBJECT:
+		case PROTOCOL.MC_BUY_STORE_NORMAL_OBJECT:
+		case PROTOCOL.MC_BUY_STORE_COOP_OBJECT:
+		case PROTOCOL.MC_BUY_STORE_MEPA_OBJECT:	pk = new PK_MC_BUY_STORE_OBJECT(ref p);				break;
+		case PROTOCOL.MC_BUY_DOLLAR_ITEM:			pk = new PK_MC_BUY_DOLLAR_ITEM(ref p);				break;
+		case PROTOCOL.MC_BUY_ETC_ITEM:				pk = new PK_MC_BUY_ETC_ITEM(ref p);					break;
+
+		// billing
+		case PROTOCOL.MC_REQUEST_AUTHENTICODE:		pk = new PK_MC_REQUEST_AUTHENTICODE(ref p);			break;
+		case PROTOCOL.MC_REQUEST_RECEIPT:			pk = new PK_MC_REQUEST_RECEIPT(ref p);				break;
+		case PROTOCOL.MC_LOG_PAYMENT:				pk = new PK_MC_LOG_PAYMENT(ref p);					break;
+		case PROTOCOL.MC_REQUEST_RALRATIA_CPI:		pk = new PK_MC_REQUEST_RALRATIA_CPI(ref p);			break;
+
 		default:
 			Util.Log("NetMgr: no handler for ptcl " + p.ptcl + " (" + (PROTOCOL)p.ptcl + ")");
 			return p;

@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Takes a building out of the inventory and places it; _InvenType 0 item inventory, 1 building
-/// inventory (as CM_INVEN_INTERIOR_INPUT).
+/// Takes a building out of the inventory and places it; byInvenType is the inventory (eInvenType) it
+/// is taken from.
 /// </summary>
 public class PK_CM_INVEN_INTERIOR_OUTPUT : PACKET
 {

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The player's quests, one slot per giver (Chamo 0 .. Mate 4): the held quest with its state and
 /// count, and the last quest of the chain finished. QuestMgr takes them, marks the givers, and its
-/// checks start.
+/// checks start (QuestMgr.Update runs while IsCheking is set). The time-limited and social quests load
+/// next.
 /// </summary>
 public class PK_MC_LOAD_ING_QUEST : PACKET
 {
@@ -54,6 +55,11 @@ public class PK_MC_LOAD_ING_QUEST : PACKET
 
 		QuestMgr.InitCheck();
 		QuestMgr.IsCheking = true;
+		UiMain.MainBt0_RefleshNewQuest();
+
+		// Then the time-limited quest, and the social quest once the level allows it.
+		new PK_CM_LOAD_ALWAYS_QUEST().Send();
+		Social_Constant_QuestMgr.Init();
 	}
 
 	static QuestData Get_QuestData(byte _Index)

@@ -245,6 +245,7 @@ public class PK_MC_LOAD_USERDATA_INFO : PACKET
 
 					Global.m_MyManagerInfo.SetMiddleSumCoin(m_iMiddleSumCoin);
 					Global.m_MyManagerInfo.SetMiddleSumExp(m_iMiddleSumExp);
+					ManagerEventMgr.Init();
 
 					DailyEventMgr.m_byDailyEventCount =this.byDailyEventCount;
 

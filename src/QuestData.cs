@@ -5,15 +5,17 @@
 public class QuestData
 {
 	/// <summary>
-	/// Cast from the state byte the server keeps for a held quest.
+	/// Cast from the state byte the server keeps for a held quest, the byte that the quest requests
+	/// carry: 0 given (GET_NEW_QUEST), 1 accepted, 2 mission done (UPDATE_INGQUEST_STATE,
+	/// QuestMainState.End).
 	/// </summary>
 	public enum HaveQuestState
 	{
-		HaveQuest_None = 0,
-		HaveQuest_NotAccept_State,
-		HaveQuest_Progress_State,
-		HaveQuest_End_State,
+		HaveQuest_NotAccept_State = 0,
+		HaveQuest_Progress_State = 1,
+		HaveQuest_End_State = 2,
 		HaveQuest_StandBy_State,
+		HaveQuest_None,
 	}
 
 	int				m_HaveQuestID = 0;

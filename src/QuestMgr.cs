@@ -43,7 +43,7 @@ public static partial class QuestMgr
     public static List<int> m_CheckEndList = new List<int>();
 
     //체크 중일때 true 체크 끝날때 fale로 돌아 옴. ;k
-    static bool IsChecking{get=>IsCheking;set=>IsCheking=value;}
+    static bool IsChecking = false;
     //일정 시간 동안 보낸 패킷 카운터
     static int CurrentCount = 0;
 

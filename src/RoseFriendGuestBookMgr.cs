@@ -67,8 +67,8 @@ public static class RoseFriendGuestBookMgr
     //=================================
     public static void PrevPage()
     {
-        // Guards page 0 only; from page 1 this still asks for page 0.
-        if( m_RoseFriendGuestBookgPage == 0 )
+        // Page 1 is the first page, so there is nothing before it.
+        if( m_RoseFriendGuestBookgPage <= 1 )
             return;
 
         PK_CM_LOAD_GUESTBOOK pk = new PK_CM_LOAD_GUESTBOOK();

@@ -1175,8 +1175,9 @@ public static class UiMain
 	{
 		Util.Log("Open_AccountFrom \n _type = " + _type + "\n Last Account = " + Global.m_Last_Connected_Account);
 		
-		// The prompt appears only when no account has been connected yet; otherwise the method
-		// returns with nothing shown.
+		// A guest picks the account to link in the linkage popup; an account never connected gets
+		// the Yes/No prompt below; a linked account sees nothing.
+		if(eLCA.guest == Global.m_Last_Connected_Account) { ((C_ui_linkagePopup)Show(eUI.AccountUI, true)).Open(_type); return; }
 		if(eLCA.none != Global.m_Last_Connected_Account) return;
 		
 		// The text ID depends on where the prompt was opened from; any unlisted source uses the

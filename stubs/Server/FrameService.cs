@@ -119,6 +119,9 @@ namespace StandInServer
 			return true;
 		}
 
+		/// <summary>The connections open now.</summary>
+		protected List<Client> Clients() { lock (m_Clients) return new List<Client>(m_Clients); }
+
 		protected abstract void Handle(Client c, int cmd, BodyReader r);
 		protected virtual void Closed(Client c) { }
 	}

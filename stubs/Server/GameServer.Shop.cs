@@ -176,7 +176,7 @@ namespace StandInServer
 			Answer(c, PROTOCOL.MC_LOAD_STORE_BASE, w);
 		}
 
-		/// <summary>A page of the player's friends: key, nickname, level, friend state, hearts given, new flag.</summary>
+		/// <summary>A page of the users the player added: key, nickname, level, friend state (World.FriendState), hearts given, new flag.</summary>
 		void CM_LOAD_FRIEND_LEVEL_LIST(Client c, BodyReader r)
 		{
 			int ukey = r.UserIndex();
@@ -187,7 +187,7 @@ namespace StandInServer
 			foreach (int key in friends)
 			{
 				Account f = World.ByKey(key);
-				w.Int(key).Str(f != null ? f.Nick : "", 13).Byte(f != null ? f.Level : 1).Byte(0).Byte(0).Byte(0);
+				w.Int(key).Str(f != null ? f.Nick : "", 13).Byte(f != null ? f.Level : 1).Byte(World.FriendState(me, key)).Byte(me.HeartsGivenTo(key)).Byte(0);
 			}
 			Empty(w, friends.Count, 4 + 26 + 4);
 			Answer(c, PROTOCOL.MC_LOAD_FRIEND_LEVEL_LIST, w);

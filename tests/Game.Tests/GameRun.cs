@@ -31,13 +31,15 @@ static class GameRun
 		s_ServersUp = false;
 	}
 
-	/// <summary>A guest account on that device, with the starting shop; past the tutorial unless asked.</summary>
+	/// <summary>A guest account on that device, with the starting shop; past the tutorial unless asked, today's
+	/// daily check and login-hour rewards already taken.</summary>
 	public static StandInServer.Account Account(string nick, string device, bool inTutorial = false)
 	{
 		lock (World)
 		{
 			StandInServer.Account a = World.Create(nick, 0, 0, new StandInServer.SignIn { Lca = 1, Uuid = device });
 			if (!inTutorial) a.TutorialFlag = 0;
+			a.TodaysEventsTaken();
 			return a;
 		}
 	}

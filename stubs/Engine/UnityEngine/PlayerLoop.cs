@@ -168,17 +168,35 @@ namespace UnityEngine
 
 		internal static void GuiLabel(string text) { s_GuiDrawing.Add("[GUI] " + text); }
 
-		/// <summary>The active object with this name on a layer that a camera renders, the newest first.</summary>
+		/// <summary>
+		/// The active object with this name on a layer that a camera renders: the newest, or with "NAME#N"
+		/// the N-th (from 1) of that name in the order `show` lists them.
+		/// </summary>
 		public static GameObject FindVisible(string name)
 		{
 			List<GameObject> scene = GameObject.SceneObjects();
 			List<Camera> cams = Cameras(scene);
+			int hash = name.LastIndexOf('#');
+			if (hash > 0 && int.TryParse(name.Substring(hash + 1), out int n))
+			{
+				List<GameObject> listed = new List<GameObject>();
+				foreach (GameObject root in scene)
+					if (root.transform.parent == null) Listed(root.transform, name.Substring(0, hash), cams, listed);
+				return n >= 1 && n <= listed.Count ? listed[n - 1] : null;
+			}
 			for (int i = scene.Count - 1; i >= 0; i--)
 			{
 				GameObject go = scene[i];
 				if (go.name == name && go.activeInHierarchy && cams.Exists(c => c.Renders(go.layer))) return go;
 			}
 			return null;
+		}
+
+		static void Listed(Transform t, string name, List<Camera> cams, List<GameObject> found)
+		{
+			if (!t.gameObject.activeSelf) return;
+			if (t.name == name && cams.Exists(c => c.Renders(t.gameObject.layer))) found.Add(t.gameObject);
+			foreach (Transform child in t.Children().ToArray()) Listed(child, name, cams, found);
 		}
 
 		static List<Camera> Cameras(List<GameObject> scene)

@@ -1,0 +1,108 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>Friends and the message board (jobs 17-18): the social window, the add-friend tabs, search, comments.</summary>
+public class FriendsTests : System.IDisposable
+{
+	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
+	const string ToAddFriend = "click ui_mainBt0_bt_social\nwait 2\nclick ui_social_bt_under2\nwait 1\n";
+
+	public FriendsTests() { GameRun.Servers(); }
+	public void Dispose() { GameRun.Servers(GameRun.PatchDir); }
+
+	static string Label(int id) { return "\"" + s_Strings.GetName(id).Replace("\n", "\\n") + "\""; }
+
+	static string Search(string text) { return "type ui_socialFind_bt_searchText " + text + "\nclick ui_socialFind_bt_search\nwait 1\nshow\n"; }
+
+	static int Rows(string screen) { return Regex.Matches(screen, "ui_socialFind_scroll_con").Count; }
+
+	/// <summary>A Google-linked account on that device, past the tutorial.</summary>
+	static StandInServer.Account GoogleAccount(string nick, string device)
+	{
+		string before = PhonePlugin.DeviceId;
+		PhonePlugin.DeviceId = device;
+		PhonePlugin.GP_Login();
+		string key = PhonePlugin.GP_GetMyUkey();
+		PhonePlugin.GP_Logout();
+		PhonePlugin.DeviceId = before;
+		lock (GameRun.World)
+		{
+			StandInServer.Account a = GameRun.World.Create(nick, 0, 0, new StandInServer.SignIn { Lca = 3, Uuid = device, GpKey = key });
+			a.TutorialFlag = 0;
+			return a;
+		}
+	}
+
+	[Fact]
+	public void SocialWindow_OpensOnTheBoard_TheAddFriendTabs_RandomComeBackAndGameRequest()
+	{
+		GoogleAccount("Linked", "dev-linked");
+		GameRun.Account("Stranger", "dev-stranger");
+		GameRun.Run run = GameRun.Play("dev-linked", "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_account_google\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 8\n"
+			+ "click ui_mainBt0_bt_social\nwait 2\nshow\nclick ui_social_bt_under2\nwait 1\nclick ui_socialFind_bt_topBt1\nwait 1\nshow\n"
+			+ "click ui_socialFind_bt_topBt2\nwait 1\nshow\nclick ui_socialFind_bt_topBt4\nwait 1");
+		Assert.Contains("ui_socialBoard_bt_board_en  [x]", run.Shown(0));
+		Assert.Contains("ui_socialFind_scroll_txt_id  \"Stranger\"", run.Shown(1));
+		Assert.Contains("ui_socialFind_txt_topBt4", run.Shown(1));
+		Assert.Contains("ui_socialFind_list2", run.Shown(2));
+		Assert.DoesNotContain("ui_socialFind_bt_searchText", run.Shown(2));
+		Assert.Contains("PhonePlugin: GP_RequestGame", run.Log);
+	}
+
+	[Fact]
+	public void Search_ListsUsersByPartOfTheirId_AddsOne_ShortOrUnknownIdsAreSaidSo()
+	{
+		StandInServer.Account me = GameRun.Account("Seeker", "dev-seeker");
+		StandInServer.Account other = GameRun.Account("Friendly", "dev-friendly");
+		GameRun.Run run = GameRun.Play("dev-seeker", GameRun.LogIn + ToAddFriend + "click ui_socialFind_bt_topBt3\nwait 1\n"
+			+ Search("rien") + "click ui_socialFind_scroll_bt_sub\nwait 1\nshow\n" + Search("F") + Search("zzz"));
+		Assert.Contains("ui_socialFind_scroll_txt_id  \"Friendly\"", run.Shown(0));
+		Assert.Equal(1, Rows(run.Shown(0)));
+		Assert.Contains("[disabled]  [button]\n                ui_socialFind_scroll_txt_sub  " + Label(70000567), run.Shown(1));
+		Assert.Contains(other.UKey, me.Friends);
+		Assert.Contains("[input: " + s_Strings.GetName(70000145) + "]", run.Shown(2));
+		Assert.Contains("[input: " + s_Strings.GetName(70000136) + "]", run.Shown(3));
+		Assert.Equal(2, Regex.Matches(run.Log, "PK_CM_SEARCH_FRIEND_ID Process").Count);
+	}
+
+	[Fact]
+	public void Search_PagesOfEight_TheFinishFlagEndsTheLoadingAndThePaging()
+	{
+		GameRun.Account("Paging", "dev-paging");
+		for (int i = 0; i < 9; i++) GameRun.Account("Pager" + i, "dev-pager" + i);
+		GameRun.Run run = GameRun.Play("dev-paging", GameRun.LogIn + ToAddFriend + "click ui_socialFind_bt_topBt3\nwait 1\n"
+			+ Search("Pager") + "click ui_socialFind_bt_down\nwait 1\nshow\nclick ui_socialFind_bt_down\nwait 1\nclick ui_socialFind_bt_up\nwait 1\nshow");
+		Assert.Equal(8, Rows(run.Shown(0)));
+		Assert.Equal(1, Rows(run.Shown(1)));
+		Assert.Contains("Pager8", run.Shown(1));
+		Assert.DoesNotContain("ui_loading_server", run.Shown(1));
+		Assert.Equal(8, Rows(run.Shown(2)));
+		Assert.Equal(3, Regex.Matches(run.Log, "PK_CM_SEARCH_FRIEND_ID Process").Count);
+	}
+
+	[Fact]
+	public void Board_PagesOfFive_WriteReadsBackOnPage1_TheLanguageFilter_APhotoOpensThePoster()
+	{
+		StandInServer.Account poster = GameRun.Account("Poster", "dev-poster");
+		GameRun.Account("Writer", "dev-writer");
+		lock (GameRun.World)
+		{
+			for (int i = 0; i < 6; i++) GameRun.World.AddComment(poster, "hello " + i, 1);
+			GameRun.World.AddComment(poster, "konnichiwa", 2);
+		}
+		GameRun.Run run = GameRun.Play("dev-writer", GameRun.LogIn + "click ui_mainBt0_bt_social\nwait 2\nshow\nclick ui_socialBoard_bt_down\nwait 1\nshow\n"
+			+ "click ui_socialBoard_bt_write\ntype ui_socialMessage_bt_talk Good food\nclick ui_socialMessage_bt_send\nwait 1\nshow\n"
+			+ "click ui_socialBoard_bt_board_ja\nwait 1\nshow\nclick ui_socialBoard_bt_img0\nwait 1\nclick ui_socialBoard_bt_board\nwait 1\nshow");
+		Assert.Equal(5, Regex.Matches(run.Shown(0), "ui_socialBoard_txt_talk0").Count);
+		Assert.Contains("\"hello 5\"", run.Shown(0));
+		Assert.DoesNotContain("\"hello 0\"", run.Shown(0));
+		Assert.Matches("ui_socialBoard_txt_talk0  \"hello 0\"\n[^\n]*\n *ui_socialBoard_bt_up", run.Shown(1));
+		Assert.Matches("ui_socialBoard_txt_lv0  \"Writer\"\n[^\n]*\n *ui_socialBoard_txt_talk0  \"Good food\"", run.Shown(2));
+		Assert.Equal(1, GameRun.World.Comments.FindLast(c => c.Message == "Good food").Language);
+		Assert.Contains("\"konnichiwa\"", run.Shown(3));
+		Assert.Single(Regex.Matches(run.Shown(3), "ui_socialBoard_txt_talk0"));
+		Assert.Contains("\"Good food\"", run.Shown(4));
+		Assert.Contains("\"konnichiwa\"", run.Shown(4));
+		Assert.Contains("C_ui_social.OpenTap : UserInfo / " + poster.UKey, run.Log);
+	}
+}
