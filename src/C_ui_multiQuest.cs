@@ -103,8 +103,8 @@ public class C_ui_multiQuest : UiBase {
 	#endregion
 	
 	/// <summary>
-	/// The screen the dialog shows, None once hidden. Open compares against it to decide whether to show a screen
-	/// or hide the dialog.
+	/// The screen the dialog shows, None once hidden. Open compares against it to decide whether to
+	/// show a screen or hide the dialog.
 	/// </summary>
 	public QuestState	m_QuestState = QuestState.None_TimeLimit_Constant_State;
 	bool	m_IsComplete0 = false;

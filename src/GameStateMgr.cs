@@ -64,6 +64,10 @@ public static class GameStateMgr
 		if (null != goCam && null != goCam.animation)
 			goCam.animation.Play();
 
+		// The opening ends in a zoom band: the balloons its buildings' states call for show (the
+		// coop balloons need the coop states that came after the production states).
+		BuildingMgr.Show_BalloonUI_All_By_Zoom();
+
 		SetState(eGameState.Playing);
 
 		// Heart balloons: in a friend's house on the guests for giving, at home for the hearts

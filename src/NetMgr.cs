@@ -152,7 +152,7 @@ public static class NetMgr
 		case PROTOCOL.MC_LOAD_COMMENT:				pk = new PK_MC_LOAD_COMMENT(ref p);					break;
 		case PROTOCOL.MC_SEARCH_FRIEND_ID:			pk = new PK_MC_SEARCH_FRIEND_ID(ref p);				break;
 
-		// Friends and visits (hearts)
+		// Friends and visits (hearts, coop requests)
 		case PROTOCOL.MC_RECOMMEND_FRIEND:			pk = new PK_MC_RECOMMEND_FRIEND(ref p);				break;
 		case PROTOCOL.MC_GIVE_HEART_FRIEND:		pk = new PK_MC_GIVE_HEART_FRIEND(ref p);			break;
 		case PROTOCOL.MC_LOAD_HEART_FROM_FRIEND:	pk = new PK_MC_LOAD_HEART_FROM_FRIEND(ref p);		break;

@@ -1,5 +1,6 @@
 /// <summary>
-/// Reports a paid (cash) shop item so the server grants it; the answer is MC_BUY_DOLLAR_ITEM.
+/// Buys a consumable of the shop's candy tab (coins, magic powder) with the game's currency; the
+/// answer is MC_BUY_DOLLAR_ITEM.
 /// </summary>
 public class PK_CM_BUY_DOLLAR_ITEM :PACKET
 {

@@ -1,5 +1,6 @@
 /// <summary>
-/// Buys a shop item paid with in-game currency; the answer is MC_BUY_ETC_ITEM.
+/// Buys a snow-globe item (a bigger globe, a globe, background or music) with the game's currency;
+/// the answer is MC_BUY_ETC_ITEM.
 /// </summary>
 public class PK_CM_BUY_ETC_ITEM :PACKET
 {

@@ -44,8 +44,9 @@ public class PK_MC_UPDATE_INGQUEST_STATE : PACKET
 		{
 			QuestMgr.GuideSetting(iQuestID);
 			UiMain.MainBt0_IngQuest(iQuestID, true, false);
-			// A count already at the mission's value ends the quest at once.
+			// A count (or a level) already at the mission's value ends the quest at once.
 			QuestMgr.Checking_IngQuest_CurCount(byQuestType, iQuestID, sIngCount);
+			QuestMgr.Checking_Level();
 		}
 		else if (_State == QuestData.HaveQuestState.HaveQuest_End_State)
 		{

@@ -17,6 +17,7 @@ namespace Player
 				{
 					case "--scene": scene = args[++i]; break;
 					case "--editor": Application.isEditor = true; break;
+					case "--gameinfo": Scenes.GameInfoSettings.Add(args[++i]); break;
 					case "--platform": Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[++i], true); break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}

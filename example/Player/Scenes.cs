@@ -10,6 +10,8 @@ namespace Player
 	public static class Scenes
 	{
 		public const string FirstScene = "MiberaLogin";
+		/// <summary>GameInfo inspector settings from the command line (--gameinfo FIELD=VALUE).</summary>
+		public static readonly System.Collections.Generic.List<string> GameInfoSettings = new System.Collections.Generic.List<string>();
 		const int UI = 8;
 
 		/// <summary>Starts the engine's loop on the scene and runs its first frame.</summary>
@@ -27,6 +29,8 @@ namespace Player
 			{
 				case "MiberaLogin": BuildLogin(); break;
 				case "GameMain": BuildGameMain(); break;
+				case "First_Loading": BuildFirstLoading(); break;
+				case "EditorTools": BuildEditorTools(); break;
 				default: Debug.LogError("The scene table has no scene " + scene); break;
 			}
 		}
@@ -94,7 +98,53 @@ namespace Player
 			info.m_Port = 12101;
 			info.m_Language_OnEditor = eLanguage.English;
 			info.TryOnline = !Application.isEditor;
+			foreach (string setting in GameInfoSettings)
+			{
+				string[] kv = setting.Split(new[] { '=' }, 2);
+				System.Reflection.FieldInfo f = typeof(GameInfo).GetField(kv[0]);
+				f.SetValue(info, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+			}
 			Obj("GameMain", null, 0, typeof(GameMain));
+		}
+
+		/// <summary>An object named after its AfterDelay component (CEvent.cs), with the inspector's ID and delay.</summary>
+		static void Delayed(string component, string id, float delay)
+		{
+			AfterDelay a = (AfterDelay)Obj(component, null, 0).AddComponent(component);
+			a.m_ID = id;
+			a.m_Delay = delay;
+		}
+
+		/// <summary>The editor's tester-account picker: a GUI button per tester, each into GameMain.</summary>
+		static void BuildFirstLoading()
+		{
+			UiCamera();
+			Obj("First_Loading", null, 0, typeof(First_Loading));
+		}
+
+		/// <summary>
+		/// The editor's tool objects: the test loading bar (LOADING_TEST on "Bar"), the scene loader, the
+		/// Vectrosity test grid, a billboard facing the main camera, and the delayed-event components.
+		/// </summary>
+		static void BuildEditorTools()
+		{
+			Transform cam = UiCamera();
+			Obj("Bar", cam, UI, typeof(UISlider));
+			Obj("LOADING_TEST", null, 0, typeof(LOADING_TEST));
+			Obj("Load_Scene", null, 0).AddComponent<Load_Scene>().SceneName = "MiberaLogin";
+			GameObject main = Obj("Main Camera", null, 0);
+			main.tag = "MainCamera";
+			main.AddComponent<Camera>().cullingMask = 1;
+			Obj("VectrosityMain", null, 0, typeof(VectrosityMain));
+			Obj("Billboard", null, 0, typeof(Billboard));
+			Delayed("CreatePrefab", "3D_data/Prefab/_Effect/eff_finish", 1);
+			Delayed("DestroyMySelf", "DestroyMySelf", 1);
+			Delayed("ChangeScene", "MiberaLogin", 5);
+			GameObject animated = Obj("ChangeAnimation", null, 0);
+			animated.AddComponent<Animation>().clips = new[] { "idle", "BA_Click_Building" };
+			AfterDelay change = (AfterDelay)animated.AddComponent("ChangeAnimation");
+			change.m_ID = "BA_Click_Building";
+			change.m_Delay = 1;
 		}
 	}
 }

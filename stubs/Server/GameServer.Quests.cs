@@ -50,12 +50,12 @@ namespace StandInServer
 		List<BodyWriter> GainExp(Account a, int exp)
 		{
 			List<BodyWriter> ups = new List<BodyWriter>();
+			int from = Math.Max(a.Level, LevelOf(a.Exp));
 			a.Exp += exp;
-			int to = LevelOf(a.Exp);
-			while (a.Level < to)
+			for (int level = from + 1; level <= LevelOf(a.Exp); level++)
 			{
-				a.Level++;
-				D_maxgrade._Data g = LevelRows.GetData(a.Level);
+				a.Level = (byte)level;
+				D_maxgrade._Data g = LevelRows.GetData(level);
 				int candy = g != null ? g.Get_Gold : 0;
 				int powder = g != null && g.IsFullOfMepa != 0 ? Math.Max(0, a.MaxPowder - a.Powder) : 0;
 				a.Candy += candy;
@@ -97,7 +97,8 @@ namespace StandInServer
 
 		/// <summary>
 		/// A giver takes the next quest of its chain: the quest must be that giver's, not finished before
-		/// (chain ids grow), within the player's level, and the giver must hold nothing else. Asking again
+		/// (chain ids grow), within the player's level (by exp, as the game reads it), and the giver must
+		/// hold nothing else. Asking again
 		/// for the quest it holds answers it as it is.
 		/// </summary>
 		void CM_GET_NEW_QUEST(Client c, BodyReader r)
@@ -110,7 +111,7 @@ namespace StandInServer
 			Account me = Me(c, ukey);
 			D_quest_attribute._Data q = QuestRow(id);
 			QuestSlot s = me != null && type < me.Quests.Length ? me.Quests[type] : null;
-			byte ans = me == null ? NOT_EXIST_USER : s == null || q == null || GiverOf(id) != type || q.Start_Lv > me.Level
+			byte ans = me == null ? NOT_EXIST_USER : s == null || q == null || GiverOf(id) != type || q.Start_Lv > LevelOf(me.Exp)
 				|| id <= s.FinishedId || (s.Id != 0 && s.Id != id) ? NOT_YOUR_QUEST : SUCCESS;
 			if (ans == SUCCESS && s.Id == 0)
 			{
@@ -249,11 +250,12 @@ namespace StandInServer
 			LimitQuest q = a.AlwaysQuest;
 			if (q.Id[0] != 0 && (q.State[0] < LimitQuest.REWARDED || Now() < q.NextTime)) return;
 
+			int level = LevelOf(a.Exp);
 			List<D_always_Limit_quest_attribute._Data> mains = new List<D_always_Limit_quest_attribute._Data>();
 			for (int i = 0; i < LimitQuestRows.m_mapStr.Count; i++)
 			{
 				D_always_Limit_quest_attribute._Data m = LimitQuestRows.GetDataIndex(i);
-				if (m.m_StartLevel <= a.Level && a.Level <= m.m_EndLevel) mains.Add(m);
+				if (m.m_StartLevel <= level && level <= m.m_EndLevel) mains.Add(m);
 			}
 			if (mains.Count == 0) return;
 			D_always_Limit_quest_attribute._Data main = mains.Find(m => m.m_ID > q.Id[0]) ?? mains[0];
@@ -264,7 +266,7 @@ namespace StandInServer
 			for (int i = 0; i < LimitTaskRows.m_mapStr.Count && slot < 4 && points < main.m_PointC; i++)
 			{
 				D_always_Limit_questList_attribute._Data t = LimitTaskRows.GetDataIndex(i);
-				if (t.m_Start_Lv > a.Level) continue;
+				if (t.m_Start_Lv > level) continue;
 				q.Id[slot] = t.m_ID;
 				q.Max[slot] = (short)t.m_Misson_Value;
 				points += t.m_Point;

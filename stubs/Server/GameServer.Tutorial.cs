@@ -8,7 +8,7 @@ namespace StandInServer
 
 		/// <summary>
 		/// The tutorial is finished or skipped: the account takes the flag and the deltas, and the
-		/// tutorial's building (bought within the tutorial, a shared-menu table) is placed on its tile.
+		/// tutorial's building (bought within the tutorial) is placed on its tile.
 		/// A finished tutorial is not taken twice. Answer: the flag, the totals, the building's key and tile.
 		/// </summary>
 		void CM_UPDATE_TUTORIAL(Client c, BodyReader r)
@@ -27,9 +27,9 @@ namespace StandInServer
 				a.TutorialFlag = flag;
 				a.Coin += coin;
 				a.Candy += candy;
-				a.Exp += exp;
+				AddExp(a, exp);
 				a.Powder = System.Math.Max(0, a.Powder + powder);
-				p = a.Place(Placed.MEPA, item, x, y, dir);
+				p = a.Place(ItemData(item).DB_Type, item, x, y, dir);
 				Log.Write("tutorial done: " + a.Nick + ", building " + p.UKey + " at " + x + "," + y);
 			}
 			if (a == null) a = new Account();

@@ -7,11 +7,11 @@ namespace StandInServer
 
 		/// <summary>
 		/// The model house: user key 1, past the tutorial, with the starting shop; no device signs in to
-		/// it. Made on the first call.
+		/// it. Made on the first call (ByKey asks for it when a visit needs it).
 		/// </summary>
 		public Account ModelHouse()
 		{
-			Account a = ByKey(MODEL_HOUSE);
+			Account a = Accounts.Find(x => x.UKey == MODEL_HOUSE);
 			if (a != null) return a;
 			a = new Account { UKey = MODEL_HOUSE, Nick = "Model", TutorialFlag = 0 };
 			StartingShop(a);

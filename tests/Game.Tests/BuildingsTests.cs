@@ -8,7 +8,7 @@ using Xunit;
 /// </summary>
 public class BuildingsTests : IDisposable
 {
-	const string Oven = "30000006", Table = "30000001", Pumpkin = "30000004", Floor = "30000030";
+	const string Oven = "30000006", Table = "30000001", Floor = "30000030";
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
 
 	public BuildingsTests() { GameRun.Servers(); }
@@ -20,7 +20,7 @@ public class BuildingsTests : IDisposable
 
 	static Placed Find(Account a, int item) { lock (GameRun.World) return a.Objects.Find(o => o.Item == item); }
 
-	/// <summary>The oven in a state the server sends with the store pages: under construction or producing, until then.</summary>
+	/// <summary>The oven's state as the store pages send it (1 under construction, 2 producing) and when that ends.</summary>
 	static void SetOven(Account a, byte buildState, long harvestTime)
 	{
 		Placed oven = Find(a, World.COOP_OVEN);
@@ -33,13 +33,13 @@ public class BuildingsTests : IDisposable
 	{
 		Account a = GameRun.Account("BarClick", "dev-bld-bar");
 		SetOven(a, 2, Now() + 600);
-		GameRun.Run run = GameRun.Play("dev-bld-bar", GameRun.LogIn + "click " + Pumpkin + "\nwait 1\nshow\nclick ui_underBt_bt_info\nwait 1\nshow\n"
+		GameRun.Run run = GameRun.Play("dev-bld-bar", GameRun.LogIn + "click " + Table + "\nwait 1\nshow\nclick ui_underBt_bt_info\nwait 1\nshow\n"
 			+ "click ui_infoNormal_bt_close\nwait 1\nclick " + Oven + "\nwait 1\nshow");
 		string bar = run.Shown(0);
 		foreach (string bt in new[] { "inven", "info", "edit", "sell", "scale" })
 			Assert.Contains("ui_underBt_bt_" + bt + "  [button]", bar);
 		Assert.DoesNotContain("ui_underBt_bt_candy", bar);
-		Assert.Contains("ui_infoNormal_txt_title  \"Pumpkin Lantern\"", run.Shown(1));
+		Assert.Contains("ui_infoNormal_txt_title  \"Basic Table\"", run.Shown(1));
 		Assert.DoesNotContain("ui_underBt", run.Shown(1));
 
 		// A producing coop adds the candy speed-up, with its cost and the time left.
@@ -173,8 +173,8 @@ public class BuildingsTests : IDisposable
 	public void EditMode_RotateAndScaleAreSent_AFloorOffersNeither()
 	{
 		Account a = GameRun.Account("Mover", "dev-bld-edit");
-		GameRun.Run run = GameRun.Play("dev-bld-edit", GameRun.LogIn + "click " + Pumpkin + "\nwait 1\nclick ui_underBt_bt_edit\nwait 1\nshow\n"
-			+ "click " + Floor + "\nwait 1\nshow\nclick " + Pumpkin + "\nwait 1\n"
+		GameRun.Run run = GameRun.Play("dev-bld-edit", GameRun.LogIn + "click " + Table + "\nwait 1\nclick ui_underBt_bt_edit\nwait 1\nshow\n"
+			+ "click " + Floor + "\nwait 1\nshow\nclick " + Table + "\nwait 1\n"
 			+ "click ui_edit_bt_rotate\nwait 1\nclick ui_edit_bt_scale\nwait 1\nclick ui_edit_bt_ok\nwait 2\nshow");
 		Assert.Contains("ui_edit_bt_rotate  [button]", run.Shown(0));
 		Assert.Contains("ui_edit_bt_scale  [button]", run.Shown(0));
@@ -184,9 +184,9 @@ public class BuildingsTests : IDisposable
 		Assert.DoesNotContain("ui_edit_bt_scale", run.Shown(1));
 
 		Assert.DoesNotContain("ui_edit", run.Shown(2));
-		Placed pumpkin = Find(a, World.DECO_PUMPKIN);
-		Assert.Equal(1, pumpkin.Dir);
-		Assert.Equal(4, pumpkin.Scale);
+		Placed table = Find(a, World.TABLE_BASIC);
+		Assert.Equal(1, table.Dir);
+		Assert.Equal(4, table.Scale);
 		Assert.Equal(0, Find(a, World.FLOOR_WOOD).Dir);
 	}
 }

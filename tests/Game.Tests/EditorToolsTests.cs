@@ -95,6 +95,7 @@ public class EditorToolsTests : IDisposable
 		Account a = GameRun.Account("KeysMidavik", "dev-keys-midavik");
 		GameRun.Run run = GameRun.Play("dev-keys-midavik", EditorLogIn("dev-keys-midavik") + "key Keypad8\nwait 1\nshow\nkey Keypad2\nkey Keypad3\nwait 1\nshow", Midavik);
 		Assert.Equal(1150, a.Exp);
+		Assert.Equal(11, a.Level);
 		Assert.Equal(1000, a.Coin);
 		Assert.Equal(1000, a.Candy);
 		Assert.Contains(Label("ui_userInfo0_txt_candy", 1000), run.Shown(0));

@@ -11,6 +11,7 @@ public class MessageTests : IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
 	readonly D_string_common m_OldCommon = csvLoader.m_string_common;
+	readonly string m_OldLanguage = Global.m_Language;
 
 	public MessageTests() { GameRun.Servers(); }
 
@@ -18,6 +19,7 @@ public class MessageTests : IDisposable
 	{
 		Environment.SetEnvironmentVariable("TZ", null);
 		csvLoader.m_string_common = m_OldCommon;
+		Global.m_Language = m_OldLanguage;
 		NetMgr.DisConnect(0);
 		NetMgr.m_pServer = null;
 		MsgBox.Close_All();
@@ -39,9 +41,13 @@ public class MessageTests : IDisposable
 		new GameObject("uiCamera");
 		new GameObject("SoundMgr").AddComponent<SoundMgr>();
 		Global.Initialize();
+		Global.m_Language = "en";
 		csvLoader.Initialize();
 		MsgBox.initialize();
 		UiMain.Initialize();
+		// GameMain's loading makes the big chance popup ahead.
+		UiMain.Show(eUI.Popup_BigChance, true);
+		UiMain.Show(eUI.Popup_BigChance, false);
 		Global.m_OpenDate_Cash_Table = 0;
 		List<bool> answers = new List<bool>();
 
