@@ -16,7 +16,6 @@ namespace UnityEngine
 
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal bool m_IsAsset;
-		internal bool m_KeepOnLoad;
 		bool m_Active = true;
 		Transform m_Transform;
 
@@ -53,7 +52,6 @@ namespace UnityEngine
 				return true;
 			}
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -217,8 +215,6 @@ namespace UnityEngine
 				if (!go.m_Destroyed && go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
 		/// <summary>Every live object in the scene, in creation order.</summary>
 		internal static List<GameObject> SceneObjects()

@@ -16,8 +16,6 @@ namespace UnityEngine
 		[NonSerialized] readonly List<PendingInvoke> m_Invokes = new List<PendingInvoke>();
 		[NonSerialized] internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-		public static void print(object message) { Debug.Log(message); }
-
 		internal bool IsLive { get { return !m_Destroyed && gameObject != null && !gameObject.m_IsAsset; } }
 		internal bool IsRunning { get { return IsLive && enabled && gameObject.activeInHierarchy; } }
 
@@ -116,7 +114,6 @@ namespace UnityEngine
 
 		public void CancelInvoke() { m_Invokes.Clear(); }
 		public void CancelInvoke(string methodName) { m_Invokes.RemoveAll(i => i.name == methodName); }
-		public bool IsInvoking(string methodName) { return m_Invokes.Exists(i => i.name == methodName); }
 
 		internal void RunInvokes()
 		{
@@ -145,7 +142,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { m_Coroutines.RemoveAll(c => c.m_MethodName == methodName); }
-		public void StopAllCoroutines() { m_Coroutines.Clear(); }
 
 		internal void RunCoroutines()
 		{
@@ -162,8 +158,6 @@ namespace UnityEngine
 		internal readonly float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{

@@ -59,33 +59,6 @@ namespace UnityEngine
 			PlayerLoop.ScheduleDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) obj.DestroyNow(); }
-
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go != null) go.transform.root.gameObject.m_KeepOnLoad = true;
-		}
-
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (Object o in FindObjectsOfType(type)) return o;
-			return null;
-		}
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			List<Object> list = new List<Object>();
-			foreach (GameObject go in GameObject.SceneObjects())
-			{
-				if (!go.activeInHierarchy) continue;
-				if (type.IsAssignableFrom(typeof(GameObject))) list.Add(go);
-				foreach (Component c in go.m_Components)
-					if (type.IsInstanceOfType(c)) list.Add(c);
-			}
-			return list.ToArray();
-		}
-
 		internal virtual void DestroyNow() { m_Destroyed = true; }
 
 		/// <summary>Copies a component's state for Instantiate: the engine's own fields, and the fields that

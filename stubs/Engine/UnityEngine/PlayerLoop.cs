@@ -73,7 +73,7 @@ namespace UnityEngine
 		public static void LoadScene(string name)
 		{
 			foreach (GameObject go in GameObject.SceneObjects())
-				if (go.transform.parent == null && !go.m_KeepOnLoad) go.DestroyNow();
+				if (go.transform.parent == null) go.DestroyNow();
 			LoadedScene = name;
 			WriteLog("Loading scene " + name);
 			if (SceneBuilder != null) SceneBuilder(name);

@@ -11,27 +11,11 @@ namespace UnityEngine
 	{
 		public int cullingMask = -1;
 		public float fieldOfView = 60f;
-		public bool orthographic;
-		public float orthographicSize = 5f;
-
-		public static Camera main
-		{
-			get
-			{
-				foreach (GameObject go in GameObject.SceneObjects())
-					if (go.tag == "MainCamera" && go.activeInHierarchy)
-					{
-						Camera c = go.GetComponent<Camera>();
-						if (c != null && c.enabled) return c;
-					}
-				return null;
-			}
-		}
 
 		internal bool Renders(int layer) { return enabled && gameObject.activeInHierarchy && (cullingMask & (1 << layer)) != 0; }
 
 		float Aspect { get { return (float)Screen.width / Screen.height; } }
-		float HalfHeight(float depth) { return orthographic ? orthographicSize : depth * (float)Math.Tan(fieldOfView * Math.PI / 360.0); }
+		float HalfHeight(float depth) { return depth * (float)Math.Tan(fieldOfView * Math.PI / 360.0); }
 
 		public Vector3 WorldToViewportPoint(Vector3 position)
 		{

@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static int targetFrameRate;
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
-		public static string loadedLevelName { get { return PlayerLoop.LoadedScene; } }
 
 		public static void LoadLevel(string name) { PlayerLoop.RequestScene(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { return PlayerLoop.RequestScene(name); }

@@ -67,7 +67,6 @@ namespace UnityEngine
 
 		static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
-		public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
 		public int childCount { get { return m_Children.Count; } }
 		public int GetChildCount() { return m_Children.Count; }
 		public Transform GetChild(int index) { return m_Children[index]; }
@@ -89,13 +88,6 @@ namespace UnityEngine
 		}
 
 		public Transform FindChild(string name) { return Find(name); }
-
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent)
-				if (t == parent) return true;
-			return false;
-		}
 
 		public Quaternion rotation
 		{
@@ -152,11 +144,6 @@ namespace UnityEngine
 		{
 			Vector3 dir = worldPosition - position;
 			if (dir.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(dir);
-		}
-
-		public void DetachChildren()
-		{
-			foreach (Transform c in m_Children.ToArray()) c.parent = null;
 		}
 	}
 }
