@@ -31,8 +31,12 @@ public class C_ui_social : UiBase
 		}
 
 		m_Taps[(int)eTaps.Board]		= new Tap_Board();
+		m_Taps[(int)eTaps.UserInfo]		= new Tap_UserInfo();
 		m_Taps[(int)eTaps.AddFriend]	= new Tap_AddFriend();
+		m_Taps[(int)eTaps.Option]		= new Tap_Option();
+		m_Taps[(int)eTaps.Gift]			= new Tap_Gift();
 		m_Taps[(int)eTaps.Gift_Send]	= new Tap_Gift_Send();
+		m_Taps[(int)eTaps.Message]		= new Tap_Message();
 
 		for (int i = 0; i < m_Taps.Length; ++i)
 		{
@@ -165,6 +169,10 @@ public class C_ui_social : UiBase
 
 	Tap_Board		Get_Board()		{ return m_Taps[(int)eTaps.Board] as Tap_Board; }
 	Tap_AddFriend	Get_AddFriend()	{ return m_Taps[(int)eTaps.AddFriend] as Tap_AddFriend; }
+	Tap_UserInfo	Get_UserInfo()	{ return m_Taps[(int)eTaps.UserInfo] as Tap_UserInfo; }
+	Tap_Option		Get_Option()	{ return m_Taps[(int)eTaps.Option] as Tap_Option; }
+	Tap_Gift		Get_Gift()		{ return m_Taps[(int)eTaps.Gift] as Tap_Gift; }
+	Tap_Message		Get_Message()	{ return m_Taps[(int)eTaps.Message] as Tap_Message; }
 
 	//==========================================================================
 	// Window buttons
@@ -263,4 +271,54 @@ public class C_ui_social : UiBase
 		if (nIndex >= 0)
 			tab.OnSubButtonDown(nIndex);
 	}
+
+	//==========================================================================
+	// User info tab
+	//==========================================================================
+	void ui_socialInfo_bt_photo()		{ Get_UserInfo().ui_socialInfo_bt_photo();		}
+	void ui_socialInfo_bt_intro()		{ Get_UserInfo().ui_socialInfo_bt_intro();		}
+	void ui_socialInfo_bt_gift()		{ Get_UserInfo().ui_socialInfo_bt_gift();		}
+	void ui_socialInfo_bt_message()		{ Get_UserInfo().ui_socialInfo_bt_message();	}
+	void ui_socialInfo_bt_add()			{ Get_UserInfo().ui_socialInfo_bt_add();		}
+	void ui_socialInfo_bt_remove()		{ Get_UserInfo().ui_socialInfo_bt_remove();		}
+	void ui_socialInfo_bt_visit()		{ Get_UserInfo().ui_socialInfo_bt_visit();		}
+	void ui_socialInfo_bt_accept()		{ Get_UserInfo().ui_socialInfo_bt_accept();		}
+	void ui_socialInfo_bt_reject()		{ Get_UserInfo().ui_socialInfo_bt_reject();		}
+
+	//==========================================================================
+	// Option tab
+	//==========================================================================
+	void ui_socialOption_bt_bgm()		{ Get_Option().ui_socialOption_bt_bgm();		}
+	void ui_socialOption_bt_effect()	{ Get_Option().ui_socialOption_bt_effect();		}
+	void ui_socialOption_bt_push()		{ Get_Option().ui_socialOption_bt_push();		}
+	void ui_socialOption_bt_opt0()		{ Get_Option().ui_socialOption_bt_opt(0);		}
+	void ui_socialOption_bt_opt1()		{ Get_Option().ui_socialOption_bt_opt(1);		}
+	void ui_socialOption_bt_opt2()		{ Get_Option().ui_socialOption_bt_opt(2);		}
+	void ui_socialOption_bt_opt3()		{ Get_Option().ui_socialOption_bt_opt(3);		}
+	void ui_socialOption_bt_opt4()		{ Get_Option().ui_socialOption_bt_opt(4);		}
+	void ui_socialOption_bt_opt5()		{ Get_Option().ui_socialOption_bt_opt(5);		}
+	void ui_socialOption_bt_opt6()		{ Get_Option().ui_socialOption_bt_opt(6);		}
+	void ui_socialOption_bt_opt7()		{ Get_Option().ui_socialOption_bt_opt(7);		}
+
+	//==========================================================================
+	// Gift box tab
+	//==========================================================================
+	void ui_socialGift_bt_up()			{ Get_Gift().ui_socialGift_bt_up();				}
+	void ui_socialGift_bt_down()		{ Get_Gift().ui_socialGift_bt_down();			}
+	void ui_socialGift_bt_get0()		{ Get_Gift().ui_socialGift_bt_get(0);			}
+	void ui_socialGift_bt_get1()		{ Get_Gift().ui_socialGift_bt_get(1);			}
+	void ui_socialGift_bt_get2()		{ Get_Gift().ui_socialGift_bt_get(2);			}
+	void ui_socialGift_bt_get3()		{ Get_Gift().ui_socialGift_bt_get(3);			}
+	void ui_socialGift_bt_get4()		{ Get_Gift().ui_socialGift_bt_get(4);			}
+
+	//==========================================================================
+	// Message tab
+	//==========================================================================
+	void ui_socialMsg_bt_up()			{ Get_Message().ui_socialMsg_bt_up();			}
+	void ui_socialMsg_bt_down()			{ Get_Message().ui_socialMsg_bt_down();			}
+	void ui_socialMsg_bt_read0()		{ Get_Message().ui_socialMsg_bt_read(0);		}
+	void ui_socialMsg_bt_read1()		{ Get_Message().ui_socialMsg_bt_read(1);		}
+	void ui_socialMsg_bt_read2()		{ Get_Message().ui_socialMsg_bt_read(2);		}
+	void ui_socialMsg_bt_read3()		{ Get_Message().ui_socialMsg_bt_read(3);		}
+	void ui_socialMsg_bt_read4()		{ Get_Message().ui_socialMsg_bt_read(4);		}
 }

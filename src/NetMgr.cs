@@ -247,6 +247,20 @@ public static class NetMgr
 		case PROTOCOL.MC_LOG_PAYMENT:				pk = new PK_MC_LOG_PAYMENT(ref p);					break;
 		case PROTOCOL.MC_REQUEST_RALRATIA_CPI:		pk = new PK_MC_REQUEST_RALRATIA_CPI(ref p);			break;
 
+		// social window tabs: user info, options, gift box, messages
+		case PROTOCOL.MC_LOAD_INTRDUCE_INFO:		pk = new PK_MC_LOAD_INTRODUCE_INFO(ref p);			break;
+		case PROTOCOL.MC_LOAD_FRIENDCOUNT_INFO:		pk = new PK_MC_LOAD_FRIENDCOUNT_INFO(ref p);		break;
+		case PROTOCOL.MC_SET_MYINTRODUCE:			pk = new PK_MC_SET_MYINTRODUCE(ref p);				break;
+		case PROTOCOL.MC_SET_MYPICTURE:				pk = new PK_MC_SET_MYPICTURE(ref p);				break;
+		case PROTOCOL.MC_ACTION_FRIEND:				pk = new PK_MC_ACTION_FRIEND(ref p);				break;
+		case PROTOCOL.MC_ACCEPT_COOP:				pk = new PK_MC_ACCEPT_COOP(ref p);					break;
+		case PROTOCOL.MC_REJECT_COOP:				pk = new PK_MC_REJECT_COOP(ref p);					break;
+		case PROTOCOL.MC_UPDATE_OPTION:				pk = new PK_MC_UPDATE_OPTION(ref p);				break;
+		case PROTOCOL.MC_RECEIVE_GIFT:				pk = new PK_MC_RECEIVE_GIFT(ref p);					break;
+		case PROTOCOL.MC_LOAD_MESSAGE:				pk = new PK_MC_LOAD_MESSAGE(ref p);					break;
+		case PROTOCOL.MC_SEND_MESSAGE:				pk = new PK_MC_SEND_MESSAGE(ref p);					break;
+		case PROTOCOL.MC_CONFIRM_MESSAGE:			pk = new PK_MC_CONFIRM_MESSAGE(ref p);				break;
+
 		default:
 			Util.Log("NetMgr: no handler for ptcl " + p.ptcl + " (" + (PROTOCOL)p.ptcl + ")");
 			return p;

@@ -61,6 +61,13 @@ public class PK_MC_LOAD_GIFT : PACKET
 		UiMain.Show_Loading(false);
 
 		if (m_AnsCode != (byte)eAnsCode.eSUCCESS)
+		{
 			MsgBox.Popup_FAIL(this.ptcl, m_AnsCode);
+			return;
+		}
+
+		Tap_Gift tap = Tap_Gift.Get();
+		if (tap != null)
+			tap.Recv_MC_LOAD_GIFT(this);
 	}
 }

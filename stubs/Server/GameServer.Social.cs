@@ -1,5 +1,6 @@
-// Friends and the message board: search by ID, the recommended users, adding a friend, the board's
-// pages by language and writing a comment. Each answer is computed from the accounts and the board.
+// Friends and the message board: search by ID, the recommended users, adding or removing a friend,
+// the board's pages by language and writing a comment. Each answer is computed from the accounts and
+// the board.
 using System;
 using System.Collections.Generic;
 
@@ -8,7 +9,7 @@ namespace StandInServer
 	public sealed partial class GameServer
 	{
 		const int SEARCH_PAGE = 8, RECOMMEND_COUNT = 6, BOARD_PAGE = 5;
-		const byte ALL_LANGUAGES = 255, ACTION_ADD_FRIEND = 0;
+		const byte ALL_LANGUAGES = 255, ACTION_ADD_FRIEND = 0, ACTION_REMOVE_FRIEND = 1;
 		static readonly Random s_Random = new Random();
 
 		/// <summary>
@@ -48,7 +49,10 @@ namespace StandInServer
 			Answer(c, PROTOCOL.MC_RECOMMEND_FRIEND, w);
 		}
 
-		/// <summary>Adding a user: the player supports them, and they are buddies once both have added each other.</summary>
+		/// <summary>
+		/// Adding a user: the player supports them, and they are buddies once both have added each other;
+		/// removing one the player added. The answer tells what the user is to the player now.
+		/// </summary>
 		void CM_ACTION_FRIEND(Client c, BodyReader r)
 		{
 			int ukey = r.UserIndex();
@@ -56,10 +60,17 @@ namespace StandInServer
 			r.Str(13);
 			int friendKey = r.Int();
 			Account me = Me(c, ukey);
-			if (me == null || action != ACTION_ADD_FRIEND || friendKey == me.UKey || World.ByKey(friendKey) == null || me.Friends.Contains(friendKey))
-				return;
-			me.Friends.Add(friendKey);
-			Log.Write("friends: " + me.Nick + " added " + World.ByKey(friendKey).Nick);
+			byte ans = me == null || World.ByKey(friendKey) == null ? NOT_EXIST_USER : SUCCESS;
+			if (ans == SUCCESS && action == ACTION_ADD_FRIEND && friendKey != me.UKey && !me.Friends.Contains(friendKey))
+			{
+				me.Friends.Add(friendKey);
+				Log.Write("friends: " + me.Nick + " added " + World.ByKey(friendKey).Nick);
+			}
+			else if (ans == SUCCESS && action == ACTION_REMOVE_FRIEND && me.Friends.Remove(friendKey))
+				Log.Write("friends: " + me.Nick + " removed " + World.ByKey(friendKey).Nick);
+			else if (ans == SUCCESS)
+				ans = REFUSED;
+			Answer(c, PROTOCOL.MC_ACTION_FRIEND, new BodyWriter().Byte(ans).Byte(action).Int(friendKey).Byte(me != null ? World.FriendState(me, friendKey) : World.UNKNOWN));
 		}
 
 		/// <summary>A page of 5 comments of the language board (255: every board), newest first.</summary>

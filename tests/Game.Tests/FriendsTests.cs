@@ -92,7 +92,7 @@ public class FriendsTests : System.IDisposable
 		}
 		GameRun.Run run = GameRun.Play("dev-writer", GameRun.LogIn + "click ui_mainBt0_bt_social\nwait 2\nshow\nclick ui_socialBoard_bt_down\nwait 1\nshow\n"
 			+ "click ui_socialBoard_bt_write\ntype ui_socialMessage_bt_talk Good food\nclick ui_socialMessage_bt_send\nwait 1\nshow\n"
-			+ "click ui_socialBoard_bt_board_ja\nwait 1\nshow\nclick ui_socialBoard_bt_img0\nwait 1\nclick ui_socialBoard_bt_board\nwait 1\nshow");
+			+ "click ui_socialBoard_bt_board_ja\nwait 1\nshow\nclick ui_socialBoard_bt_img0\nwait 1\nclick ui_social_bt_prev\nwait 1\nclick ui_socialBoard_bt_board\nwait 1\nshow");
 		Assert.Equal(5, Regex.Matches(run.Shown(0), "ui_socialBoard_txt_talk0").Count);
 		Assert.Contains("\"hello 5\"", run.Shown(0));
 		Assert.DoesNotContain("\"hello 0\"", run.Shown(0));
