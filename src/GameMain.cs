@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GameMain : MonoBehaviour
+public partial class GameMain : MonoBehaviour
 {
 	private GameInfo m_GameInfo;
 	private CameraControl m_CamControl;
