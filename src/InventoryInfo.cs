@@ -16,13 +16,14 @@ public class InventoryData
 public class ComparerOfInputTime : IComparer<InventoryData>
 {
 	/// <summary>
-	/// Newest first; never returns 0, so equal times are placed in whatever order List.Sort leaves
-	/// them.
+	/// Newest first.
 	/// </summary>
 	public int Compare(InventoryData x, InventoryData y)
 	{
 		if (x.m_i64InputTime > y.m_i64InputTime)
 			return -1;
+		else if (x.m_i64InputTime == y.m_i64InputTime)
+			return 0;
 		else
 			return 1;
 	}

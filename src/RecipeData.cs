@@ -14,10 +14,4 @@ public class RecipeData
 		m_Attr = _Attr;
 		m_ID = _Attr.ID;
 	}
-
-	public void Set_Exp(int _Exp)
-	{
-		m_Exp = _Exp;
-		m_Grade = m_Attr.Get_Grade_by_Exp(_Exp);
-	}
 }

@@ -13,11 +13,6 @@ public class WebImageLoader : MonoBehaviour
 	public string	m_URL = string.Empty;
 	public byte[]	m_Image = null;
 
-	public bool IsLoaded()
-	{
-		return null != m_Image;
-	}
-
 	public void SetImagePath(int _UKey)
 	{
 		string url = string.Empty;

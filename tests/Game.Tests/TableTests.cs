@@ -58,8 +58,7 @@ public class TableTests : IDisposable
 		// ID, 14 buy/harvest columns, then per grade: Upgrade_Count, Bonus_Type, Bonus_Value, Pass_Value.
 		D_cook_attribute cook = new D_cook_attribute(TestFiles.Write("test_cook_attribute",
 			Row(501, 0, 0, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 10, 0, 0, 0, 20, 0, 0, 0, 30, 0, 0, 0)), false);
-		RecipeData recipe = new RecipeData(cook.GetData(501));
-		byte[] grades = new[] { 0, 9, 10, 29, 30, 59, 60 }.Select(exp => { recipe.Set_Exp(exp); return recipe.m_Grade; }).ToArray();
+		byte[] grades = new[] { 0, 9, 10, 29, 30, 59, 60 }.Select(exp => cook.GetData(501).Get_Grade_by_Exp(exp)).ToArray();
 		Assert.Equal(new byte[] { 0, 0, 1, 1, 2, 2, 3 }, grades);
 	}
 
