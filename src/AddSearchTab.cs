@@ -310,6 +310,16 @@ public class AddSearchTab : AddFriendBase
 				}
 			}
 		}
+		else
+		{
+			// The first show loads them from the phone's friends; GameMain lists the first page once
+			// they have answered (an empty list is loaded at once).
+			Global.m_KakaoRestUser_Basic.Clear();
+			foreach (FB_User f in Global.m_FB_Friends)
+				Global.m_KakaoRestUser_Basic.Add(System.Int64.Parse(f.mId));
+			Global.m_SleepIsLoad = Global.m_KakaoRestUser_Basic.Count == 0;
+			mSocial.m_GameMain.Send_PK_CM_LOAD_CHECK_SLEEP_USER();
+		}
 	}
 
 	void		OnSend()
@@ -330,5 +340,12 @@ public class AddSearchTab : AddFriendBase
 
 		if (Global.m_SleepPage * 8 + _Index >= Global.m_KakaoRestUser.Count)
 			return;
+
+		CKakaoRestUser user = Global.m_KakaoRestUser[Global.m_SleepPage * 8 + _Index];
+		user.m_IsInviteUser = true;
+		PK_CM_SEND_SLEEP_USER_INVITE p = new PK_CM_SEND_SLEEP_USER_INVITE();
+		p.i64MyKakaoKey = Global.m_MyAuthInfo.FB_UKey;
+		p.i64FriendKakaoKey = user.m_KakaoKey;
+		p.Send();
 	}
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Answer to CM_REQ_FACEBOOK_FRIEND_STATE: the friends of that request are counted as sent; the next
-/// ten go out while any remain, then the loading into GameMain goes on.
+/// Answer to CM_REQ_FACEBOOK_FRIEND_STATE: how many of that request's (up to ten) friends play. The
+/// ten are counted as sent; the next ten go out while any remain, then the loading into GameMain goes on.
 /// </summary>
 public class PK_MC_REQ_FACEBOOK_FRIEND_STATE : PACKET
 {
@@ -22,8 +22,8 @@ public class PK_MC_REQ_FACEBOOK_FRIEND_STATE : PACKET
 		if (Util.IsLoging)
 			Util.Log(this.GetType().ToString() + " Process() AnsCode: " + (eAnsCode)m_AnsCode + " / Count : " + m_byCount);
 
-		Global.m_Sent_Count_FB_Friends += m_byCount;
-		if (m_byCount > 0 && Global.m_Sent_Count_FB_Friends < Global.m_FB_Friends.Count)
+		Global.m_Sent_Count_FB_Friends += 10;
+		if (Global.m_Sent_Count_FB_Friends < Global.m_FB_Friends.Count)
 		{
 			Global.Send_Facebook_Friend_To_Server();
 			return;

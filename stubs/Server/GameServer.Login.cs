@@ -75,12 +75,18 @@ namespace StandInServer
 			Answer(c, PROTOCOL.MC_RECOMMENDER_CHECK, new BodyWriter().Byte(a != null ? SUCCESS : NOT_EXIST_USER).Str(a != null ? a.Nick : "", 13));
 		}
 
-		/// <summary>Takes note of which of the player's Facebook friends play; answers how many it took.</summary>
+		/// <summary>The player's Facebook friends (up to 10 a request): answers how many of them play here.</summary>
 		void CM_REQ_FACEBOOK_FRIEND_STATE(Client c, BodyReader r)
 		{
 			r.UserIndex();
 			byte count = r.Byte();
-			Answer(c, PROTOCOL.MC_REQ_FACEBOOK_FRIEND_STATE, new BodyWriter().Byte(SUCCESS).Byte(count));
+			int playing = 0;
+			for (int i = 0; i < 10; i++)
+			{
+				long key = r.Long();
+				if (i < count && Plays(World.BySignIn(new SignIn { Lca = 2, FbKey = key }))) playing++;
+			}
+			Answer(c, PROTOCOL.MC_REQ_FACEBOOK_FRIEND_STATE, new BodyWriter().Byte(SUCCESS).Byte(playing));
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Loading a shop: the join, the user data, the store pages (floor, wall, normal, shared menu, coop;
 // 10 slots a page), the chefs, the store base, the friend list with levels, the player's coops at
 // friends' shops, a friend's side-panel info, the sleeping-friend check, the quests and the ping.
+// Joining counts as playing (Account.LastPlayed).
 // Each answer is computed from the state of the account it names.
 using System;
 using System.Collections.Generic;
@@ -38,6 +39,7 @@ namespace StandInServer
 				return;
 			}
 			c.User = a;
+			a.LastPlayed = Now();
 			Log.Write("join: " + a.Nick + " (" + a.UKey + ")");
 			Answer(c, PROTOCOL.MC_NATIVE_SERVER_USER_JOIN, new BodyWriter().Byte(SUCCESS).Int(a.UKey).Str(a.Nick, 13).Long(Now()));
 		}
@@ -240,15 +242,27 @@ namespace StandInServer
 		}
 
 		/// <summary>
-		/// Whether the messenger friend plays here and sleeps. Accounts keep no messenger keys here,
-		/// so no friend is known: the answer says not sleeping.
+		/// How long an account has not played when it sleeps: 2 days, when the first of the game's
+		/// come-back notices ("We miss you", string_notice 23, Global.Push_Inactivity_User) reaches it.
+		/// </summary>
+		const long SLEEP_SECONDS = 2 * 86400;
+
+		/// <summary>Whether the account is there and played within SLEEP_SECONDS.</summary>
+		bool Plays(Account a) { return a != null && Now() - a.LastPlayed < SLEEP_SECONDS; }
+
+		/// <summary>
+		/// Whether the messenger friend (the Facebook key their account signed in with) plays here and
+		/// sleeps, and whether I invited them back already; an unknown key is not sleeping.
 		/// </summary>
 		void CM_LOAD_CHECK_SLEEP_USER(Client c, BodyReader r)
 		{
-			r.UserIndex();
+			Account me = Me(c, r.UserIndex());
 			r.Long();
 			long friendKakao = r.Long();
-			Answer(c, PROTOCOL.MC_LOAD_CHECK_SLEEP_USER, new BodyWriter().Byte(SUCCESS).Long(friendKakao).Int(0).Byte(0).Byte(0).Str("", 13));
+			Account f = World.BySignIn(new SignIn { Lca = 2, FbKey = friendKakao });
+			BodyWriter w = new BodyWriter().Byte(f == null ? NOT_EXIST_USER : SUCCESS).Long(friendKakao).Int(f != null ? f.UKey : 0);
+			w.Byte(f != null && !Plays(f) ? 1 : 0).Byte(me != null && me.SleepInvites.Contains(friendKakao) ? 1 : 0).Str(f != null ? f.Nick : "", 13);
+			Answer(c, PROTOCOL.MC_LOAD_CHECK_SLEEP_USER, w);
 		}
 
 		/// <summary>The held quest of each giver (ids, states, counts, targets), the repeat quest, then the finished ones.</summary>

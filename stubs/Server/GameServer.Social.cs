@@ -1,5 +1,5 @@
 // Friends and the message board: search by ID, the recommended users, adding or removing a friend,
-// the board's pages by language and writing a comment. Each answer is computed from the accounts and
+// the board's pages by language, writing a comment and inviting a sleeping friend back. Each answer is computed from the accounts and
 // the board.
 using System;
 using System.Collections.Generic;
@@ -100,6 +100,15 @@ namespace StandInServer
 			byte language = r.Byte();
 			Account me = Me(c, ukey);
 			if (me != null) World.AddComment(me, message, language);
+		}
+
+		/// <summary>Keeps the invite of a sleeping friend (by Facebook key); the game reads no answer.</summary>
+		void CM_SEND_SLEEP_USER_INVITE(Client c, BodyReader r)
+		{
+			Account me = Me(c, r.UserIndex());
+			r.Long();
+			long friendKakao = r.Long();
+			if (me != null && !me.SleepInvites.Contains(friendKakao)) me.SleepInvites.Add(friendKakao);
 		}
 	}
 }

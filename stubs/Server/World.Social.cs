@@ -1,4 +1,5 @@
-// The social state: friendships between accounts and the message board's comments.
+// The social state: friendships between accounts, the message board's comments, when each account last
+// played and whom it invited back.
 using System;
 using System.Collections.Generic;
 
@@ -11,6 +12,14 @@ namespace StandInServer
 		public string Message = "";
 		public byte Language;
 		public long Time;			// yyyyMMddHHmmss, the game's time value
+	}
+
+	public sealed partial class Account
+	{
+		/// <summary>When the account last entered its shop (unix seconds; 0 never).</summary>
+		public long LastPlayed;
+		/// <summary>The Facebook keys of the sleeping friends this account invited back.</summary>
+		public readonly List<long> SleepInvites = new List<long>();
 	}
 
 	public sealed partial class World

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -6,6 +7,8 @@ public class FriendsTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
 	const string ToAddFriend = "click ui_mainBt0_bt_social\nwait 2\nclick ui_social_bt_under2\nwait 1\n";
+	const string FacebookLogIn = "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_account_facebook\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 10\n";
+	const string ToComeBack = ToAddFriend + "click ui_socialFind_bt_topBt2\nwait 3\n";
 
 	public FriendsTests() { GameRun.Servers(); }
 	public void Dispose() { GameRun.Servers(GameRun.PatchDir); }
@@ -33,19 +36,98 @@ public class FriendsTests : System.IDisposable
 		}
 	}
 
+	/// <summary>A Facebook-linked account on that device, past the tutorial, that last played that many days ago.</summary>
+	static StandInServer.Account FacebookAccount(string nick, string device, int daysAgo = 0)
+	{
+		string before = PhonePlugin.DeviceId;
+		PhonePlugin.DeviceId = device;
+		PhonePlugin.FB_Login();
+		long key = PhonePlugin.FB_GetMyUkey();
+		PhonePlugin.FB_Logout();
+		PhonePlugin.DeviceId = before;
+		lock (GameRun.World)
+		{
+			StandInServer.Account a = GameRun.World.Create(nick, 0, 0, new StandInServer.SignIn { Lca = 2, Uuid = device, FbKey = key });
+			a.TutorialFlag = 0;
+			a.TodaysEventsTaken();
+			a.LastPlayed = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - daysAgo * 86400L;
+			return a;
+		}
+	}
+
+	/// <summary>A row of that nick whose button says that text.</summary>
+	static string Row(string nick, int label)
+	{
+		return "ui_socialFind_scroll_txt_id  \"" + nick + "\"\n[^\n]*\n *ui_socialFind_scroll_txt_sub  " + Regex.Escape(Label(label));
+	}
+
 	[Fact]
-	public void SocialWindow_OpensOnTheBoard_TheAddFriendTabs_RandomComeBackAndGameRequest()
+	public void InviteTab_ListsThePhonesFriends()
+	{
+		FacebookAccount("Host", "dev-host");
+		GameRun.Run run = GameRun.Play("dev-host", FacebookLogIn + ToAddFriend + "show", "", "dev-pal1,dev-pal2");
+		Assert.Equal(2, Rows(run.Shown()));
+		Assert.Contains("ui_socialFind_scroll_txt_id  \"dev-pal1\"", run.Shown());
+		Assert.Contains("ui_socialFind_scroll_txt_id  \"dev-pal2\"", run.Shown());
+	}
+
+	[Fact]
+	public void FacebookLogin_TheExchangeCountsTheFriendsWhoPlay_TenARequest()
+	{
+		FacebookAccount("Host", "dev-host");
+		FacebookAccount("Asleep", "dev-f0", 3);
+		FacebookAccount("Awake", "dev-f10");
+		string friends = string.Join(",", Enumerable.Range(0, 11).Select(i => "dev-f" + i));
+		GameRun.Run run = GameRun.Play("dev-host", FacebookLogIn + "show", "", friends);
+		Assert.Matches("(?s)FRIEND_STATE \\+ byCount = 10\n.*Count : 0 \n.*FRIEND_STATE \\+ byCount = 1\n.*Count : 1 \n", run.Log);
+		Assert.Contains("ui_mainBt0_bt_social", run.Shown());
+	}
+
+	[Fact]
+	public void ComeBackTab_ListsTheSleepingFriends_EightAPage_InvitedOnesGreyed()
+	{
+		StandInServer.Account host = FacebookAccount("Host", "dev-host");
+		FacebookAccount("Awake", "dev-awake", 1);
+		for (int i = 0; i < 9; i++) FacebookAccount("Sleeper" + i, "dev-s" + i, 2 + i);
+		lock (GameRun.World) host.SleepInvites.Add(GameRun.World.ByNick("Sleeper0").FbKey);
+		string friends = "dev-awake," + string.Join(",", Enumerable.Range(0, 9).Select(i => "dev-s" + i));
+		GameRun.Run run = GameRun.Play("dev-host", FacebookLogIn + ToComeBack + "show\nclick ui_socialFind_bt_down\nwait 1\nshow", "", friends);
+		Assert.Equal(8, Rows(run.Shown(0)));
+		Assert.DoesNotContain("Awake", run.Shown(0));
+		Assert.Matches(Row("Sleeper0", 70000567), run.Shown(0));
+		Assert.Matches(Row("Sleeper7", 70000566), run.Shown(0));
+		Assert.Equal(1, Rows(run.Shown(1)));
+		Assert.Contains("\"Sleeper8\"", run.Shown(1));
+	}
+
+	[Fact]
+	public void ComeBackInvite_ReachesTheServer_TheRowStaysInvited()
+	{
+		StandInServer.Account host = FacebookAccount("Host", "dev-host");
+		StandInServer.Account napper = FacebookAccount("Napper", "dev-nap", 5);
+		GameRun.Run run = GameRun.Play("dev-host", FacebookLogIn + ToComeBack + "show\nclick ui_socialFind_scroll_bt_sub\nwait 1\nclick ui_textBoxPopup_bt_ok\nwait 1\n"
+			+ "click ui_socialFind_bt_topBt1\nwait 1\nclick ui_socialFind_bt_topBt2\nwait 1\nshow", "", "dev-nap");
+		Assert.Matches(Row("Napper", 70000566), run.Shown(0));
+		Assert.Matches(Row("Napper", 70000567), run.Shown(1));
+		lock (GameRun.World) Assert.Equal(new[] { napper.FbKey }, host.SleepInvites);
+	}
+
+	[Fact]
+	public void SocialWindow_OpensOnTheBoard_TheAddFriendTabs_RandomComeBackAndGameRequest_NoFriendsListsNothing()
 	{
 		GoogleAccount("Linked", "dev-linked");
 		GameRun.Account("Stranger", "dev-stranger");
 		GameRun.Run run = GameRun.Play("dev-linked", "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 2\nclick ui_account_google\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 8\n"
-			+ "click ui_mainBt0_bt_social\nwait 2\nshow\nclick ui_social_bt_under2\nwait 1\nclick ui_socialFind_bt_topBt1\nwait 1\nshow\n"
-			+ "click ui_socialFind_bt_topBt2\nwait 1\nshow\nclick ui_socialFind_bt_topBt4\nwait 1");
+			+ "click ui_mainBt0_bt_social\nwait 2\nshow\nclick ui_social_bt_under2\nwait 1\nshow\nclick ui_socialFind_bt_topBt1\nwait 1\nshow\n"
+			+ "click ui_socialFind_bt_topBt2\nwait 2\nshow\nclick ui_socialFind_bt_topBt4\nwait 1");
 		Assert.Contains("ui_socialBoard_bt_board_en  [x]", run.Shown(0));
-		Assert.Contains("ui_socialFind_scroll_txt_id  \"Stranger\"", run.Shown(1));
-		Assert.Contains("ui_socialFind_txt_topBt4", run.Shown(1));
-		Assert.Contains("ui_socialFind_list2", run.Shown(2));
-		Assert.DoesNotContain("ui_socialFind_bt_searchText", run.Shown(2));
+		Assert.Equal(0, Rows(run.Shown(1)));
+		Assert.Contains("ui_socialFind_scroll_txt_id  \"Stranger\"", run.Shown(2));
+		Assert.Contains("ui_socialFind_txt_topBt4", run.Shown(2));
+		Assert.Contains("ui_socialFind_list2", run.Shown(3));
+		Assert.Equal(0, Rows(run.Shown(3)));
+		Assert.DoesNotContain("ui_loading_server", run.Shown(3));
+		Assert.DoesNotContain("ui_socialFind_bt_searchText", run.Shown(3));
 		Assert.Contains("PhonePlugin: GP_RequestGame", run.Log);
 	}
 

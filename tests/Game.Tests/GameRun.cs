@@ -54,9 +54,9 @@ static class GameRun
 			+ "type ui_nickname_bt_nickname " + nick + "\nclick ui_nickname_bt_sign\nwait 8\n";
 	}
 
-	/// <summary>The player started on this device with these options, running the commands (one a line);
-	/// a command that it could not carry out fails the test.</summary>
-	public static Run Play(string device, string commands, string options = "")
+	/// <summary>The player started on this device with these options (and these friends' devices, comma-separated),
+	/// running the commands (one a line); a command that it could not carry out fails the test.</summary>
+	public static Run Play(string device, string commands, string options = "", string friends = "")
 	{
 		ProcessStartInfo psi = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" " + options)
 		{
@@ -66,6 +66,7 @@ static class GameRun
 			UseShellExecute = false,
 		};
 		psi.Environment["PHONE_DEVICE_ID"] = device;
+		psi.Environment["PHONE_FRIENDS"] = friends;
 		using (Process p = Process.Start(psi))
 		{
 			var err = p.StandardError.ReadToEndAsync();

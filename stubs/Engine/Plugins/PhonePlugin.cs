@@ -1,6 +1,7 @@
 // Stand-in for the phone plugin: the device and its SDKs (Facebook / Google / GV sign-in, store billing,
 // push, news banners, clipboard, achievements, offerwall, posts, screenshots).
-// Sign-in succeeds at once with a local identity made from the device id. Every purchase answers unpaid:
+// Sign-in succeeds at once with a local identity made from the device id; the phone's Facebook friends are
+// the devices that PHONE_FRIENDS names, with identities made the same way. Every purchase answers unpaid:
 // only PayNextPurchaseForTest makes the next one pay. Each action is recorded in Calls and logged.
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,9 @@ public static class PhonePlugin
 {
 	/// <summary>The device id that getUUID answers: made from this machine and user; set it to pick the device.</summary>
 	public static string DeviceId = MachineDeviceId();
+
+	/// <summary>The devices of the phone's friends: PHONE_FRIENDS, device ids separated by commas.</summary>
+	static readonly string[] s_FriendDevices = (Environment.GetEnvironmentVariable("PHONE_FRIENDS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 
 	/// <summary>What the game asked of the phone, one line a call ("showNewsBanner(True, 3)").</summary>
 	public static readonly List<string> Calls = new List<string>();
@@ -110,9 +114,11 @@ public static class PhonePlugin
 
 	public static long FB_GetMyUkey()
 	{
-		if (!s_FbLogin) return 0L;
-		return 100000000000000L + (long)(Hash("fb") % 100000000000000UL);
+		return s_FbLogin ? FbUkeyOf(DeviceId) : 0L;
 	}
+
+	/// <summary>The Facebook key of the user of that device.</summary>
+	static long FbUkeyOf(string device) { return 100000000000000L + (long)(Hash("fb", device) % 100000000000000UL); }
 
 	public static void FB_ReqMyInfo(Action<long> callback)
 	{
@@ -120,10 +126,13 @@ public static class PhonePlugin
 		callback(FB_GetMyUkey());
 	}
 
+	/// <summary>The friends' devices, each named by its device id.</summary>
 	public static void FB_GetFriend(Action<List<FB_User>> callback)
 	{
 		Record("FB_GetFriend");
-		callback(new List<FB_User>());
+		List<FB_User> friends = new List<FB_User>();
+		foreach (string device in s_FriendDevices) friends.Add(new FB_User { mId = FbUkeyOf(device).ToString(), mName = device });
+		callback(friends);
 	}
 
 	public static void FB_Post_Image(string message, Action<bool> callback, bool withScreenShot)
@@ -373,10 +382,10 @@ public static class PhonePlugin
 		return string.IsNullOrEmpty(id) ? "dev-" + HexOf(Environment.MachineName + "/" + Environment.UserName, 16) : id;
 	}
 
-	/// <summary>A stable number made from the device id and a service name.</summary>
-	static ulong Hash(string service)
+	/// <summary>A stable number made from a device id and a service name.</summary>
+	static ulong Hash(string service, string device)
 	{
-		byte[] h = SHA256.HashData(Encoding.UTF8.GetBytes(service + ":" + DeviceId));
+		byte[] h = SHA256.HashData(Encoding.UTF8.GetBytes(service + ":" + device));
 		return BitConverter.ToUInt64(h, 0);
 	}
 
