@@ -134,6 +134,8 @@ public static class BG_EtcMgr
 
 		Global.Set_Limit_Floor_ByBoughtGlobe(floor);
 		Global.Refresh_ViewAttribute(floor);
+		if (GameStateMgr.State == eGameState.Editing)
+			CircleGrid.Refresh();
 
 		// The default globe is built for 8 floors.
 		m_Scale_Target = floor / 8f;

@@ -973,8 +973,9 @@ public class C_ui_login : MonoBehaviour
         Util.Log("push [ o ]");
         // Hide_Popup runs before the callback, so m_CurPopup is None when the callback runs.
         Hide_Popup();
-        m_CallBackFunc(true);
+        _CallBack_YesNo _func = m_CallBackFunc;
         m_CallBackFunc = null;
+        _func(true);
     }
     void ui_popup_bt_cancel()
     {
@@ -982,8 +983,9 @@ public class C_ui_login : MonoBehaviour
             return;
         Util.Log("push [ x ]");
         Hide_Popup();
-        m_CallBackFunc(false);
+        _CallBack_YesNo _func = m_CallBackFunc;
         m_CallBackFunc = null;
+        _func(false);
     }
 
     //push ui_touchTo_

@@ -613,6 +613,7 @@ public partial class GameMain : MonoBehaviour
 				//Offline일 때 초기화를 시켜줌.
 				RecipeMgr.Receive_Buy_Chef( 0, false );
 				ManagerEventMgr.Clear();
+				QuestMgr.Init();
 
 
 				//초기값을 셋팅해준다.

@@ -36,6 +36,15 @@ public static class GameStateMgr
 		if (_State == eGameState.ViewMode && m_State != eGameState.ViewMode)
 			m_PrevStateToViewMode = m_State;
 
+		// The globe's tile grid shows while editing.
+		if (_State == eGameState.Editing && m_State != eGameState.Editing)
+		{
+			CircleGrid.Refresh();
+			CircleGrid.Show(true);
+		}
+		else if (_State != eGameState.Editing && m_State == eGameState.Editing)
+			CircleGrid.Show(false);
+
 		m_State = _State;
 
 		switch (_State)

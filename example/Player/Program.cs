@@ -42,6 +42,7 @@ namespace Player
 			switch (w[0])
 			{
 				case "click": return w.Length > 1 && PlayerLoop.Click(line.Substring(6).Trim());
+				case "drag": return w.Length > 2 && PlayerLoop.Drag(w[1], w[2]);
 				case "type": return w.Length > 2 && PlayerLoop.Type(w[1], w[2]);
 				case "enter": return w.Length > 1 && PlayerLoop.Enter(w[1]);
 				case "key":

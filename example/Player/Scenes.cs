@@ -104,6 +104,8 @@ namespace Player
 				System.Reflection.FieldInfo f = typeof(GameInfo).GetField(kv[0]);
 				f.SetValue(info, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 			}
+			// The admin's notice tool (the Miremex key Alpha0): a notice to all users after each delay.
+			Obj("Notice_All", null, 0).AddComponent<Notice_to_all_Users>().Msg_sec = new[] { 1f, 2f, 2f, 2f, 2f };
 			Obj("GameMain", null, 0, typeof(GameMain));
 		}
 

@@ -1,4 +1,5 @@
-// The model house that the social tutorial visits (CDefine.SocialTutorial_Model_House_User_UKey).
+// The model house that the social tutorial visits (CDefine.SocialTutorial_Model_House_User_UKey), and the
+// editor's tester accounts.
 namespace StandInServer
 {
 	public sealed partial class World
@@ -14,6 +15,23 @@ namespace StandInServer
 			Account a = Accounts.Find(x => x.UKey == MODEL_HOUSE);
 			if (a != null) return a;
 			a = new Account { UKey = MODEL_HOUSE, Nick = "Model", TutorialFlag = 0 };
+			StartingShop(a);
+			Accounts.Add(a);
+			return a;
+		}
+
+		/// <summary>The last of the editor's tester accounts (First_Loading): keys 2-22, after the model house's 1.</summary>
+		const int LAST_TESTER = 22;
+
+		/// <summary>
+		/// A tester account of the editor's picker: key 2 is tester01 .. key 22 tester21, past the tutorial,
+		/// with the starting shop; made on the first call, as the model house.
+		/// </summary>
+		Account Tester(int ukey)
+		{
+			Account a = Accounts.Find(x => x.UKey == ukey);
+			if (a != null) return a;
+			a = new Account { UKey = ukey, Nick = "tester" + (ukey - 1).ToString("00"), TutorialFlag = 0 };
 			StartingShop(a);
 			Accounts.Add(a);
 			return a;

@@ -113,8 +113,8 @@ namespace StandInServer
 		public bool MuteLogin;
 		int m_NextKey = 100;
 
-		/// <summary>The account of this key; the model house is made when it is first asked for.</summary>
-		public Account ByKey(int ukey) { return ukey == MODEL_HOUSE ? ModelHouse() : Accounts.Find(a => a.UKey == ukey); }
+		/// <summary>The account of this key; the model house and the tester accounts are made when first asked for.</summary>
+		public Account ByKey(int ukey) { return ukey == MODEL_HOUSE ? ModelHouse() : ukey <= LAST_TESTER && ukey > MODEL_HOUSE ? Tester(ukey) : Accounts.Find(a => a.UKey == ukey); }
 		public Account ByNick(string nick) { return Accounts.Find(a => string.Equals(a.Nick, nick, StringComparison.OrdinalIgnoreCase)); }
 
 		/// <summary>The account that this sign-in names: by the id of the service it signed in with.</summary>

@@ -8,7 +8,7 @@ using Xunit;
 /// </summary>
 public class BuildingsTests : IDisposable
 {
-	const string Oven = "30000006", Table = "30000001", Floor = "30000030";
+	const string Oven = "30000006", Table = "30000001", Floor = "30000030", Pumpkin = "30000004";
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
 
 	public BuildingsTests() { GameRun.Servers(); }
@@ -188,5 +188,22 @@ public class BuildingsTests : IDisposable
 		Assert.Equal(1, table.Dir);
 		Assert.Equal(4, table.Scale);
 		Assert.Equal(0, Find(a, World.FLOOR_WOOD).Dir);
+	}
+
+	[Fact]
+	public void EditMode_DraggedPumpkin_OkSendsItsNewTile_ATileOffTheFloorIsRefused()
+	{
+		Account a = GameRun.Account("Dragger", "dev-bld-drag");
+		GameRun.Run run = GameRun.Play("dev-bld-drag", GameRun.LogIn + "click " + Pumpkin + "\nwait 1\nclick ui_underBt_bt_edit\nwait 1\n"
+			+ "drag " + Pumpkin + " 200,360\nwait 1\nclick ui_edit_bt_ok\nwait 1\nshow\ndrag " + Pumpkin + " 640,360\nwait 1\nclick ui_edit_bt_ok\nwait 2\nshow");
+		// Off the floor the marker under it turns "ng" and OK keeps the edit mode.
+		Assert.Contains("\nCollisionTile\n  ng\n", run.Shown(0));
+		Assert.Contains("ui_edit_bt_ok  [button]", run.Shown(0));
+
+		Assert.DoesNotContain("ui_edit", run.Shown(1));
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.Log, "PK_MC_MOVE_STORE_OBJECT Process\\(\\) AnsCode: eSUCCESS"));
+		Placed p = Find(a, World.DECO_PUMPKIN);
+		Assert.Equal(69, p.X);
+		Assert.Equal(70, p.Y);
 	}
 }

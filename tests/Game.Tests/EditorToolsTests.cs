@@ -16,7 +16,7 @@ public class EditorToolsTests : IDisposable
 	public void Dispose() { GameRun.Servers(GameRun.PatchDir); }
 
 	/// <summary>The editor's login: the device id typed into the id box, then the guest account; waits for the shop.</summary>
-	static string EditorLogIn(string uuid)
+	internal static string EditorLogIn(string uuid)
 	{
 		return "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\ntype ui_login_txt_id " + uuid + "\nclick ui_login_bt_login\nwait 2\n"
 			+ "click ui_touchTo_bt_touchTo\nwait 2\nclick ui_account_guest\nwait 8\n";
@@ -106,21 +106,37 @@ public class EditorToolsTests : IDisposable
 	}
 
 	[Fact]
-	public void FirstLoading_ATesterButtonEntersGameMainAsThatUser()
+	public void FirstLoading_ATesterButtonLoadsThatTestersShopOnline()
 	{
-		GameRun.Run run = GameRun.Play("dev-first-loading", "wait 0.5\nshow\nclick tester01\nwait 4\nshow", "--editor --scene First_Loading --gameinfo ______Log______=1");
+		GameRun.Run run = GameRun.Play("dev-first-loading", "wait 0.5\nshow\nclick tester01\nwait 8\nshow", "--editor --scene First_Loading --gameinfo TryOnline=true --gameinfo ______Log______=1");
 		Assert.Contains("[GUI button] 1\n", run.Shown(0));
 		Assert.Contains("[GUI button] tester21\n", run.Shown(0));
-		Assert.Contains("Loading scene GameMain", run.Log);
 		Assert.Contains("My_UserKey =2", run.Shown(1));
+		Assert.Contains(Label("ui_userInfo0_txt_nick", "tester01"), run.Shown(1));
+		Assert.Contains("\n  " + World.DECO_PUMPKIN + "\n", run.Shown(1));
+	}
+
+	[Fact]
+	public void EditMode_ShowsTheGlobesTileGrid_RedrawnWhenTheGlobeGrows_GoneOnLeaving()
+	{
+		GameRun.Account("Gridder", "dev-grid");
+		GameRun.Run run = GameRun.Play("dev-grid", EditorLogIn("dev-grid") + "show\nclick ui_mainBt0_bt_edit\nwait 1\nshow\nkey Alpha9\nwait 1\nshow\n"
+			+ "click ui_edit_bt_cancel\nwait 1\nshow", Miremex);
+		Assert.DoesNotContain("CircleGrid", run.Shown(0));
+		Assert.Contains("\nCircleGrid  [114 lines, (4.2, 0.01, -9.8) to (9.8, 0.01, -4.2)]\n", run.Shown(1));
+		// The last globe covers the whole grid of 140 tiles.
+		Assert.Contains("\nCircleGrid  [282 lines, (0, 0.01, -14) to (14, 0.01, 0)]\n", run.Shown(2));
+		Assert.DoesNotContain("CircleGrid", run.Shown(3));
 	}
 
 	[Fact]
 	public void ToolScene_TheTestBarLoops_AndTheSceneButtonLoadsItsScene()
 	{
-		GameRun.Run run = GameRun.Play("dev-tools-bar", "wait 0.1\nshow\nwait 0.3\nshow\nclick Go to Scene\nwait 1", "--editor --scene EditorTools");
-		string bar0 = run.Shown(0).Split("Bar  ")[1].Substring(0, 6), bar1 = run.Shown(1).Split("Bar  ")[1].Substring(0, 6);
-		Assert.NotEqual(bar0, bar1);
+		GameRun.Run run = GameRun.Play("dev-tools-bar", "wait 0.1\nshow\nwait 0.3\nshow\nwait 0.5\nshow\nclick Go to Scene\nwait 1", "--editor --scene EditorTools");
+		// 0.05 a frame (30 a second) from the first frame, back to 0 past 1.
+		Assert.Contains("Bar  [0.20]", run.Shown(0));
+		Assert.Contains("Bar  [0.65]", run.Shown(1));
+		Assert.Contains("Bar  [0.40]", run.Shown(2));
 		Assert.Contains("Loading scene MiberaLogin", run.Log);
 	}
 
@@ -128,7 +144,7 @@ public class EditorToolsTests : IDisposable
 	public void ToolScene_VectrosityDrawsItsGrid_DelayedEventsCreateDestroyAndChangeTheScene()
 	{
 		GameRun.Run run = GameRun.Play("dev-tools-events", "wait 0.1\nshow\nwait 1.5\nshow\nwait 4", "--editor --scene EditorTools");
-		Assert.Contains("\ntest\n", run.Shown(0));
+		Assert.Contains("\ntest  [12 lines, (0, 0, -2) to (2.5, 2.5, -2)]\n", run.Shown(0));
 		Assert.Contains("\nDestroyMySelf\n", run.Shown(0));
 		Assert.DoesNotContain("MadeBy_CreatePreFab_Script", run.Shown(0));
 

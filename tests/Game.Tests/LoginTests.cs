@@ -30,6 +30,21 @@ public class LoginTests : System.IDisposable
 	}
 
 	[Fact]
+	public void ConnectFailPopup_ARetryThatFailsAgainCanBeRetried_ThenGetsThrough_CancelExits()
+	{
+		GameRun.StopServers();
+		using (GameRun.Session s = new GameRun.Session("dev-retry"))
+		{
+			s.Step("wait 5\nclick ui_popup_bt_ok\nwait 3\nclick ui_popup_bt_ok\nwait 3");
+			GameRun.Servers();
+			Assert.Contains("ui_touchTo_bt_touchTo  [button]", s.Step("click ui_popup_bt_ok\nwait 5"));
+		}
+		GameRun.StopServers();
+		GameRun.Run run = GameRun.Play("dev-retry", "wait 5\nclick ui_popup_bt_ok\nwait 3\nclick ui_popup_bt_cancel\nwait 1");
+		Assert.Contains("PhonePlugin: GameExit", run.Log);
+	}
+
+	[Fact]
 	public void Patch_FetchesTheListedFiles_AMissingFileShowsThePatchPopup()
 	{
 		string broken = Path.Combine(Path.GetTempPath(), "patch-broken");

@@ -90,23 +90,22 @@ public class MessageTests : IDisposable
 	}
 
 	[Fact]
-	public void AdminNotice_ReachesThePlayersInTheGame()
+	public void AdminNotice_TheMiremexKeySendsTheScenesNotices_EveryPlayerSeesThem()
 	{
 		GameRun.Account("Noticed", "dev-noticed");
+		GameRun.Account("Admin", "dev-admin");
 		using (GameRun.Session s = new GameRun.Session("dev-noticed"))
 		{
 			s.Step(GameRun.LogIn);
 
-			// The admin's tool (Notice_All, in the login scene) sends its first notice after 1 s.
-			PlayerLoop.Reset();
-			csvLoader.m_string_common = s_Strings;
-			Assert.True(NetMgr.Connect_ReTry("127.0.0.1", Servers.GamePort, eSortOfServer.Game));
-			Notice_to_all_Users tool = new GameObject("Notice_All").AddComponent<Notice_to_all_Users>();
-			tool.Msg_sec = new[] { 1f };
-			tool.Reserve();
-			PlayerLoop.Run(2f);
-
-			Assert.Contains("ui_notice\n      ui_alarmPopUp_txt_data  " + Label(Text(70000546)), s.Step("wait 1").Replace("\r", ""));
+			// Notice_All's first delay is 1 s; the reserved notices are listed until sent.
+			GameRun.Run admin = GameRun.Play("dev-admin", EditorToolsTests.EditorLogIn("dev-admin") + "key Alpha0\nwait 0.5\nshow\nwait 1\nshow",
+				"--editor --gameinfo __Test_Miremex=true");
+			Assert.Contains("[GUI] 0 ] " + Text(70000546), admin.Shown(0));
+			Assert.Contains("[GUI] 2 ] " + Text(70000550), admin.Shown(0));
+			string popup = "ui_notice\n      ui_alarmPopUp_txt_data  " + Label(Text(70000546));
+			Assert.Contains(popup, admin.Shown(1));
+			Assert.Contains(popup, s.Step("wait 1").Replace("\r", ""));
 		}
 	}
 

@@ -34,13 +34,14 @@ public class ShopLoadTests : System.IDisposable
 	}
 
 	[Fact]
-	public void OfflineEditorRun_BuildsTheFixedTestLayout()
+	public void OfflineEditorRun_BuildsTheFixedTestLayout_ItsShopListsItsItems()
 	{
-		GameRun.Run run = GameRun.Play("dev-offline", "wait 3\nshow", "--editor --scene GameMain");
-		string screen = run.Shown();
+		GameRun.Run run = GameRun.Play("dev-offline", "wait 3\nshow\nclick ui_mainBt0_bt_shop\nwait 2\nshow", "--editor --scene GameMain");
+		string screen = run.Shown(0);
 		Assert.Contains("ui_userInfo0_txt_nick  \"Offline_Nick\"", screen);
 		Assert.Contains("  30000006", screen);
 		Assert.DoesNotContain("NetMgr.Connect", run.Log);
+		Assert.Contains("ui_shop_scroll_txt_title  \"Basic Table\"", run.Shown(1));
 	}
 
 	[Fact]

@@ -222,8 +222,7 @@ namespace UnityEngine
 				Camera cam = Cameras(GameObject.SceneObjects()).Find(c => c.Renders(go.layer));
 				if (cam.GetComponent<UICamera>() == null)
 				{
-					Vector3 vp = cam.WorldToViewportPoint(go.transform.position);
-					Tap(new Vector3(vp.x * Screen.width, vp.y * Screen.height, 0f));
+					Tap(ScreenPoint(cam, go));
 					return true;
 				}
 				UICamera.Click(go);
@@ -235,6 +234,50 @@ namespace UnityEngine
 			bool hit = s_GuiClicked;
 			s_GuiClick = null;
 			return hit;
+		}
+
+		static Vector3 ScreenPoint(Camera cam, GameObject go)
+		{
+			Vector3 vp = cam.WorldToViewportPoint(go.transform.position);
+			return new Vector3(vp.x * Screen.width, vp.y * Screen.height, 0f);
+		}
+
+		/// <summary>A screen point "X,Y", or the place on the screen of the visible world object of that name.</summary>
+		static bool ScreenPoint(string where, out Vector3 point)
+		{
+			string[] xy = where.Split(',');
+			if (xy.Length == 2 && float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float x)
+				&& float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float y))
+			{
+				point = new Vector3(x, y, 0f);
+				return true;
+			}
+			GameObject go = FindVisible(where);
+			Camera cam = go == null ? null : Cameras(GameObject.SceneObjects()).Find(c => c.Renders(go.layer));
+			point = cam != null && cam.GetComponent<UICamera>() == null ? ScreenPoint(cam, go) : Vector3.zero;
+			return cam != null && cam.GetComponent<UICamera>() == null;
+		}
+
+		/// <summary>
+		/// A touch (the mouse's left button) pressed at FROM (a world object or a screen point), moved to the
+		/// screen point TO over a few frames and released there.
+		/// </summary>
+		public static bool Drag(string from, string to)
+		{
+			if (!ScreenPoint(from, out Vector3 a) || !ScreenPoint(to, out Vector3 b)) return false;
+			const int Moves = 5;
+			Input.mousePosition = a;
+			Input.s_MouseDown[0] = Input.s_MouseHeld[0] = true;
+			Frame();
+			for (int i = 1; i <= Moves; i++)
+			{
+				Input.mousePosition = Vector3.Lerp(a, b, i / (float)Moves);
+				Frame();
+			}
+			Input.s_MouseHeld[0] = false;
+			Input.s_MouseUp[0] = true;
+			Frame();
+			return true;
 		}
 
 		/// <summary>Types into the visible UIInput of that name (its text becomes TEXT); then a frame.</summary>
@@ -326,6 +369,24 @@ namespace UnityEngine
 			foreach (Transform child in t.Children().ToArray()) ShowTree(child, shown ? depth + 1 : depth, cams, sb);
 		}
 
+		/// <summary>A Vectrosity line as drawn: its segments (two points each) and the box they span.</summary>
+		static string Lines(Vectrosity.DrawnLine d)
+		{
+			if (d.points.Length == 0) return null;
+			Vector3 min = d.points[0], max = d.points[0];
+			foreach (Vector3 p in d.points)
+			{
+				min = new Vector3(Math.Min(min.x, p.x), Math.Min(min.y, p.y), Math.Min(min.z, p.z));
+				max = new Vector3(Math.Max(max.x, p.x), Math.Max(max.y, p.y), Math.Max(max.z, p.z));
+			}
+			return "[" + d.points.Length / 2 + " lines, " + Point(min) + " to " + Point(max) + "]";
+		}
+
+		static string Point(Vector3 p)
+		{
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", p.x, p.y, p.z);
+		}
+
 		static string Describe(Component c)
 		{
 			switch (c)
@@ -337,6 +398,7 @@ namespace UnityEngine
 				case UIInput i: return "[input: " + i.text + "]";
 				case UIButtonMessage _: return "[button]";
 				case UIButton b: return b.isEnabled ? null : "[disabled]";
+				case Vectrosity.DrawnLine d: return Lines(d);
 				default: return null;
 			}
 		}
