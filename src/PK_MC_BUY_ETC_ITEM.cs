@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A snow-globe item was bought: a bigger globe grows the house at once; a globe, background or
-/// music goes into its inventory (kept here too when that inventory is loaded). The balances are
-/// the server's; the shop's list shows the item as held.
+/// music goes into its inventory, kept here too (a first load of that inventory replaces it with the
+/// server's list). The balances are the server's; the shop's list shows the item as held.
 /// </summary>
 public class PK_MC_BUY_ETC_ITEM : PACKET
 {
@@ -57,11 +57,8 @@ public class PK_MC_BUY_ETC_ITEM : PACKET
 
 		if (byInvenType < InventoryMgr.Count_Of_Type)
 		{
-			if (InventoryMgr.IsCompleteLoad(byInvenType))
-			{
-				InventoryMgr.Get(byInvenType).AddData(iInvenKey, iItemID, Global.GetCurrentTime(), 0, 1, 3);
-				InventoryMgr.Sort((eInvenType)byInvenType);
-			}
+			InventoryMgr.Get(byInvenType).AddData(iInvenKey, iItemID, Global.GetCurrentTime(), 0, 1, 3);
+			InventoryMgr.Sort((eInvenType)byInvenType);
 		}
 		else if (Global.m_MyInfo.GetGlobeScaleID() != iGlobeScale)
 		{

@@ -72,7 +72,8 @@ namespace Player
 			LoginInfo info = Obj("LoginInfo", null, 0).AddComponent<LoginInfo>();
 			info.m_Type = eLoginServerType.Live;
 			info.m_Language_OnEditor = eLanguage.English;
-			info.m_MarketType = MarketInfo.eType.Google;
+			// A device build's inspector names its store: the App Store on iOS, Google Play otherwise.
+			info.m_MarketType = Application.platform == RuntimePlatform.IPhonePlayer ? MarketInfo.eType.Apple : MarketInfo.eType.Google;
 			info.IsPatchFromServer = true;
 			Obj("ui_login", null, 0, typeof(C_ui_login));
 			Obj("MiberaLogin", null, 0, typeof(MiberaLogin));

@@ -14,7 +14,7 @@ using Xunit;
 /// </summary>
 public class BillingTests : IDisposable
 {
-	const int RoyalTable = 60000353, RoyalTableItem = 30000022;
+	const int RoyalTable = 60000350, RoyalTableItem = 30000022;
 	/// <summary>The shop's interior tab, tables: the Royal Table ($1.99) is the last of its list.</summary>
 	const string ToRoyalTable = "click ui_mainBt0_bt_shop\nwait 2\nclick ui_shop_bt_mainBt1\nwait 2\nclick ui_shop_scroll_bt_nomal\nwait 1\n";
 	const string BuyRoyalTable = ToRoyalTable + "click ui_systemPopup_bt_ok\nwait 3\n";
@@ -121,13 +121,26 @@ public class BillingTests : IDisposable
 		Account a = Account("Unpaid", "dev-unpaid");
 		int counted = Counted(RoyalTable);
 		GameRun.Run run = GameRun.Play("dev-unpaid", GameRun.LogIn + BuyRoyalTable + "show");
-		Assert.Contains("PhonePlugin: PurchaseAndroid(cash_table_06, " + new List<string>(a.PurchaseCodes.Keys)[0] + ")", run.Log);
+		Assert.Contains("PhonePlugin: PurchaseAndroid(cash_table_03, " + new List<string>(a.PurchaseCodes.Keys)[0] + ")", run.Log);
 		Assert.Contains(Label(70000182), run.Shown());
 		Assert.DoesNotContain("ui_serverBuy_txt_txt", run.Shown());
 		Assert.Contains("ui_shop_txt_userCash  \"30\"", run.Shown());
 		Assert.Empty(a.GrantedPurchases);
 		Assert.Empty(a.Payments);
 		Assert.Equal(counted, Counted(RoyalTable));
+	}
+
+	[Fact]
+	public void IPhone_CashItem_ReachesTheAppStore_UnpaidShowsTheFailure_ReleasesTheLock()
+	{
+		Account a = Account("Fruit", "dev-ios-unpaid");
+		// The candy tab's first list on iPhone: the iOS Handful of Candy, the App Store's first product.
+		GameRun.Run run = GameRun.Play("dev-ios-unpaid", GameRun.LogIn + "click ui_mainBt0_bt_shop\nwait 2\nclick ui_shop_bt_mainBt4\nwait 2\n"
+			+ "click ui_shop_scroll_bt_nomal\nwait 1\nclick ui_systemPopup_bt_ok\nwait 3\nshow", "--platform IPhonePlayer");
+		Assert.Contains("PhonePlugin: PurchaseIOS(0)", run.Log);
+		Assert.Contains(Label(70000182), run.Shown());
+		Assert.DoesNotContain("ui_serverBuy_txt_txt", run.Shown());
+		Assert.Empty(a.GrantedPurchases);
 	}
 
 	[Fact]

@@ -135,4 +135,54 @@ public class ShopTests : System.IDisposable
 		Assert.DoesNotContain("ui_shop_scroll_txt_rock", run.Shown(0));
 		Assert.Contains("ui_edit_bt_ok  [button]", run.Shown(1));
 	}
+
+	[Fact]
+	public void Machines_BoughtFromTheSpecialTab_TakeTheirPrice_StandAfterLoggingInAgain()
+	{
+		// The special tab's first list: the Lemonade Stand (50 coins), then the Vending Machine (5 candy).
+		const string Buy = OpenShop + "click ui_shop_bt_mainBt0\nwait 2\nclick ui_shop_scroll_bt_nomal#{0}\nwait 1\nclick ui_edit_bt_ok\nwait 2\n";
+		Account a = Account("Vendor", "dev-shop-machine");
+		GameRun.Play("dev-shop-machine", GameRun.LogIn + string.Format(Buy, 1) + string.Format(Buy, 2));
+		Assert.Equal(new[] { 950, 25 }, new[] { a.Coin, a.Candy });
+
+		string shown = GameRun.Play("dev-shop-machine", GameRun.LogIn + "show").Shown(0);
+		Assert.Contains("\n  30000000\n", shown);
+		Assert.Contains("\n  30000002\n", shown);
+		Assert.Contains("ui_userInfo0_txt_coin  \"950\"", shown);
+	}
+
+	[Fact]
+	public void CashTables_EachListedOnce_OnAndroidAndOnIPhone()
+	{
+		const string Tables = OpenShop + "click ui_shop_bt_mainBt1\nwait 2\nshow";
+		Account("Counter", "dev-shop-tables");
+		foreach (string options in new[] { "", "--platform IPhonePlayer" })
+		{
+			string shown = GameRun.Play("dev-shop-tables", GameRun.LogIn + Tables, options).Shown(0);
+			foreach (string table in new[] { "\"Golden Table\"", "\"Crystal Table\"", "\"Royal Table\"" })
+				Assert.Equal(1, shown.Split(table).Length - 1);
+		}
+	}
+
+	[Fact]
+	public void BoughtGlobe_ShowsInInventory_BeforeTheInventoryWasOpened()
+	{
+		Account("Owner", "dev-shop-owned");
+		GameRun.Run run = GameRun.Play("dev-shop-owned", GameRun.LogIn + OpenShop + "click ui_shop_bt_mainBt3\nwait 2\nclick ui_shop_bt_subBt3_1\nwait 1\n"
+			+ "click ui_shop_scroll_bt_nomal\nwait 1\nclick ui_systemPopup_bt_ok\nwait 2\nshow");
+		string globe = run.Shown(0).Substring(run.Shown(0).IndexOf("\"Crystal Globe\""));
+		Assert.Contains("ui_shop_scroll_txt_rock  " + Text(70000199), globe);
+		Assert.Contains("ui_shop_scroll_bt_goInven  [button]", globe);
+		Assert.DoesNotContain("ui_shop_scroll_bt_preview", globe);
+	}
+
+	[Fact]
+	public void SubTabs_TickOneAtATime()
+	{
+		Account("Ticker", "dev-shop-ticks");
+		GameRun.Run run = GameRun.Play("dev-shop-ticks", GameRun.LogIn + ToLamp + "click ui_shop_bt_subBt2_1\nwait 1\nclick ui_shop_bt_subBt2_1\nwait 1\nshow");
+		Assert.Contains("ui_shop_bt_subBt2_0  [ ]", run.Shown(0));
+		Assert.Contains("ui_shop_bt_subBt2_1  [x]", run.Shown(0));
+		Assert.Contains("ui_shop_bt_subBt2_2  [ ]", run.Shown(0));
+	}
 }
