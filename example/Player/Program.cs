@@ -22,6 +22,7 @@ namespace Player
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
+			GameClock.Start();
 			Scenes.Start(scene);
 
 			string line;

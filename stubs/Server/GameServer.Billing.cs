@@ -66,7 +66,14 @@ namespace StandInServer
 					bonusCandy = ShopTables.Int(itemC, 2);
 					me.Candy += bonusCandy;
 				}
-				else if (itemC != null && ShopTables.Int(itemC, 1) == 0) me.ManagerId = ShopTables.Int(itemC, 2);
+				else if (itemC != null && ShopTables.Int(itemC, 1) == 0)
+				{
+					// The hired manager's settlement starts now.
+					me.ManagerId = ShopTables.Int(itemC, 2);
+					me.ManagerHarvestTime = Now();
+					me.ManagerMiddleTime = 0;
+					me.MiddleSumCoin = me.MiddleSumExp = 0;
+				}
 				else if (itemI != null)
 				{
 					// Coop and shared-menu objects are kept with the interior, the rest with the exterior.

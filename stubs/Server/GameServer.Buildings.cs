@@ -3,9 +3,9 @@
 // reward of a claimed guest event or bonus box. Each answer is computed from the account's objects, their
 // timers and the account's balances, with the item tables of the game.
 //
-// The player's clock is simulated and runs ahead of this server's, so the server takes the player's word
-// on when a timer is up: a run starts on an object that is not producing, a harvest is taken from one
-// that is. The times it sends are its own (seconds since 1970), as in the store pages.
+// The server takes the player's word on when a timer is up: a run starts on an object that is not
+// producing, a harvest is taken from one that is. The times it sends are its own (seconds since 1970, on
+// the clock that follows the player's game time, Clock), as in the store pages.
 using System;
 using System.Collections.Generic;
 
@@ -89,11 +89,12 @@ namespace StandInServer
 			Placed p = PlacedObject(me, Placed.COOP, key);
 			D_item_i_attribute._Data d = p != null ? ItemData(p.Item) : null;
 			byte ans = me == null ? NOT_EXIST_USER : d == null ? NO_SUCH_OBJECT : p.BuildState != BUILD_PRODUCING ? BAD_STATE : SUCCESS;
+			List<BodyWriter> ups = new List<BodyWriter>();
 			if (ans == SUCCESS)
 			{
 				if (Lucky(d.Harvest_Get_Coin_Probability)) me.Coin += d.Harvest_Get_Coin;
 				if (Lucky(d.Harvest_Get_Candy_Probability)) me.Candy += d.Harvest_Get_Candy;
-				AddExp(me, d.Harvest_Get_Exp);
+				ups = GainExp(me, d.Harvest_Get_Exp);
 				p.BuildState = BUILD_NORMAL;
 				p.HarvestTime = Now();
 				p.CoopUserKey = 0;
@@ -102,9 +103,10 @@ namespace StandInServer
 			}
 			Answer(c, PROTOCOL.MC_HARVEST_STORE_COOP_OBJECT, new BodyWriter().Byte(ans).Int(key).Long(p != null ? p.HarvestTime : 0)
 				.Int(me != null ? me.Coin : 0).Int(me != null ? me.Exp : 0).Int(me != null ? me.Candy : 0));
+			SendLevelUps(c, ups);
 		}
 
-		/// <summary>Exp raises the level by the level table (maxgrade), as the game reads it.</summary>
+		/// <summary>Exp set by the editor's test tool raises the level by the level table (maxgrade), as the game reads it.</summary>
 		static void AddExp(Account a, int exp)
 		{
 			if (s_Grades == null) s_Grades = new D_maxgrade("maxgrade");

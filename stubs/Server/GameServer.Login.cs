@@ -39,12 +39,16 @@ namespace StandInServer
 			Answer(c, PROTOCOL.MC_LOGIN, Entered(SUCCESS, a));
 		}
 
-		/// <summary>The player keeps the sign-in ID's account: this device moves to it.</summary>
+		/// <summary>
+		/// The player keeps the sign-in ID's account: this device moves to it. The request carries the
+		/// game-account id only; after a Facebook or Google sign-in (its eLCA) the account is the one that
+		/// this connection's login named and was answered "overlap" for.
+		/// </summary>
 		void CM_OVERLAP_RALRATIA_ID(Client c, BodyReader r)
 		{
 			r.UserIndex();
 			SignIn s = new SignIn { Lca = r.Byte(), Uuid = r.Str(64), GvId = r.Str(64) };
-			Account a = World.BySignIn(new SignIn { Lca = 4, GvId = s.GvId });
+			Account a = World.BySignIn(s.Lca != 4 && c.LastSignIn != null ? c.LastSignIn : new SignIn { Lca = 4, GvId = s.GvId });
 			if (a == null) { Answer(c, PROTOCOL.MC_OVERLAP_RALRATIA_ID, Entered(NOT_EXIST_USER, null)); return; }
 			World.Link(a, s);
 			c.User = a;

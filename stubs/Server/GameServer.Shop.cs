@@ -11,7 +11,7 @@ namespace StandInServer
 	{
 		const int PAGE = 10;
 
-		static long Now() { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+		static long Now() { return Clock.Now(); }
 
 		/// <summary>The items of one page: page 1 is the first 10.</summary>
 		static List<T> PageOf<T>(List<T> all, int page)

@@ -22,12 +22,13 @@ namespace StandInServer
 			Account a = Me(c, ukey);
 			byte ans = a == null ? NOT_EXIST_USER : a.TutorialFlag == 0 ? TUTORIAL_DONE : SUCCESS;
 			Placed p = new Placed();
+			System.Collections.Generic.List<BodyWriter> ups = new System.Collections.Generic.List<BodyWriter>();
 			if (ans == SUCCESS)
 			{
 				a.TutorialFlag = flag;
 				a.Coin += coin;
 				a.Candy += candy;
-				AddExp(a, exp);
+				ups = GainExp(a, exp);
 				a.Powder = System.Math.Max(0, a.Powder + powder);
 				p = a.Place(ItemData(item).DB_Type, item, x, y, dir);
 				Log.Write("tutorial done: " + a.Nick + ", building " + p.UKey + " at " + x + "," + y);
@@ -35,6 +36,7 @@ namespace StandInServer
 			if (a == null) a = new Account();
 			Answer(c, PROTOCOL.MC_UPDATE_TUTORIAL, Tile(new BodyWriter().Byte(ans).Byte(a.TutorialFlag)
 				.Int(a.Coin).Int(a.Candy).Int(a.Exp).Int(a.Powder), p));
+			SendLevelUps(c, ups);
 		}
 	}
 }

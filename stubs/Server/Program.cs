@@ -20,10 +20,13 @@ namespace StandInServer
 
 		public static GameServer Game { get { return s_Game; } }
 
-		/// <summary>Starts every server; patchDir is the folder the patch server serves.</summary>
+		/// <summary>Starts every server; patchDir is the folder the patch server serves. GAME_MIN_VERSION, when
+		/// set, is the oldest client version that the game server lets log in.</summary>
 		public static void Start(string patchDir)
 		{
 			s_Game = new GameServer();
+			string minVersion = Environment.GetEnvironmentVariable("GAME_MIN_VERSION");
+			if (!string.IsNullOrEmpty(minVersion)) s_Game.World.MinVersion = minVersion;
 			s_Game.Start(GamePort);
 			s_Balancer = new LoadBalancer(GamePort);
 			s_Balancer.Start(CenterPort);

@@ -19,7 +19,7 @@ namespace StandInServer
 		public long LetterTime;
 		public object LetterAskedBy;
 
-		public static int Today() { DateTime d = DateTime.UtcNow; return d.Year * 10000 + d.Month * 100 + d.Day; }
+		public static int Today() { DateTime d = Clock.UtcNow; return d.Year * 10000 + d.Month * 100 + d.Day; }
 
 		/// <summary>Today's daily check and all three login-hour rewards count as taken.</summary>
 		public void TodaysEventsTaken()

@@ -45,7 +45,7 @@ namespace StandInServer
 		public InvenItem AddInven(byte type, int item, byte scale = 3)
 		{
 			List<InvenItem> list = Inven(type);
-			InvenItem it = new InvenItem { Key = m_NextInvenKey++, Item = item, Scale = scale, InputTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+			InvenItem it = new InvenItem { Key = m_NextInvenKey++, Item = item, Scale = scale, InputTime = Clock.Now() };
 			list.Add(it);
 			return it;
 		}

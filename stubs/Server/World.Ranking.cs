@@ -27,7 +27,7 @@ namespace StandInServer
 		public BookEntry Write(List<BookEntry> book, Account writer, string message)
 		{
 			BookEntry e = new BookEntry { Key = m_NextBookKey++, Writer = writer.UKey, Message = message,
-				Time = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmss")) };
+				Time = long.Parse(Clock.LocalNow.ToString("yyyyMMddHHmmss")) };
 			book.Insert(0, e);
 			return e;
 		}

@@ -35,7 +35,7 @@ namespace StandInServer
 		public Comment AddComment(Account a, string message, byte language)
 		{
 			Comment c = new Comment { Key = Comments.Count + 1, UserKey = a.UKey, Message = message, Language = language,
-				Time = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmss")) };
+				Time = long.Parse(Clock.LocalNow.ToString("yyyyMMddHHmmss")) };
 			Comments.Add(c);
 			return c;
 		}

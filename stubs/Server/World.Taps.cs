@@ -35,7 +35,7 @@ namespace StandInServer
 	{
 		int m_NextGiftKey = 1, m_NextLetterKey = 1;
 
-		static long TimeValue() { return long.Parse(DateTime.Now.ToString("yyyyMMddHHmmss")); }
+		static long TimeValue() { return long.Parse(Clock.LocalNow.ToString("yyyyMMddHHmmss")); }
 
 		public Gift SendGift(Account from, Account to, int item, string message)
 		{

@@ -18,12 +18,12 @@ namespace StandInServer
 
 		public readonly List<LeftHeart> LeftHearts = new List<LeftHeart>();
 		readonly Dictionary<int, int> m_HeartsGiven = new Dictionary<int, int>();
-		DateTime m_HeartsDay = DateTime.Today;
+		DateTime m_HeartsDay = Clock.LocalNow.Date;
 
 		/// <summary>Hearts given to that friend today.</summary>
 		public int HeartsGivenTo(int friendKey)
 		{
-			if (m_HeartsDay != DateTime.Today) { m_HeartsGiven.Clear(); m_HeartsDay = DateTime.Today; }
+			if (m_HeartsDay != Clock.LocalNow.Date) { m_HeartsGiven.Clear(); m_HeartsDay = Clock.LocalNow.Date; }
 			return m_HeartsGiven.TryGetValue(friendKey, out int n) ? n : 0;
 		}
 

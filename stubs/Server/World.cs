@@ -142,17 +142,20 @@ namespace StandInServer
 		public const int FLOOR_WOOD = 30000030, WALL_PLAIN = 30000040, COOP_OVEN = 30000006, TABLE_BASIC = 30000001, DECO_PUMPKIN = 30000004;
 
 		/// <summary>
-		/// A new shop: four 7x7 floor pieces in the middle of the grid (tiles 63-76; the grid is 140
-		/// tiles, its centre 70, and the first globe's circle 56 tiles wide), two walls along the
-		/// top row, and on the floor an oven (coop, 2x2), a basic table (shared menu, 2x2) and a
-		/// pumpkin (normal, 1x1). An index is the centre tile of the piece.
+		/// A new shop: six 7x7 floor pieces in the middle of the grid (tiles 63-83 by 63-76; the grid is
+		/// 140 tiles, its centre 70, and the first globe's circle 56 tiles wide), so that the tile where
+		/// the tutorial's skip places its table (78,72) is on the floor too; two walls along the top row,
+		/// and on the floor an oven (coop, 2x2), a basic table (shared menu, 2x2) and a pumpkin (normal,
+		/// 1x1). An index is the centre tile of the piece.
 		/// </summary>
 		static void StartingShop(Account a)
 		{
 			a.Place(Placed.FLOOR, FLOOR_WOOD, 66, 66);
 			a.Place(Placed.FLOOR, FLOOR_WOOD, 73, 66);
+			a.Place(Placed.FLOOR, FLOOR_WOOD, 80, 66);
 			a.Place(Placed.FLOOR, FLOOR_WOOD, 66, 73);
 			a.Place(Placed.FLOOR, FLOOR_WOOD, 73, 73);
+			a.Place(Placed.FLOOR, FLOOR_WOOD, 80, 73);
 			a.Place(Placed.WALL, WALL_PLAIN, 66, 63);
 			a.Place(Placed.WALL, WALL_PLAIN, 73, 63);
 			a.Place(Placed.COOP, COOP_OVEN, 68, 68);

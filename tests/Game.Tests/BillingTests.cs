@@ -159,6 +159,25 @@ public class BillingTests : IDisposable
 	}
 
 	[Fact]
+	public void HiredManager_ItsSettlementStartsAtTheHire()
+	{
+		Account a = Account("Hirer", "dev-hire");
+		using (PlayerHere player = new PlayerHere("dev-hire"))
+		{
+			player.PayNextPurchase("store-signature");
+			// The candy tab: Golden Ceylon, the manager ($2.99), is the third of its list.
+			player.Run(GameRun.LogIn + "click ui_mainBt0_bt_shop\nwait 2\nclick ui_shop_bt_mainBt4\nwait 2\n"
+				+ "click ui_shop_scroll_bt_nomal#3\nwait 1\nclick ui_systemPopup_bt_ok\nwait 3");
+			Assert.Equal(10000005, a.ManagerId);
+			Assert.InRange(a.ManagerHarvestTime, Clock.Now() - 10, Clock.Now());
+		}
+
+		// The next start settles the minutes since the hire, not the full 8 hours.
+		GameRun.Play("dev-hire", GameRun.LogIn + "wait 130");
+		Assert.InRange(a.ManagerMiddleTime, 120, 300);
+	}
+
+	[Fact]
 	public void PurchaseLeftUnconsumed_IsGrantedWhenTheShopHasLoaded()
 	{
 		Account a = Account("Returner", "dev-returner");

@@ -16,7 +16,7 @@ public class BuildingsTests : IDisposable
 
 	static string Label(int id, params object[] args) { return "\"" + string.Format(s_Strings.GetName(id), args).Replace("\n", "\\n") + "\""; }
 
-	static long Now() { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+	static long Now() { return Clock.Now(); }
 
 	static Placed Find(Account a, int item) { lock (GameRun.World) return a.Objects.Find(o => o.Item == item); }
 
@@ -188,5 +188,35 @@ public class BuildingsTests : IDisposable
 		Assert.Equal(1, table.Dir);
 		Assert.Equal(4, table.Scale);
 		Assert.Equal(0, Find(a, World.FLOOR_WOOD).Dir);
+	}
+
+	[Fact]
+	public void OvenRounds_TheServersClockKeepsTheGameTime_TillThePowderRunsOut()
+	{
+		Account a = GameRun.Account("Rounds", "dev-bld-rounds");
+		a.Powder = 10;
+		using (GameRun.Session s = new GameRun.Session("dev-bld-rounds"))
+		{
+			// After 30 s without a touch the game looks from afar; the first tap comes back.
+			s.Step(GameRun.LogIn + "click " + Oven + "\nwait 3");
+			string bar = s.Step("wait 60\nclick " + Oven + "\nwait 1\nclick " + Oven + "\nwait 1");
+			long left;
+			lock (GameRun.World) left = Find(a, World.COOP_OVEN).HarvestTime - Now();
+			float shown = float.Parse(System.Text.RegularExpressions.Regex.Match(bar, @"ui_icon_prog  \[([0-9.]+)\]").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+			// The server started it about 62 s ago (the game sends the start 3 s after the tap): the gauge (2 % steps),
+			// the time left (minutes, under one shown as 1) and the speed-up price on screen are the server's.
+			Assert.InRange(left, 55, 61);
+			Assert.InRange(shown, 1f - (left + 5) / 120f, 1f - (left - 5) / 120f);
+			Assert.Contains("ui_underBt_txt_time  \"" + Math.Max(1, left / 60) + s_Strings.GetName(70000378) + "\"", bar);
+			Assert.Contains("ui_underBt_txt_candy  \"" + (left / 1200 + 1) + "\"", bar);
+
+			Assert.Contains("ui_userInfo0_txt_exp  \"3/20\"", s.Step("wait 70\nclick " + Oven + "\nwait 1\nclick " + Oven + "\nwait 5"));
+			Assert.Equal(3, a.Exp);
+
+			// The second round is sped up with candy; the third finds no powder.
+			s.Step("click " + Oven + "\nwait 3\nclick " + Oven + "\nwait 1\nclick ui_underBt_bt_candy\nwait 1\nclick ui_systemPopup_bt_ok\nwait 2\nclick " + Oven + "\nwait 5");
+			Assert.Contains("ui_systemPopup_txt_data  " + Label(70000140, 2), s.Step("click " + Oven + "\nwait 1"));
+			Assert.Equal(6, a.Exp);
+		}
 	}
 }

@@ -94,7 +94,7 @@ public class EventTests : IDisposable
 	public void ManagerHarvest_SettlesEvery120s_MinutesTimesGuests_CappedAtTheHarvestTime()
 	{
 		Account a = GameRun.Account("Managed", "dev-managed");
-		lock (GameRun.World) { a.ManagerId = 10000005; a.ManagerHarvestTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 600; }
+		lock (GameRun.World) { a.ManagerId = 10000005; a.ManagerHarvestTime = Clock.Now() - 600; }
 		using (GameRun.Session s = new GameRun.Session("dev-managed"))
 		{
 			// The manager's panel, open from the start, shows the sums as they come.

@@ -15,11 +15,17 @@ static class GameRun
 
 	public static StandInServer.World World { get { return StandInServer.Servers.Game.World; } }
 
-	/// <summary>Starts the servers if they are down; with a patch folder, starts them anew on it.</summary>
+	/// <summary>The clock file (GAME_CLOCK) that the servers here and every player started share.</summary>
+	static readonly string s_Clock = Path.Combine(Path.GetTempPath(), "game-clock-" + Environment.ProcessId);
+
+	/// <summary>Starts the servers if they are down; with a patch folder, starts them anew on it, their clock
+	/// at real time again.</summary>
 	public static void Servers(string patchDir = null)
 	{
 		if (s_ServersUp && patchDir == null) return;
 		StopServers();
+		File.Delete(s_Clock);
+		Environment.SetEnvironmentVariable("GAME_CLOCK", s_Clock);
 		StandInServer.Servers.Start(patchDir ?? PatchDir);
 		s_ServersUp = true;
 	}

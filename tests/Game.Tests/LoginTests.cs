@@ -95,9 +95,29 @@ public class LoginTests : System.IDisposable
 		Assert.Contains(IntoGameMain, run.Log);
 		Assert.Equal("dev-overlap", GameRun.World.ByNick("GvOwner").Uuid);
 
-		GameRun.World.MinVersion = "9.0.0";
+		// Servers started with a lowest client version above the player's.
+		System.Environment.SetEnvironmentVariable("GAME_MIN_VERSION", "9.0.0");
+		try { GameRun.Servers(GameRun.PatchDir); }
+		finally { System.Environment.SetEnvironmentVariable("GAME_MIN_VERSION", null); }
 		run = GameRun.Play("dev-overlap", "wait 5\nclick ui_touchTo_bt_touchTo\nwait 2\nshow");
 		Assert.Contains(Label(Text(70000704)), run.Shown());
+		Assert.Contains("ui_systemPopup_bt_ok  [button]", run.Shown());
+		Assert.Contains("ui_systemPopup_bt_cancel  [button]", run.Shown());
+	}
+
+	[Fact]
+	public void FacebookAccount_OwnedElsewhere_OkEntersGameMainOnIt()
+	{
+		GameRun.Play("dev-fb-overlap", ToAccountChoice + "click ui_account_facebook\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 2\n"
+			+ "type ui_nickname_bt_nickname FbOwner\nclick ui_nickname_bt_sign\nwait 3");
+		// A guest account takes the device; the Facebook account is now another device's.
+		GameRun.Account("FbGuest", "dev-fb-overlap");
+		GameRun.Run run = GameRun.Play("dev-fb-overlap", ToAccountChoice + "click ui_account_facebook\nwait 2\nclick ui_touchTo_bt_touchTo\nwait 1\nshow\n"
+			+ "click ui_systemPopup_bt_ok\nwait 3");
+		Assert.Contains(Label(Text(70000193)), run.Shown());
+		Assert.Contains("PK_MC_OVERLAP_RALRATIA_ID Process() AnsCode: eSUCCESS / UKey : " + GameRun.World.ByNick("FbOwner").UKey, run.Log);
+		Assert.Contains(IntoGameMain, run.Log);
+		Assert.Equal("dev-fb-overlap", GameRun.World.ByNick("FbOwner").Uuid);
 	}
 
 	/// <summary>The game-account id that the plugin stand-in gives this device once signed in.</summary>

@@ -142,6 +142,29 @@ public class QuestTests : IDisposable
 	}
 
 	[Fact]
+	public void HarvestExp_CrossingALevel_ShowsTheLevelUpPopupWithItsCandy()
+	{
+		Account a = GameRun.Account("Harvester", "dev-q-harvestlv");
+		lock (GameRun.World)
+		{
+			a.Exp = 18;
+			Placed oven = a.Objects.Find(o => o.Item == World.COOP_OVEN);
+			oven.BuildState = 2;
+			oven.HarvestTime = Clock.Now() - 10;
+		}
+		GameRun.Run run = GameRun.Play("dev-q-harvestlv", GameRun.LogIn + "click " + World.COOP_OVEN + "\nwait 5\nshow");
+		string popup = run.Shown();
+		Assert.Contains("ui_lvUpPopup_txt_lvNum  \"2\"", popup);
+		Assert.Contains(Label(string.Format(s_Common.GetName(70000324), 1)), popup);
+		Assert.Contains("ui_userInfo0_txt_lv  \"2\"", popup);
+		lock (GameRun.World)
+		{
+			Assert.Equal(2, a.Level);
+			Assert.InRange(a.Candy, 31, 32);		// a harvest may also give one (5 %)
+		}
+	}
+
+	[Fact]
 	public void TimeLimitedQuest_IntroStartsTheClock_TasksEndForCandy_EndScreensGiveRewards_AClosedIntroReopens()
 	{
 		Account a = GameRun.Account("Hurrier", "dev-q-limit");

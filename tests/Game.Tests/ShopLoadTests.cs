@@ -26,7 +26,7 @@ public class ShopLoadTests : System.IDisposable
 		Assert.Contains("ui_userInfo0_txt_coin  \"1234\"", screen);
 		Assert.Contains("ui_userInfo0_txt_candy  \"56\"", screen);
 		Assert.Contains("ui_mainBt0_bt_shop  [button]", screen);
-		Assert.Equal(16, Regex.Matches(screen, @"^  30000030$", RegexOptions.Multiline).Count);
+		Assert.Equal(18, Regex.Matches(screen, @"^  30000030$", RegexOptions.Multiline).Count);
 		Assert.Contains("  30000006", screen);
 		Assert.Matches(@"Guests\n  10000000", screen);
 		Assert.Contains("byPageNum :2", run.Log);

@@ -67,11 +67,11 @@ public class TapsTests : System.IDisposable
 		Friends(helper, owner);
 		StandInServer.Placed oven = owner.ObjectsOf(StandInServer.Placed.COOP)[0];
 		oven.BuildState = 2;
-		oven.HarvestTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+		oven.HarvestTime = StandInServer.Clock.Now() + 3600;
 		oven.CoopUserKey = helper.UKey;
 		oven.CoopState = 1;
 		helper.CoopStates.Add(new StandInServer.CoopAtFriend { FriendKey = owner.UKey, ObjectKey = oven.UKey, Item = oven.Item, State = 1,
-			FirstFailTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600 });
+			FirstFailTime = StandInServer.Clock.Now() + 3600 });
 		GameRun.Run run = GameRun.Play("dev-oven", GameRun.LogIn + "click ui_icon_coopNew\nwait 2\nshow\nclick ui_socialInfo_bt_accept\nwait 2\nshow\nclick ui_social_bt_close\nwait 1\nshow");
 		Assert.Contains("ui_socialInfo_txt_coop  \"Baker asked to help with your table.\"", run.Shown(0));
 		Assert.Contains("ui_socialInfo_bt_accept", run.Shown(0));

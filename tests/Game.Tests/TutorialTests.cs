@@ -104,7 +104,7 @@ public class TutorialTests : IDisposable
 	}
 
 	[Fact]
-	public void Skip_PlacesTheTableOnTheFixedTile_ThenTheHouseLoadsWithoutTheTutorial()
+	public void Skip_PlacesTheTableOnTheFixedTileOnTheFloor_ThenTheHouseLoadsWithoutTheTutorial()
 	{
 		using (GameRun.Session s = new GameRun.Session("dev-tut-skip"))
 		{
@@ -120,6 +120,12 @@ public class TutorialTests : IDisposable
 			Assert.Equal(72, table.Y);
 			int[] after = Money(a);
 			Assert.Equal(new[] { -32, 10, 2, -1 }, new[] { after[0] - before[0], after[1] - before[1], after[2] - before[2], after[3] - before[3] });
+
+			// The table stands on the starting floor: edit mode's OK takes the shop as it is.
+			Assert.Contains("ui_edit_bt_ok", s.Step("click 30000009\nwait 1\nclick ui_underBt_bt_edit\nwait 1"));
+			shown = s.Step("click ui_edit_bt_ok\nwait 2");
+			Assert.DoesNotContain("ui_edit", shown);
+			Assert.DoesNotContain("ui_systemPopup", shown);
 		}
 
 		// Done: the next start goes straight into the game.

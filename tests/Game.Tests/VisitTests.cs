@@ -19,7 +19,7 @@ public class VisitTests : System.IDisposable
 
 	static int Count(string screen, string what) { return Regex.Matches(screen, what).Count; }
 
-	static long Now() { return System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+	static long Now() { return StandInServer.Clock.Now(); }
 
 	/// <summary>The account's oven, producing for an hour more.</summary>
 	static StandInServer.Placed ProducingOven(StandInServer.Account a)
