@@ -70,14 +70,14 @@ namespace StandInServer
 			Account a = Me(c, r.UserIndex());
 			if (a == null) { Answer(c, PROTOCOL.MC_SHOW_MYSTERY_LETTER, new BodyWriter().Byte(NOT_EXIST_USER).Byte(0).Long(0)); return; }
 			long now = Now();
-			if (a.LetterTime == 0 || now - a.LetterTime >= LETTER_GAP)
-			{
-				a.LetterTime = now;
-				a.LetterState = LETTER_ARRIVED;
-			}
-			else if (a.LetterAskedBy == c)
+			if (a.LetterTime != 0 && a.LetterAskedBy == c)
 			{
 				a.LetterTime += LETTER_GAP;
+				a.LetterState = LETTER_ARRIVED;
+			}
+			else if (a.LetterTime == 0 || now - a.LetterTime >= LETTER_GAP)
+			{
+				a.LetterTime = now;
 				a.LetterState = LETTER_ARRIVED;
 			}
 			a.LetterAskedBy = c;

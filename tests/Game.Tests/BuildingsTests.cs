@@ -51,7 +51,8 @@ public class BuildingsTests : IDisposable
 	public void BuildTimer_TheGaugeShowsUntilTheTimeIsUp_ThenTheCoopIsNormal()
 	{
 		Account a = GameRun.Account("BarTimer", "dev-bld-timer");
-		SetOven(a, 1, Now() + 15);
+		// The servers' clock keeps the game's time: the log-in takes 17 s of it.
+		SetOven(a, 1, Now() + 30);
 		GameRun.Run run = GameRun.Play("dev-bld-timer", GameRun.LogIn + "show\nwait 16\nshow");
 		Assert.Contains("ui_icon_txt_text  " + Label(70000246), run.Shown(0));
 		Assert.Contains("<common_prog_active1>", run.Shown(0));
