@@ -28,7 +28,7 @@ public class InventoryTests : System.IDisposable
 		Account a = GameRun.Account("InvOpen", "dev-inv-open");
 		for (int i = 0; i < 12; i++) Hold(a, Account.INTERIOR, i < 11 ? JUICER : FLOWER_POT, i);
 		a.InvenOpen[Account.INTERIOR] = 12;
-		Hold(a, Account.MUSIC, JAZZ, 0);
+		Hold(a, Account.MUSIC, JAZZ, -60);
 
 		GameRun.Run run = GameRun.Play("dev-inv-open", GameRun.LogIn + Open + "show\nclick ui_inventory_page1\nwait 1\nshow\n"
 			+ "click ui_inventory_bt_mainBt3\nwait 1\nclick ui_inventory_bt_end\nwait 1\n"
