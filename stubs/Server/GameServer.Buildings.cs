@@ -19,7 +19,6 @@ namespace StandInServer
 		const int FAST_SECONDS = 1200;
 
 		static D_item_i_attribute s_BuildingItems;
-		static D_maxgrade s_Grades;
 		static D_guest_event_attribute s_GuestEvents;
 		static readonly Random s_Luck = new Random();
 
@@ -104,14 +103,6 @@ namespace StandInServer
 			Answer(c, PROTOCOL.MC_HARVEST_STORE_COOP_OBJECT, new BodyWriter().Byte(ans).Int(key).Long(p != null ? p.HarvestTime : 0)
 				.Int(me != null ? me.Coin : 0).Int(me != null ? me.Exp : 0).Int(me != null ? me.Candy : 0));
 			SendLevelUps(c, ups);
-		}
-
-		/// <summary>Exp set by the editor's test tool raises the level by the level table (maxgrade), as the game reads it.</summary>
-		static void AddExp(Account a, int exp)
-		{
-			if (s_Grades == null) s_Grades = new D_maxgrade("maxgrade");
-			a.Exp += exp;
-			a.Level = (byte)Math.Max((int)a.Level, s_Grades.GetLevel_byExp(a.Exp));
 		}
 
 		//============================================================

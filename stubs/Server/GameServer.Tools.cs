@@ -9,7 +9,8 @@ namespace StandInServer
 			Account a = Me(c, r.UserIndex());
 			long exp = r.Long(), coin = r.Long(), candy = r.Long();
 			if (a == null) { Answer(c, PROTOCOL.MC_TEST_SETINFO, new BodyWriter().Byte(NOT_EXIST_USER).Long(0).Long(0).Long(0)); return; }
-			AddExp(a, (int)exp - a.Exp);
+			a.Exp = (int)exp;
+			a.Level = (byte)System.Math.Max((int)a.Level, LevelOf(a.Exp));
 			a.Coin = (int)coin;
 			a.Candy = (int)candy;
 			Log.Write("test info: " + a.Nick + " exp " + a.Exp + ", coin " + a.Coin + ", candy " + a.Candy);
