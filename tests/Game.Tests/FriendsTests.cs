@@ -50,7 +50,7 @@ public class FriendsTests : System.IDisposable
 			StandInServer.Account a = GameRun.World.Create(nick, 0, 0, new StandInServer.SignIn { Lca = 2, Uuid = device, FbKey = key });
 			a.TutorialFlag = 0;
 			a.TodaysEventsTaken();
-			a.LastPlayed = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - daysAgo * 86400L;
+			a.LastPlayed = StandInServer.Clock.Now() - daysAgo * 86400L;
 			return a;
 		}
 	}
