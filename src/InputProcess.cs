@@ -7,7 +7,7 @@ using UnityEngine;
 /// found on the ground: the main camera's ray through the pointer gives a ground point and its tile;
 /// a guest within PICK_GUEST of that point is hit first, else the building on that tile (TileMgr).
 /// Playing with no input for CDefine.DeltaTimeForViewMode_Max seconds switches to view mode and zooms
-/// out; a tap there comes back to the default zoom.
+/// out with the view panel, as the rotate button does; a tap there comes back to the default zoom.
 /// </summary>
 public class InputProcess
 {
@@ -236,6 +236,8 @@ public class InputProcess
 		__Log( "Goto ViewMode" );
 		GameStateMgr.SetState( eGameState.ViewMode );
 		Global.Get_RpCam().Zoom_byRate( 1f );
+		UiMain.HideAll();
+		UiMain.Show( eUI.View_Mode, true );
 	}
 
 	public void ResetTime_ForViewMode()

@@ -2,7 +2,8 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
-/// <summary>Into the game (jobs 8-10): my shop loads, the offline editor layout, the game loop.</summary>
+/// <summary>Into the game (jobs 8-10): my shop loads, the offline editor layout, the game loop; view mode and the
+/// recipe book (job 32).</summary>
 public class ShopLoadTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
@@ -99,5 +100,23 @@ public class ShopLoadTests : System.IDisposable
 			s.Step("click ui_systemPopup_bt_close");
 			Assert.Contains("PhonePlugin: GameExit", s.Log);
 		}
+	}
+
+	[Fact]
+	public void ViewMode_ByRotateOrIdle_ShowsItsPanel_BackReturns_ARecipeShowsItsInfo()
+	{
+		GameRun.Account("Viewer", "dev-view");
+		GameRun.Run run = GameRun.Play("dev-view", GameRun.LogIn + "click ui_mainBt0_bt_rotate\nwait 1\nshow\nclick ui_view_bt_back\nwait 2\nshow\n"
+			+ "wait 31\nshow\nclick ui_view_bt_back\nwait 3\nshow\nclick ui_mainBt0_bt_recipe\nwait 1\nclick ui_recipeNew_bt_cook0\nwait 1\nshow\n"
+			+ "click ui_infoRecipe_bt_close\nwait 1\nshow");
+		for (int i = 0; i < 4; i++)
+		{
+			Assert.Equal(i % 2 == 0, run.Shown(i).Contains("ui_view_bt_back  [button]"));
+			Assert.Equal(i % 2 == 1, run.Shown(i).Contains("ui_mainBt0_bt_shop  [button]"));
+		}
+		Assert.Contains("ui_infoRecipe_txt_title  \"Tomato Soup\"", run.Shown(4));
+		Assert.Contains("ui_infoRecipe_txt_data  \"A warm bowl of tomato soup.\"", run.Shown(4));
+		Assert.DoesNotContain("ui_infoRecipe", run.Shown(5));
+		Assert.DoesNotContain("no prefab", run.Log);
 	}
 }
