@@ -158,6 +158,8 @@ public static class NetMgr
 		case PROTOCOL.MC_LOAD_HEART_FROM_FRIEND:	pk = new PK_MC_LOAD_HEART_FROM_FRIEND(ref p);		break;
 		case PROTOCOL.MC_GET_HEART_FROM_FRIEND:	pk = new PK_MC_GET_HEART_FROM_FRIEND(ref p);		break;
 		case PROTOCOL.MC_REQUEST_COOP:				pk = new PK_MC_REQUEST_COOP(ref p);					break;
+		case PROTOCOL.MC_FINISH_COOP_HARVEST:		pk = new PK_MC_FINISH_COOP_HARVEST(ref p);			break;
+		case PROTOCOL.MC_FINISH_REJECT_COOP:		pk = new PK_MC_FINISH_REJECT_COOP(ref p);			break;
 
 		// inventory
 		case PROTOCOL.MC_INVEN_LOAD:				pk = new PK_MC_INVEN_LOAD(ref p);					break;

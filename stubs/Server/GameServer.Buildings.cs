@@ -76,8 +76,9 @@ namespace StandInServer
 
 		/// <summary>
 		/// A run is collected: Harvest_Get_Coin and Harvest_Get_Candy, each by its chance in percent, and
-		/// Harvest_Get_Exp; the object is Normal again and free of any friend's coop. The answer carries the
-		/// balances after.
+		/// Harvest_Get_Exp; with a friend's accepted coop on it also Harvest_Coop_F_Get_Coin and
+		/// Harvest_Coop_F_Get_exp, and the friend's coop goes onto her finish list, harvested. The object is
+		/// Normal again and free of any friend's coop. The answer carries the balances after.
 		/// </summary>
 		void CM_HARVEST_STORE_COOP_OBJECT(Client c, BodyReader r)
 		{
@@ -93,7 +94,17 @@ namespace StandInServer
 			{
 				if (Lucky(d.Harvest_Get_Coin_Probability)) me.Coin += d.Harvest_Get_Coin;
 				if (Lucky(d.Harvest_Get_Candy_Probability)) me.Candy += d.Harvest_Get_Candy;
-				ups = GainExp(me, d.Harvest_Get_Exp);
+				int exp = d.Harvest_Get_Exp;
+				Account helper = p.CoopState == TABLE_ACCEPTED ? World.ByKey(p.CoopUserKey) : null;
+				CoopAtFriend coop = helper == null ? null : helper.CoopStates.Find(s => s.FriendKey == me.UKey && s.ObjectKey == key && s.State == COOP_ACCEPTED);
+				if (coop != null)
+				{
+					me.Coin += d.Harvest_Coop_F_Get_Coin;
+					exp += d.Harvest_Coop_F_Get_exp;
+					EndCoop(helper, coop, p, COOP_HARVESTED);
+					Log.Write("coop: " + me.Nick + " harvests " + key + " with " + helper.Nick);
+				}
+				ups = GainExp(me, exp);
 				p.BuildState = BUILD_NORMAL;
 				p.HarvestTime = Now();
 				p.CoopUserKey = 0;

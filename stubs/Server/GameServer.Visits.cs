@@ -2,7 +2,8 @@
 // player added) and collecting at home the hearts that friends left (a heart given earns the giver
 // one and leaves one for the friend; a heart collected earns one); asking to join the production of
 // a friend's coop table, and the ends of such coops (the requester's game reports the deadlines
-// that passed: not accepted in a day, rejected; accepted, harvested after two) and their finish list.
+// that passed: not accepted in a day, rejected; accepted, harvested after two) and their finish list,
+// where a harvested one pays the helper her share.
 using System;
 using System.Collections.Generic;
 
@@ -141,17 +142,42 @@ namespace StandInServer
 				EndCoop(me, coop, table, COOP_HARVESTED);
 		}
 
-		/// <summary>The finish list's entry is seen (rejected) or taken (harvested): it leaves the list.</summary>
-		void FinishSeen(Client c, BodyReader r, byte state)
+		/// <summary>
+		/// The finish list's entry is seen (rejected) or taken (harvested): it leaves the list. The answer
+		/// begins with the request's keys and the friend's name.
+		/// </summary>
+		CoopAtFriend FinishSeen(Client c, BodyReader r, byte state, out Account me, out BodyWriter w)
 		{
-			Account me = Me(c, r.UserIndex());
-			int friendKey = r.Int(), objectKey = r.Int();
-			r.Int();
-			if (me != null) me.FinishedCoops.RemoveAll(s => s.FriendKey == friendKey && s.ObjectKey == objectKey && s.State == state);
+			me = Me(c, r.UserIndex());
+			int friendKey = r.Int(), objectKey = r.Int(), item = r.Int();
+			CoopAtFriend coop = me == null ? null : me.FinishedCoops.Find(s => s.FriendKey == friendKey && s.ObjectKey == objectKey && s.State == state);
+			if (coop != null) me.FinishedCoops.Remove(coop);
+			Account friend = World.ByKey(friendKey);
+			w = new BodyWriter().Byte(me == null ? NOT_EXIST_USER : coop == null ? NO_SUCH_OBJECT : SUCCESS)
+				.Int(friendKey).Int(objectKey).Int(item).Str(friend != null ? friend.Nick : "", 13);
+			return coop;
 		}
 
-		void CM_FINISH_REJECT_COOP(Client c, BodyReader r) { FinishSeen(c, r, COOP_REJECTED); }
+		void CM_FINISH_REJECT_COOP(Client c, BodyReader r)
+		{
+			FinishSeen(c, r, COOP_REJECTED, out _, out BodyWriter w);
+			Answer(c, PROTOCOL.MC_FINISH_REJECT_COOP, w);
+		}
 
-		void CM_FINISH_COOP_HARVEST(Client c, BodyReader r) { FinishSeen(c, r, COOP_HARVESTED); }
+		/// <summary>The helper's share of the harvested table, Harvest_Coop_Get_Coin and Harvest_Coop_Get_Exp, then the balances after.</summary>
+		void CM_FINISH_COOP_HARVEST(Client c, BodyReader r)
+		{
+			CoopAtFriend coop = FinishSeen(c, r, COOP_HARVESTED, out Account me, out BodyWriter w);
+			D_item_i_attribute._Data d = coop != null ? ItemData(coop.Item) : null;
+			int coin = d != null ? d.Harvest_Coop_Get_Coin : 0, exp = d != null ? d.Harvest_Coop_Get_Exp : 0;
+			List<BodyWriter> ups = new List<BodyWriter>();
+			if (d != null)
+			{
+				me.Coin += coin;
+				ups = GainExp(me, exp);
+			}
+			Answer(c, PROTOCOL.MC_FINISH_COOP_HARVEST, w.Int(coin).Int(exp).Int(me != null ? me.Coin : 0).Int(me != null ? me.Exp : 0));
+			SendLevelUps(c, ups);
+		}
 	}
 }

@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Visiting a friend's house (job 21): the visit and going home, heart balloons, coop requests.</summary>
+/// <summary>Visiting a friend's house (job 21): the visit and going home, heart balloons, coop requests and their ends.</summary>
 public class VisitTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
@@ -105,7 +105,7 @@ public class VisitTests : System.IDisposable
 	}
 
 	[Fact]
-	public void Coop_ARequestNotAcceptedInADay_IsRejected_ThenLeavesTheFinishList()
+	public void Coop_ARequestNotAcceptedInADay_IsRejected_TheNextLoadShowsTheRejectPopupOnce()
 	{
 		StandInServer.Account me = GameRun.Account("Waiter", "dev-waiter");
 		StandInServer.Account host = GameRun.Account("Busy", "dev-busy");
@@ -119,8 +119,35 @@ public class VisitTests : System.IDisposable
 		Assert.Equal(0, oven.CoopUserKey);
 		Assert.Equal(2, Assert.Single(me.FinishedCoops).State);
 
-		GameRun.Run run = GameRun.Play("dev-waiter", GameRun.LogIn);
-		Assert.Contains("PK_MC_LOAD_FINISH_COOP Process() AnsCode: eSUCCESS, count: 1", run.Log);
+		GameRun.Run run = GameRun.Play("dev-waiter", GameRun.LogIn + "show\nclick ui_socialPopup_bt_ok\nwait 1\nshow");
+		Assert.Contains("ui_socialPopup_txt_middle  \"" + string.Format(s_Strings.GetName(70000022), "Busy") + "\"", run.Shown(0));
+		Assert.DoesNotContain("ui_socialPopup", run.Shown(1));
+		Assert.Empty(me.FinishedCoops);
+	}
+
+	[Fact]
+	public void Coop_TheOwnerHarvestsAnAcceptedCoop_EachGetsItsShare_TheHelperSeesTheFinishPopupAtHome()
+	{
+		StandInServer.Account me = GameRun.Account("Partner", "dev-partner");
+		StandInServer.Account host = GameRun.Account("Cook", "dev-cook");
+		Friends(me, host);
+		StandInServer.Placed oven = ProducingOven(host);
+		oven.HarvestTime = Now();
+		oven.CoopUserKey = me.UKey;
+		oven.CoopState = 2;
+		me.CoopStates.Add(new StandInServer.CoopAtFriend { FriendKey = host.UKey, ObjectKey = oven.UKey, Item = oven.Item, State = 3, SecondFailTime = Now() + 3600 });
+		GameRun.Play("dev-cook", GameRun.LogIn + "click 30000006\nwait 5");
+		Assert.Equal(1025, host.Coin);
+		Assert.Equal(4, host.Exp);
+		Assert.Equal(4, Assert.Single(me.FinishedCoops).State);
+
+		GameRun.Run run = GameRun.Play("dev-partner", GameRun.LogIn + "show\nclick ui_socialPopup_bt_ok\nwait 1\nshow");
+		Assert.Contains("ui_socialPopup_txt_title  \"Cook\"", run.Shown(0));
+		Assert.Contains("ui_socialPopup_txt_stateBack0  \"10\"", run.Shown(0));
+		Assert.Contains("ui_socialPopup_txt_stateBack1  \"2\"", run.Shown(0));
+		Assert.Contains("ui_userInfo0_txt_coin  \"1010\"", run.Shown(0));
+		Assert.DoesNotContain("ui_socialPopup", run.Shown(1));
+		Assert.Equal(2, me.Exp);
 		Assert.Empty(me.FinishedCoops);
 	}
 }
