@@ -34,7 +34,7 @@ public static class WriteBox
 	}
 	
 	/// <summary>
-	/// Hide only changes the render layer, so this activeSelf result is unaffected by Hide.
+	/// Hide only changes the render layer, so the box shows while it is not on the non-rendering layer.
 	/// </summary>
 	public static bool IsShowing()
 	{
@@ -43,6 +43,6 @@ public static class WriteBox
 			return false;
 		}
 		
-		return mMono.gameObject.activeSelf;
+		return mMono.gameObject.layer != ObjLoader.LAYER_NOT_RENDER;
 	}
 }

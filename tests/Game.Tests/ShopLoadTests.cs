@@ -67,12 +67,12 @@ public class ShopLoadTests : System.IDisposable
 	}
 
 	[Fact]
-	public void BackKey_ClosesTheTopPanel_ThenAsksToQuit()
+	public void BackKey_AfterAWriteBox_ClosesTheTopPanel_ThenAsksToQuit()
 	{
 		GameRun.Account("Backer", "dev-backkey");
 		using (GameRun.Session s = new GameRun.Session("dev-backkey"))
 		{
-			s.Step(GameRun.LogIn + "key Escape");
+			s.Step(GameRun.LogIn + "key Escape\nclick ui_mainBt0_bt_social\nwait 2\nclick ui_socialBoard_bt_write\nclick ui_socialMessage_bt_end\nkey Escape");
 			Assert.Contains("ui_shop_bt_end", s.Step("click ui_mainBt0_bt_shop\nwait 2"));
 			Assert.DoesNotContain("ui_shop_bt_end", s.Step("key Escape\nwait 1"));
 			Assert.Contains(Label(s_Strings.GetName(70000157)), s.Step("key Escape\nwait 1"));
