@@ -41,8 +41,10 @@ public class PK_MC_LOAD_ALWAYS_QUEST : PACKET
 			return;
 
 		TimeLimit_Constant_QuestMgr.m_EndTime = m_Quest.m_i64Quest_EndTime;
-		for (int i = 0; i < 4; i++)
+		// The tasks first and the main quest last, so the main goal is checked once, with every slot in.
+		for (int i = 3; i >= 0; i--)
 			TimeLimit_Constant_QuestMgr.SetQuestID_A(i, m_Quest.m_iIngQuestID[i], m_Quest.m_byQuestState[i], m_Quest.m_sIngCount[i]);
+		TimeLimit_Constant_QuestMgr.CheckMainGoal();
 
 		// Given, running or done: the giver shows it as a held quest (the states match QuestData's).
 		if (TimeLimit_Constant_QuestMgr.m_MainQuestState <= (int)TimeLimit_Constant_QuestMgr.TimeLimit_Constant_State.NotComplete_TimeLimit_Constant_State)

@@ -180,7 +180,7 @@ public static class TimeLimit_Constant_QuestMgr
 	/// <summary>
 	/// When every task's reward is taken, the main quest's goal is reached.
 	/// </summary>
-	static void CheckMainGoal()
+	public static void CheckMainGoal()
 	{
 		if (m_MainQuestState != (int)TimeLimit_Constant_State.Ing_TimeLimit_Constant_State)
 			return;

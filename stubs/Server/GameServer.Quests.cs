@@ -292,7 +292,8 @@ namespace StandInServer
 
 		/// <summary>
 		/// The main quest (type 1) starts running after its intro, its clock with it (the table's Time), and
-		/// its tasks with it; its goal is reached, or its time is over. A task (type 0) reaches its goal.
+		/// its tasks with it; its goal is reached (once every task's reward is taken), or its time is over. A
+		/// task (type 0) reaches its goal.
 		/// </summary>
 		void CM_UPDATE_ALWAYS_QUEST_STATE(Client c, BodyReader r)
 		{
@@ -304,6 +305,8 @@ namespace StandInServer
 			LimitQuest q = me != null ? me.AlwaysQuest : new LimitQuest();
 			int slot = q.SlotOf(id);
 			bool ok = slot >= 0 && (slot == 0) == (type == 1) && q.State[slot] < LimitQuest.REWARDED && state >= q.State[slot];
+			for (int i = 1; i < 4 && slot == 0 && state == LimitQuest.DONE; i++)
+				if (q.Id[i] != 0 && q.State[i] != LimitQuest.REWARDED) ok = false;
 			if (ok && q.State[slot] != state)
 			{
 				q.State[slot] = state;

@@ -195,6 +195,25 @@ public class QuestTests : IDisposable
 	}
 
 	[Fact]
+	public void TimeLimitedQuest_Load_ReachesTheMainGoalOnlyWhenEveryTaskIsRewarded()
+	{
+		Account a = GameRun.Account("Loaded", "dev-q-load");
+		LimitQuest q = a.AlwaysQuest;
+		lock (GameRun.World)
+		{
+			new[] { 51000001, 51100001, 51100002, 51100003 }.CopyTo(q.Id, 0);
+			new byte[] { 1, 3, 3, 1 }.CopyTo(q.State, 0);
+		}
+		GameRun.Run run = GameRun.Play("dev-q-load", GameRun.LogIn + "wait 2");
+		Assert.DoesNotContain("OpenEndAlway_Limit_Quest : 51000001", run.Log);
+		lock (GameRun.World) { Assert.Equal(1, q.State[0]); q.State[3] = 3; }
+
+		run = GameRun.Play("dev-q-load", GameRun.LogIn + "wait 2");
+		Assert.Contains("OpenEndAlway_Limit_Quest : 51000001", run.Log);
+		lock (GameRun.World) Assert.Equal(2, q.State[0]);
+	}
+
+	[Fact]
 	public void SocialQuest_AskedForAtLevel200_TheGameDrawsOneAndTheServerKeepsIt()
 	{
 		Account a = GameRun.Account("Socialite", "dev-q-social");
