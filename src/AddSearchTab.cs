@@ -310,11 +310,16 @@ public class AddSearchTab : AddFriendBase
 				}
 			}
 		}
+		else if (Global.m_KakaoRestUser_Basic.Count > 0)
+		{
+			// Still loading: GameMain's check lists the first page once they have answered.
+			mSocial.m_GameMain.CancelInvoke("Checking");
+			mSocial.m_GameMain.InvokeRepeating("Checking", 0f, 0.5f);
+		}
 		else
 		{
 			// The first show loads them from the phone's friends; GameMain lists the first page once
 			// they have answered (an empty list is loaded at once).
-			Global.m_KakaoRestUser_Basic.Clear();
 			foreach (FB_User f in Global.m_FB_Friends)
 				Global.m_KakaoRestUser_Basic.Add(System.Int64.Parse(f.mId));
 			Global.m_SleepIsLoad = Global.m_KakaoRestUser_Basic.Count == 0;

@@ -84,14 +84,16 @@ public class FriendsTests : System.IDisposable
 	}
 
 	[Fact]
-	public void ComeBackTab_ListsTheSleepingFriends_EightAPage_InvitedOnesGreyed()
+	public void ComeBackTab_ListsTheSleepingFriendsOnce_EightAPage_InvitedOnesGreyed()
 	{
 		StandInServer.Account host = FacebookAccount("Host", "dev-host");
 		FacebookAccount("Awake", "dev-awake", 1);
 		for (int i = 0; i < 9; i++) FacebookAccount("Sleeper" + i, "dev-s" + i, 2 + i);
 		lock (GameRun.World) host.SleepInvites.Add(GameRun.World.ByNick("Sleeper0").FbKey);
 		string friends = "dev-awake," + string.Join(",", Enumerable.Range(0, 9).Select(i => "dev-s" + i));
-		GameRun.Run run = GameRun.Play("dev-host", FacebookLogIn + ToComeBack + "show\nclick ui_socialFind_bt_down\nwait 1\nshow", "", friends);
+		// Shown again while it loads: the load goes on, its rows come once.
+		GameRun.Run run = GameRun.Play("dev-host", FacebookLogIn + ToAddFriend + "click ui_socialFind_bt_topBt2\nwait 1\nclick ui_socialFind_bt_topBt1\n"
+			+ "click ui_socialFind_bt_topBt2\nwait 3\nshow\nclick ui_socialFind_bt_down\nwait 1\nshow", "", friends);
 		Assert.Equal(8, Rows(run.Shown(0)));
 		Assert.DoesNotContain("Awake", run.Shown(0));
 		Assert.Matches(Row("Sleeper0", 70000567), run.Shown(0));
