@@ -18,9 +18,10 @@ public class Tap_Option : Tap_
 	private UICheckbox		m_CB_Push;
 	private UICheckbox[]	m_CB_Option = new UICheckbox[OptionCount];
 	/// <summary>
-	/// Game connect has no push slot: it is kept here, as last sent or answered.
+	/// Game connect has no push slot: it is kept here, taken from the join answer, then as last sent or
+	/// answered.
 	/// </summary>
-	private byte			m_GameConnect = 1;
+	public static byte		m_GameConnect = 1;
 
 	public static Tap_Option Get()
 	{

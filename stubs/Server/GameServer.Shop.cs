@@ -35,13 +35,15 @@ namespace StandInServer
 			if (a == null)
 			{
 				Log.Write("join: no account " + ukey + " (" + id + ")");
-				Answer(c, PROTOCOL.MC_NATIVE_SERVER_USER_JOIN, new BodyWriter().Byte(NOT_EXIST_USER).Int(0).Str("", 13).Long(Now()));
+				Answer(c, PROTOCOL.MC_NATIVE_SERVER_USER_JOIN, new BodyWriter().Byte(NOT_EXIST_USER).Int(0).Str("", 13).Long(Now()).Long(0));	// no option flags: 8 zero bytes
 				return;
 			}
 			c.User = a;
 			a.LastPlayed = Now();
 			Log.Write("join: " + a.Nick + " (" + a.UKey + ")");
-			Answer(c, PROTOCOL.MC_NATIVE_SERVER_USER_JOIN, new BodyWriter().Byte(SUCCESS).Int(a.UKey).Str(a.Nick, 13).Long(Now()));
+			BodyWriter w = new BodyWriter().Byte(SUCCESS).Int(a.UKey).Str(a.Nick, 13).Long(Now());
+			foreach (byte b in a.Options) w.Byte(b);
+			Answer(c, PROTOCOL.MC_NATIVE_SERVER_USER_JOIN, w);
 		}
 
 		void CM_LOAD_USERDATA_INFO(Client c, BodyReader r)
