@@ -69,7 +69,7 @@ public class C_ui_moneyGuide : UiBase
 		{
 			case CDefine.MoneyGuideTypeEnum.Gold_GuideType:			textID = eTEXT.eText_70000180;	break;
 			case CDefine.MoneyGuideTypeEnum.Candy_GuideType:		textID = (_TypeA != 0) ? eTEXT.eText_70000005 : eTEXT.eText_70000098;	break;
-			case CDefine.MoneyGuideTypeEnum.Heart_GuideType:		textID = eTEXT.eText_70000486;	break;
+			case CDefine.MoneyGuideTypeEnum.Heart_GuideType:		textID = (_TypeA != 0) ? eTEXT.eText_70000486 : 70000547;	break;
 			case CDefine.MoneyGuideTypeEnum.MagicPowder_GuideType:	textID = eTEXT.eText_70000140;	break;
 		}
 

@@ -118,12 +118,7 @@ public class C_ui_userInfo0 : UiBase
 
 	public void ui_userInfo0_bt_heart()
 	{
-		UiMain.OpenMoneyGuide(CDefine.MoneyGuideTypeEnum.Heart_GuideType, Global.m_MyInfo.GetHeartPoint(), 0);
-	}
-
-	public void ui_userInfo0_bt_exp()
-	{
-		UiMain.OpenMoneyGuide(CDefine.MoneyGuideTypeEnum.Exp_GuideType, Global.m_MyInfo.GetExp(), 0);
+		UiMain.OpenMoneyGuide(CDefine.MoneyGuideTypeEnum.Heart_GuideType, 0, 0);
 	}
 
 	public void ui_userInfo0_bt_photo()
