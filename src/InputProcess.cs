@@ -65,6 +65,10 @@ public class InputProcess
 		ResetTime_ForViewMode();
 		Global.Get_RpCam().Clear_Drag();
 
+		// A touch on the UI counts as a touch, and taps nothing behind it.
+		if( UICamera.hoveredObject != null )
+			return;
+
 		if( GameStateMgr.State == eGameState.ViewMode )
 		{
 			GameStateMgr.SetState( GameStateMgr.PrevStateToViewMode );

@@ -80,6 +80,17 @@ public class ShopLoadTests : System.IDisposable
 	}
 
 	[Fact]
+	public void ThirtySecondsWithoutATouch_GoToViewMode_ATouchOnTheUICounts()
+	{
+		GameRun.Account("Idler", "dev-idle");
+		string shop = "click ui_mainBt0_bt_shop\nwait 1\nclick ui_shop_bt_end\nwait 10\n";
+		GameRun.Run run = GameRun.Play("dev-idle", GameRun.LogIn + shop + shop + shop + "show\nwait 30\nshow");
+		Assert.Contains("ui_mainBt0_bt_shop  [button]", run.Shown(0));
+		Assert.DoesNotContain("ui_mainBt0_bt_shop", run.Shown(1));
+		Assert.Contains("Playing -> ViewMode", run.Log);
+	}
+
+	[Fact]
 	public void ServerLostWhilePlaying_ReconnectIsOfferedTwice_ThenTheGameQuits()
 	{
 		GameRun.Account("Lost", "dev-lost");

@@ -100,6 +100,8 @@ public class UIInput : MonoBehaviour
 public class UICamera : MonoBehaviour
 {
 	static GameObject s_Selected;
+	/// <summary>The object under the touch; null when the touch is on no widget.</summary>
+	public static GameObject hoveredObject;
 
 	public static GameObject selectedObject
 	{
@@ -119,6 +121,7 @@ public class UICamera : MonoBehaviour
 	/// <summary>A touch on the object: press, release, click; a disabled button is skipped.</summary>
 	internal static void Click(GameObject go)
 	{
+		hoveredObject = go;
 		UIButton b = go.GetComponent<UIButton>();
 		if (b != null && !b.isEnabled) return;
 		selectedObject = go;

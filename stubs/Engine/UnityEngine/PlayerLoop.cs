@@ -225,8 +225,11 @@ namespace UnityEngine
 					Tap(ScreenPoint(cam, go));
 					return true;
 				}
+				// A touch on the UI is a touch for Input too, pressed and released within the frame.
+				Input.s_MouseDown[0] = Input.s_MouseUp[0] = true;
 				UICamera.Click(go);
 				Frame();
+				UICamera.hoveredObject = null;
 				return true;
 			}
 			s_GuiClick = name;
