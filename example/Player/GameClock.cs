@@ -2,8 +2,9 @@
 // time here is simulated and runs apart from real time, and the game counts time as the server's time at
 // login plus its own elapsed game time; so the player writes how far its time stands ahead of real time
 // (seconds, text), and the servers keep real time plus that skew. It starts from the skew already in the
-// file, so that a player started again goes on from the servers' clock, and writes only when the skew has
-// changed by a second or more, also while it waits for a command (its time stands still then).
+// file, so that a player started again goes on from the servers' clock, and writes when the skew has changed
+// by a second or more: after each command (so the file holds its time when it ends), and from a timer during
+// a command and while it waits for the next one (its time stands still then).
 using System;
 using System.Diagnostics;
 using System.Globalization;
@@ -33,8 +34,9 @@ namespace Player
 			s_Timer = new Timer(_ => Write(), null, 50, 50);
 		}
 
-		static void Write()
+		public static void Write()
 		{
+			if (s_Real == null) return;
 			lock (s_Lock)
 			{
 				double skew = s_Start + Time.realtimeSinceStartup - s_Real.Elapsed.TotalSeconds;

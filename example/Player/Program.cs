@@ -32,6 +32,7 @@ namespace Player
 				if (line.Length == 0 || line.StartsWith("#")) continue;
 				Console.WriteLine("> " + line);
 				if (!Run(line)) Console.WriteLine("? " + line);
+				GameClock.Write();
 			}
 			return 0;
 		}
