@@ -95,7 +95,7 @@ namespace StandInServer
 			{
 				switch (rose.mBuyType)
 				{
-				case D_rose_item_attribute.BuyType.Free:	me.RoseSendAble = 1; break;
+				case D_rose_item_attribute.BuyType.Free:	me.FreeRoseDay = Account.Today(); break;
 				case D_rose_item_attribute.BuyType.Coin:	me.Coin -= rose.mPrice; break;
 				case D_rose_item_attribute.BuyType.Candy:	me.Candy -= rose.mPrice; break;
 				case D_rose_item_attribute.BuyType.Heart:	me.Heart -= rose.mPrice; break;

@@ -65,7 +65,8 @@ namespace StandInServer
 		// The tutorial flag: 0 done (eTutorialFlag.UnderWorking), anything else starts it at 1-1.
 		public byte TutorialFlag = 1;
 		public byte StarPopupFlag, MaxPowderUpgradeCount, OpeningFlag, PictureFlag, ShowPictureFlag = 1, FirstPaymentFlag, DailyEventCount;
-		public byte RoseSendAble;			// 0: today's free rose is still there
+		public int FreeRoseDay;				// the server's day (yyyymmdd, UTC) of the last free rose given
+		public byte RoseSendAble { get { return (byte)(FreeRoseDay == Today() ? 1 : 0); } }	// 0: today's free rose is still there
 		public int RoseCount;
 		// Options (COptionFlag): coop request, coop reward, mepa request, new gift, new message,
 		// add me, game connect, show picture.
@@ -163,15 +164,23 @@ namespace StandInServer
 			a.Place(Placed.NORMAL, DECO_PUMPKIN, 65, 72);
 		}
 
-		/// <summary>The sign-in's ids name this account from now on (a device moves to it).</summary>
+		/// <summary>The sign-in's ids name this account from now on (a device or a sign-in key moves to it).</summary>
 		public void Link(Account a, SignIn s)
 		{
+			// An overlap's request carries no Google key: the account keeps its own.
+			bool fb = s.Lca == 2 && s.FbKey != 0, gp = s.Lca == 3 && s.GpKey.Length > 0 && s.GpKey != "0", gv = s.Lca == 4 && s.GvId != "0";
 			foreach (Account other in Accounts)
-				if (other != a && other.Uuid == s.Uuid) other.Uuid = "";
+				if (other != a)
+				{
+					if (other.Uuid == s.Uuid) other.Uuid = "";
+					if (fb && other.FbKey == s.FbKey) other.FbKey = 0;
+					if (gp && other.GpKey == s.GpKey) other.GpKey = "";
+					if (gv && other.GvId == s.GvId) other.GvId = "";
+				}
 			a.Uuid = s.Uuid;
-			if (s.Lca == 2 && s.FbKey != 0) a.FbKey = s.FbKey;
-			if (s.Lca == 3 && s.GpKey != "0") a.GpKey = s.GpKey;
-			if (s.Lca == 4 && s.GvId != "0") a.GvId = s.GvId;
+			if (fb) a.FbKey = s.FbKey;
+			if (gp) a.GpKey = s.GpKey;
+			if (gv) a.GvId = s.GvId;
 		}
 
 		public bool IsOldVersion(string version)

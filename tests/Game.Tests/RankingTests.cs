@@ -124,7 +124,7 @@ public class RankingTests : System.IDisposable
 	}
 
 	[Fact]
-	public void Roses_TheFreeRoseOnce_ThenBoughtAtTheTablePrice_TooLittleIsRefused_TheFavourBoardListsThem()
+	public void Roses_TheFreeRoseOnceADay_ThenBoughtAtTheTablePrice_TooLittleIsRefused_TheFavourBoardListsThem()
 	{
 		Account host = GameRun.Account("Rosy", "dev-rosy");
 		Account me = Friend("Giver", "dev-giver", host);
@@ -148,6 +148,11 @@ public class RankingTests : System.IDisposable
 		Assert.Equal(2, me.Heart);
 		Assert.Equal("Giver: 1 rose\nGiver: 1 rose\n", Entries(run.Shown(1)));
 		Assert.DoesNotContain("ui_guestBook_bt_write", run.Shown(1));
+
+		// A day later (the servers' clock follows the player's) the free rose is there again.
+		GameRun.Play("dev-giver", "wait 86400");
+		run = GameRun.Play("dev-giver", GameRun.LogIn + Visit + "click ui_mainBt1_bt_rose\nwait 1\nshow");
+		Assert.Contains("ui_rosePopup_txt_id  \"Rosy\"", run.Shown());
 	}
 
 	[Fact]
