@@ -1,8 +1,9 @@
 // Stand-in for the phone plugin: the device and its SDKs (Facebook / Google / GV sign-in, store billing,
 // push, news banners, clipboard, achievements, offerwall, posts, screenshots).
 // Sign-in succeeds at once with a local identity made from the device id; the phone's Facebook friends are
-// the devices that PHONE_FRIENDS names, with identities made the same way. Every purchase answers unpaid:
-// only PayNextPurchaseForTest makes the next one pay. Each action is recorded in Calls and logged.
+// the devices that PHONE_FRIENDS names, with identities made the same way. A post goes out only while signed
+// in to its service. Every purchase answers unpaid: only PayNextPurchaseForTest makes the next one pay. Each
+// action is recorded in Calls and logged.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -138,13 +139,13 @@ public static class PhonePlugin
 	public static void FB_Post_Image(string message, Action<bool> callback, bool withScreenShot)
 	{
 		Record("FB_Post_Image", message, withScreenShot);
-		callback(true);
+		callback(s_FbLogin);
 	}
 
 	public static void FB_Post_Message(string message, string link, string caption, string description, string name, Action<bool> callback)
 	{
 		Record("FB_Post_Message", message, link, caption, description, name);
-		callback(true);
+		callback(s_FbLogin);
 	}
 
 	public static void FB_RequestGame(string message) { Record("FB_RequestGame", message); }
@@ -176,7 +177,7 @@ public static class PhonePlugin
 	public static void GP_Post_Image(string message, Action<bool> callback, bool withScreenShot)
 	{
 		Record("GP_Post_Image", message, withScreenShot);
-		callback(true);
+		callback(s_GpLogin);
 	}
 
 	public static void GP_Post_Message(string message) { Record("GP_Post_Message", message); }
