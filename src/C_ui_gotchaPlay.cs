@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// One deck's draw: its ten prizes and the price of a draw (the first at Price, the next ones at
-/// Continue_Price; a free draw left costs nothing). Play pays, draws (GotchaMgr.Draw), marks the
-/// prize won and queues its reward popup.
+/// Continue_Price; a free draw left costs nothing). Play checks the price and asks the server to
+/// draw (CM_ACTION_GOTCHA); its answer marks the prize won.
 /// </summary>
 public class C_ui_gotchaPlay : UiBase
 {
@@ -76,12 +76,13 @@ public class C_ui_gotchaPlay : UiBase
 	}
 
 	/// <summary>
-	/// A prize is a reward type (eRewardsType) and value.
+	/// A prize is a reward type (eRewardsType) and value; an empty slot (Free, 0) has no text.
 	/// </summary>
 	static string Reward_Text(byte _Type, int _Value)
 	{
 		switch ((eRewardsType)_Type)
 		{
+			case eRewardsType.Free:		return string.Empty;
 			case eRewardsType.Coin:		return string.Format(csvLoader.m_string_common.GetName(70000251), _Value);
 			case eRewardsType.Candy:	return string.Format(csvLoader.m_string_common.GetName(70000324), _Value);
 			case eRewardsType.Heart:	return string.Format(csvLoader.m_string_common.GetName(70000255), _Value);
@@ -137,17 +138,25 @@ public class C_ui_gotchaPlay : UiBase
 		if (!Can_Pay(deck.Buy_Type, Get_Price(deck)))
 			return;
 
-		D_item_roulette_attribute._Data._Pair result = GotchaMgr.Draw(m_Index);
-		if (result == null)
-			return;
+		PK_CM_ACTION_GOTCHA pk = new PK_CM_ACTION_GOTCHA();
+		pk.byDeckIndex = m_Index;
+		pk.byContinue = (byte)(m_PlayCount > 0 ? 1 : 0);
+		pk.Send();
+	}
 
+	/// <summary>
+	/// The server's draw (MC_ACTION_GOTCHA): its slot is marked and its reward popup queued; the next
+	/// draw is one in a row.
+	/// </summary>
+	public void Receive_Prize(D_item_roulette_attribute._Data._Pair _Prize, bool _Is_Receive_Inven)
+	{
 		++m_PlayCount;
-		m_Selected = result._seq;
+		m_Selected = _Prize._seq;
 		Refresh_Select();
-		Refresh_Price(deck);
+		Refresh_Price(csvLoader.m_item_roulette_attribute.GetData(m_Index));
 
 		Global.PlayEffectSound(eSoundEffType.SecretRecipe_Get);
-		MsgMgr.AddMsg(eMsgType.RewardMsg, (eRewardsType)result._Type, result._Value, false);
+		MsgMgr.AddMsg(eMsgType.RewardMsg, (eRewardsType)_Prize._Type, _Prize._Value, _Is_Receive_Inven);
 	}
 
 	public void ui_gotchaPlay_bt_close()

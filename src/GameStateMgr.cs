@@ -108,6 +108,8 @@ public static class GameStateMgr
 			UnkownLetterEventMgr.Start();
 			LoginEventMgr.CheckingLoginEvent();
 			DailyEventMgr.Send_Check();
+			// The free chef draws left (the chef icons show while any remain).
+			new PK_CM_LOAD_FREE_GOTCHA().Send();
 
 			if (Global.m_MyInfo.IsTutorial())
 				UiMain.OpenTutorial(Global.m_MyInfo.GetTutorialStep(), false);

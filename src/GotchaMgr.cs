@@ -1,44 +1,27 @@
 /// <summary>
-/// The chef draw (roulette). Decks come from item_roulette_attribute; a draw picks one of a deck's
-/// ten prizes by its weight. Free draws left are counted here; the chef icons show while any remain.
+/// The chef draw (roulette). Decks come from item_roulette_attribute; the server draws (CM_ACTION_GOTCHA).
+/// Free draws left are counted here; the chef icons show while any remain.
 /// </summary>
 public static class GotchaMgr
 {
 	public static int m_Opportunity_Free = 0;
 
-	/// <summary>
-	/// Deck of the draw in progress and its prize, null before a draw.
-	/// </summary>
-	public static int m_Deck_Index = 0;
-	public static D_item_roulette_attribute._Data._Pair m_Result = null;
-
 	public static void Initialize()
 	{
 		m_Opportunity_Free = 0;
-		m_Deck_Index = 0;
-		m_Result = null;
 	}
 
 	public static void Release()
 	{
-		m_Deck_Index = 0;
-		m_Result = null;
+		m_Opportunity_Free = 0;
 	}
 
 	/// <summary>
-	/// Draws from the deck; a free draw is used first when one is left. Null when the deck is unknown.
+	/// The free draws left, as the server counts them; the chef icons follow (while balloons show).
 	/// </summary>
-	public static D_item_roulette_attribute._Data._Pair Draw(int _Deck_Index)
+	public static void Set_Free(int _Count)
 	{
-		m_Deck_Index = _Deck_Index;
-		m_Result = csvLoader.m_item_roulette_attribute.Get_Pair_byRandom(_Deck_Index);
-		if (null == m_Result)
-			return null;
-
-		if (m_Opportunity_Free > 0)
-			--m_Opportunity_Free;
-
-		Util.Log("GotchaMgr.Draw : deck " + _Deck_Index + " -> seq " + m_Result._seq + ", type " + m_Result._Type + ", value " + m_Result._Value);
-		return m_Result;
+		m_Opportunity_Free = _Count;
+		GuestMgr.Show_All_Chef_Icon(m_Opportunity_Free > 0 && Global.Get_BalloonUI_Dp_by_User());
 	}
 }

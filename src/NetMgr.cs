@@ -240,6 +240,8 @@ public static class NetMgr
 		case PROTOCOL.MC_BUY_STORE_MEPA_OBJECT:	pk = new PK_MC_BUY_STORE_OBJECT(ref p);				break;
 		case PROTOCOL.MC_BUY_DOLLAR_ITEM:			pk = new PK_MC_BUY_DOLLAR_ITEM(ref p);				break;
 		case PROTOCOL.MC_BUY_ETC_ITEM:				pk = new PK_MC_BUY_ETC_ITEM(ref p);					break;
+		case PROTOCOL.MC_LOAD_FREE_GOTCHA:			pk = new PK_MC_LOAD_FREE_GOTCHA(ref p);				break;
+		case PROTOCOL.MC_ACTION_GOTCHA:				pk = new PK_MC_ACTION_GOTCHA(ref p);				break;
 
 		// billing
 		case PROTOCOL.MC_REQUEST_AUTHENTICODE:		pk = new PK_MC_REQUEST_AUTHENTICODE(ref p);			break;

@@ -76,9 +76,7 @@ namespace StandInServer
 				}
 				else if (itemI != null)
 				{
-					// Coop and shared-menu objects are kept with the interior, the rest with the exterior.
-					int dbType = ShopTables.Int(itemI, 2);
-					me.AddInven(dbType == Placed.COOP || dbType == Placed.MEPA ? Account.INTERIOR : Account.EXTERIOR, s.Item);
+					me.AddInven(InvenOf(s.Item), s.Item);
 					bonusItem = s.Item;
 				}
 				Log.Write("billing: " + me.Nick + " was granted shop item " + shopCode);

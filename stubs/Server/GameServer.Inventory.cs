@@ -18,6 +18,13 @@ namespace StandInServer
 			return row == null ? 0 : ShopTables.Int(row, type <= Account.EXTERIOR ? 6 : 2);
 		}
 
+		/// <summary>The inventory an item of item_i is kept in: coop and shared-menu objects with the interior, the rest with the exterior.</summary>
+		static byte InvenOf(int item)
+		{
+			int dbType = ShopTables.Int(ShopTables.Row("item_i_attribute", item), 2);
+			return dbType == Placed.COOP || dbType == Placed.MEPA ? Account.INTERIOR : Account.EXTERIOR;
+		}
+
 		/// <summary>A page: the category, the page, the slots open, how many items, then 10 item slots.</summary>
 		void CM_INVEN_LOAD(Client c, BodyReader r)
 		{

@@ -63,23 +63,21 @@ public class TableTests : IDisposable
 	}
 
 	[Fact]
-	public void RouletteDraw_FollowsWeights_ZeroWeightNeverWins_FreeDrawUsedFirst()
+	public void RouletteDraw_FollowsWeights_ZeroWeightNeverWins_UnknownDeckDrawsNothing()
 	{
 		// Deck 7: slot 0 weight 3000, slot 1 weight 0, slot 2 weight 7000, the rest empty.
 		object[] slots = Enumerable.Range(0, 10).SelectMany(i =>
 			i == 0 ? new object[] { 1, 111, 3000 } : i == 1 ? new object[] { 1, 222, 0 } : i == 2 ? new object[] { 2, 333, 7000 } : new object[] { 0, 0, 0 }).ToArray();
-		csvLoader.m_item_roulette_attribute = new D_item_roulette_attribute(TestFiles.Write("test_item_roulette",
+		D_item_roulette_attribute roulette = new D_item_roulette_attribute(TestFiles.Write("test_item_roulette",
 			Row(new object[] { 7, 0, 100, 0, 0 }.Concat(slots).Concat(new object[] { 0, 0 }).ToArray())));
-		GotchaMgr.m_Opportunity_Free = 1;
 
 		int[] wins = new int[10];
-		for (int i = 0; i < 1000; i++) wins[GotchaMgr.Draw(7)._seq]++;
+		for (int i = 0; i < 1000; i++) wins[roulette.Get_Pair_byRandom(7)._seq]++;
 
 		Assert.Equal(0, wins[1]);
 		Assert.Equal(1000, wins[0] + wins[2]);
 		Assert.InRange(wins[0], 250, 350);
-		Assert.Equal(0, GotchaMgr.m_Opportunity_Free);
-		Assert.Null(GotchaMgr.Draw(8));
+		Assert.Null(roulette.Get_Pair_byRandom(8));
 	}
 
 	[Fact]
