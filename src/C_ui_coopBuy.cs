@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Coop panel on a friend's producing table (its coop request balloon opens it): the table, what
-/// its harvest gives, and whether the player may coop on it (Global.GetCoopAbleState, the table's
-/// own state). Coop joins the table's production.
+/// Coop panel on a friend's producing table (its coop request balloon opens it): the table, what the
+/// coop brings the player at its harvest, and whether the player may coop on it
+/// (Global.GetCoopAbleState, the table's own state). Coop joins the table's production.
 /// </summary>
 public class C_ui_coopBuy : UiBase
 {
@@ -78,8 +78,8 @@ public class C_ui_coopBuy : UiBase
 		if (m_BuildingData != null)
 		{
 			m_Txt_Title.text = m_BuildingData.m_BuildingType.m_Name;
-			m_Txt_Data.text = string.Format(csvLoader.m_string_common.GetName(70000251), m_BuildingData.m_pItemData.Harvest_Get_Coin) +
-				"  Exp " + m_BuildingData.m_pItemData.Harvest_Get_Exp;
+			m_Txt_Data.text = string.Format(csvLoader.m_string_common.GetName(70000251), m_BuildingData.m_pItemData.Harvest_Coop_Get_Coin) +
+				"  Exp " + m_BuildingData.m_pItemData.Harvest_Coop_Get_Exp;
 		}
 
 		eCoopAbleState state = Get_AbleState();

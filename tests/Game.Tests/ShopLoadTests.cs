@@ -81,13 +81,15 @@ public class ShopLoadTests : System.IDisposable
 	}
 
 	[Fact]
-	public void ThirtySecondsWithoutATouch_GoToViewMode_ATouchOnTheUICounts()
+	public void ThirtySecondsWithoutATouch_GoToViewModeWithItsPanel_ATouchOnTheUICounts_BackReturns()
 	{
 		GameRun.Account("Idler", "dev-idle");
 		string shop = "click ui_mainBt0_bt_shop\nwait 1\nclick ui_shop_bt_end\nwait 10\n";
-		GameRun.Run run = GameRun.Play("dev-idle", GameRun.LogIn + shop + shop + shop + "show\nwait 30\nshow");
+		GameRun.Run run = GameRun.Play("dev-idle", GameRun.LogIn + shop + shop + shop + "show\nwait 30\nshow\nclick ui_view_bt_back\nwait 3\nshow");
 		Assert.Contains("ui_mainBt0_bt_shop  [button]", run.Shown(0));
 		Assert.DoesNotContain("ui_mainBt0_bt_shop", run.Shown(1));
+		Assert.Contains("ui_view_bt_back  [button]", run.Shown(1));
+		Assert.Contains("ui_mainBt0_bt_shop  [button]", run.Shown(2));
 		Assert.Contains("Playing -> ViewMode", run.Log);
 	}
 
@@ -114,20 +116,19 @@ public class ShopLoadTests : System.IDisposable
 	}
 
 	[Fact]
-	public void ViewMode_ByRotateOrIdle_ShowsItsPanel_BackReturns_ARecipeShowsItsInfo()
+	public void ViewMode_ByRotate_ShowsItsPanel_BackReturns_ARecipeShowsItsInfo()
 	{
 		GameRun.Account("Viewer", "dev-view");
 		GameRun.Run run = GameRun.Play("dev-view", GameRun.LogIn + "click ui_mainBt0_bt_rotate\nwait 1\nshow\nclick ui_view_bt_back\nwait 2\nshow\n"
-			+ "wait 31\nshow\nclick ui_view_bt_back\nwait 3\nshow\nclick ui_mainBt0_bt_recipe\nwait 1\nclick ui_recipeNew_bt_cook0\nwait 1\nshow\n"
-			+ "click ui_infoRecipe_bt_close\nwait 1\nshow");
-		for (int i = 0; i < 4; i++)
+			+ "click ui_mainBt0_bt_recipe\nwait 1\nclick ui_recipeNew_bt_cook0\nwait 1\nshow\nclick ui_infoRecipe_bt_close\nwait 1\nshow");
+		for (int i = 0; i < 2; i++)
 		{
-			Assert.Equal(i % 2 == 0, run.Shown(i).Contains("ui_view_bt_back  [button]"));
-			Assert.Equal(i % 2 == 1, run.Shown(i).Contains("ui_mainBt0_bt_shop  [button]"));
+			Assert.Equal(i == 0, run.Shown(i).Contains("ui_view_bt_back  [button]"));
+			Assert.Equal(i == 1, run.Shown(i).Contains("ui_mainBt0_bt_shop  [button]"));
 		}
-		Assert.Contains("ui_infoRecipe_txt_title  \"Tomato Soup\"", run.Shown(4));
-		Assert.Contains("ui_infoRecipe_txt_data  \"A warm bowl of tomato soup.\"", run.Shown(4));
-		Assert.DoesNotContain("ui_infoRecipe", run.Shown(5));
+		Assert.Contains("ui_infoRecipe_txt_title  \"Tomato Soup\"", run.Shown(2));
+		Assert.Contains("ui_infoRecipe_txt_data  \"A warm bowl of tomato soup.\"", run.Shown(2));
+		Assert.DoesNotContain("ui_infoRecipe", run.Shown(3));
 		Assert.DoesNotContain("no prefab", run.Log);
 	}
 }
