@@ -55,6 +55,9 @@ public class BuildingData
 		case eDbType.Coop:
 			m_BuildingType = new BuildingType_Coop( this );
 			break;
+		case eDbType.Mepa:
+			m_BuildingType = new BuildingType_Mepa( this );
+			break;
 		default:
 			if( GetLayerType() == eLayerType.Exterior )
 				m_BuildingType = new BuildingType_Exterior( this );

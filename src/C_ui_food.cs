@@ -130,7 +130,7 @@ public class C_ui_food : UiBase
 	}
 
 	/// <summary>
-	/// Pays the reserved recipe's price (Buy_Type 1 coins, 2 candy) and starts it on the table.
+	/// Checks the reserved recipe's price (Buy_Type 1 coins, 2 candy) and starts it on the table.
 	/// False when nothing is reserved or the player cannot pay.
 	/// </summary>
 	public bool Cook(BuildingData _Table)
@@ -162,7 +162,8 @@ public class C_ui_food : UiBase
 		_Table.m_BuildingType.m_Reserved_RecipeData = data;
 		_Table.m_BuildingType.m_Reserved_Recipe_Index = m_Reserved_Recipe_Index;
 
-		BuildingMgr.Send_Buy_Recipe(data.m_Attr.Chef_ID, data.m_ID, m_Reserved_Recipe_Index, data.m_Grade, _Table);
+		// The table sends it after its loading gauge (BuildingType_Mepa.Action_After_Loading).
+		_Table.m_BuildingType.Reserve_State(BuildingType.eState.Producing);
 		return true;
 	}
 

@@ -140,6 +140,7 @@ public static class NetMgr
 		case PROTOCOL.MC_LOAD_STORE_COOP_OBJECT:	pk = new PK_MC_LOAD_STORE_COOP(ref p);				break;
 		case PROTOCOL.MC_LOAD_STORE_MEPA_OBJECT:	pk = new PK_MC_LOAD_STORE_MEPA(ref p);				break;
 		case PROTOCOL.MC_LOAD_CHEF_STATE:			pk = new PK_MC_LOAD_CHEF_STATE(ref p);				break;
+		case PROTOCOL.MC_LOAD_CHEF_MENU_STATE:		pk = new PK_MC_LOAD_CHEF_MENU_STATE(ref p);			break;
 		case PROTOCOL.MC_LOAD_FRIEND_LEVEL_LIST:	pk = new PK_MC_LOAD_FRIEND_LEVEL_LIST(ref p);		break;
 		case PROTOCOL.MC_LOAD_ING_QUEST:			pk = new PK_MC_LOAD_ING_QUEST(ref p);				break;
 		case PROTOCOL.MC_LOAD_COOPSTATE:			pk = new PK_MC_LOAD_COOPSTATE(ref p);				break;
@@ -220,6 +221,8 @@ public static class NetMgr
 		case PROTOCOL.MC_MOVE_STORE_MEPA_OBJECT:	pk = new PK_MC_MOVE_STORE_OBJECT(ref p);			break;
 		case PROTOCOL.MC_INTERIOR_FAST_BUILDING:	pk = new PK_MC_INTERIOR_FAST_BUILDING(ref p);		break;
 		case PROTOCOL.MC_INTERIOR_FAST_HARVEST:		pk = new PK_MC_INTERIOR_FAST_HARVEST(ref p);		break;
+		case PROTOCOL.MC_SELECT_MAKE_COOKING:		pk = new PK_MC_SELECT_MAKE_COOKING(ref p);			break;
+		case PROTOCOL.MC_HARVEST_STORE_COOKING_OBJECT:	pk = new PK_MC_HARVEST_STORE_COOKING_OBJECT(ref p);	break;
 		case PROTOCOL.MC_COOK_FAST_HARVEST:			pk = new PK_MC_COOK_FAST_HARVEST(ref p);			break;
 		case PROTOCOL.MC_INTERIOR_UPGRADE:			pk = new PK_MC_INTERIOR_UPGRADE(ref p);				break;
 		case PROTOCOL.MC_HARVEST_GUEST_EVENT:		pk = new PK_MC_HARVEST_GUEST_EVENT(ref p);			break;

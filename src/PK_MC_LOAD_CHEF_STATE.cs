@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Shop load chain, after the normal objects: the chefs bought in the shop being loaded. The own
-/// house's chefs go to RecipeMgr; then the shared-menu objects are asked for from page 1.
+/// house's chefs go to RecipeMgr, and its recipes' counts are asked for; then the shared-menu
+/// objects are asked for from page 1.
 /// </summary>
 public class PK_MC_LOAD_CHEF_STATE : PACKET
 {
@@ -43,6 +44,9 @@ public class PK_MC_LOAD_CHEF_STATE : PACKET
 		{
 			for (int i = 0; i < m_byChefCount && i < MAX_CHEF; i++)
 				RecipeMgr.Receive_Buy_Chef(m_byChefID[i], false);
+
+			PK_CM_LOAD_CHEF_MENU_STATE menu = new PK_CM_LOAD_CHEF_MENU_STATE();
+			menu.Send();
 		}
 
 		UiMain.Refresh(eUI.Loading);

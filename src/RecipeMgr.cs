@@ -56,6 +56,28 @@ public static class RecipeMgr
 			UiMain.Refresh(eUI.RecipeBook_New);
 	}
 
+	/// <summary>
+	/// A recipe's harvest count, from the server; its grade follows the count. A harvest that
+	/// reaches a new grade queues the recipe's pass popup.
+	/// </summary>
+	public static void Receive_Exp(int _CookID, int _Exp, bool _IsHarvest)
+	{
+		RecipeData data = m_RecipeList.Find(r => r.m_ID == _CookID);
+		if (null == data)
+			return;
+
+		byte grade = data.m_Attr.Get_Grade_by_Exp(_Exp);
+		bool isPass = _IsHarvest && grade > data.m_Grade;
+		data.m_Exp = _Exp;
+		data.m_Grade = grade;
+
+		if (isPass)
+		{
+			D_chef_attribute._Data chef = csvLoader.m_chef_attribute.GetData(data.m_Attr.Chef_ID);
+			MsgMgr.AddMsg(eMsgType.RecipInfoPopup, data, data.m_Attr.Chef_ID, (null != chef) ? chef.Get_Index_By_Cook_ID(_CookID) : (byte)0);
+		}
+	}
+
 	public static void Release()
 	{
 		m_UI = null;

@@ -1,6 +1,6 @@
-// Placed buildings: coop production (start with powder or candy, harvest), candy speed-ups of a
-// construction, a production or a cook, selling, moving (place, direction, scale), upgrading, and the
-// reward of a claimed guest event or bonus box. Each answer is computed from the account's objects, their
+// Placed buildings: coop production (start with powder or candy, harvest), cooking at a table (start,
+// harvest, the recipes' harvest counts), candy speed-ups of a construction, a production or a cook,
+// selling, moving (place, direction, scale), upgrading, and the reward of a claimed guest event or bonus box. Each answer is computed from the account's objects, their
 // timers and the account's balances, with the item tables of the game.
 //
 // The server takes the player's word on when a timer is up: a run starts on an object that is not
@@ -177,6 +177,81 @@ namespace StandInServer
 			}
 			Answer(c, PROTOCOL.MC_COOK_FAST_HARVEST, new BodyWriter().Byte(ans).Int(key).Int(cook).Long(p != null ? p.HarvestTime : 0)
 				.Int(me != null ? me.Candy : 0));
+		}
+
+		//============================================================
+		// cooking
+		//============================================================
+		/// <summary>
+		/// A recipe of cook_attribute starts on a free table, paid with its Buy_Value in its Buy_Type (1 coins,
+		/// 2 candy); it is the table's menu until its Harvest_Time from now. Answer: the result, the table, the
+		/// recipe, when it is done, coins and candy.
+		/// </summary>
+		void CM_SELECT_MAKE_COOKING(Client c, BodyReader r)
+		{
+			int ukey = r.UserIndex();
+			int key = r.Int();
+			r.Byte();
+			int cook = r.Int();
+			r.Byte(); r.Byte();
+			SkipTile(r);
+			Account me = Me(c, ukey);
+			Placed p = PlacedObject(me, Placed.MEPA, key);
+			string[] row = ShopTables.Row("cook_attribute", cook);
+			ShopRow price = row == null ? null : new ShopRow { IsSale = 1, PayType = ShopTables.Int(row, 1), Price = ShopTables.Int(row, 2) };
+			byte ans = me == null ? NOT_EXIST_USER : p == null || row == null ? NO_SUCH_OBJECT : p.MenuId != 0 ? BAD_STATE : Refusal(me, price);
+			if (ans == SUCCESS)
+			{
+				Pay(me, price);
+				p.MenuId = cook;
+				p.HarvestTime = Now() + ShopTables.Int(row, 3);
+			}
+			Answer(c, PROTOCOL.MC_SELECT_MAKE_COOKING, new BodyWriter().Byte(ans).Int(key).Int(cook).Long(p != null ? p.HarvestTime : 0)
+				.Int(me != null ? me.Coin : 0).Int(me != null ? me.Candy : 0));
+		}
+
+		/// <summary>
+		/// A cook is collected: its row's Harvest_Get_Coin and Harvest_Get_Candy, each by its chance in percent,
+		/// Harvest_Get_Exp and Harvest_Get_Powder. The table is free, and the recipe's harvest count goes up by
+		/// one. Answer: the result, the table, the recipe, the time, coins, exp, candy, powder and the count.
+		/// </summary>
+		void CM_HARVEST_STORE_COOKING_OBJECT(Client c, BodyReader r)
+		{
+			int ukey = r.UserIndex();
+			int key = r.Int();
+			int cook = r.Int();
+			SkipTile(r);
+			Account me = Me(c, ukey);
+			Placed p = PlacedObject(me, Placed.MEPA, key);
+			string[] row = ShopTables.Row("cook_attribute", cook);
+			byte ans = me == null ? NOT_EXIST_USER : p == null || row == null ? NO_SUCH_OBJECT : p.MenuId != cook ? BAD_STATE : SUCCESS;
+			List<BodyWriter> ups = new List<BodyWriter>();
+			int count = 0;
+			if (ans == SUCCESS)
+			{
+				if (Lucky(ShopTables.Int(row, 5))) me.Coin += ShopTables.Int(row, 6);
+				if (Lucky(ShopTables.Int(row, 8))) me.Candy += ShopTables.Int(row, 9);
+				me.Powder += ShopTables.Int(row, 11);
+				ups = GainExp(me, ShopTables.Int(row, 4));
+				me.RecipeExp.TryGetValue(cook, out count);
+				me.RecipeExp[cook] = ++count;
+				p.MenuId = 0;
+				p.HarvestTime = Now();
+			}
+			Answer(c, PROTOCOL.MC_HARVEST_STORE_COOKING_OBJECT, new BodyWriter().Byte(ans).Int(key).Int(cook).Long(p != null ? p.HarvestTime : 0)
+				.Int(me != null ? me.Coin : 0).Int(me != null ? me.Exp : 0).Int(me != null ? me.Candy : 0).Int(me != null ? me.Powder : 0).Int(count));
+			SendLevelUps(c, ups);
+		}
+
+		/// <summary>Answer: the result, then each recipe harvested at least once with its count.</summary>
+		void CM_LOAD_CHEF_MENU_STATE(Client c, BodyReader r)
+		{
+			Account me = Me(c, r.UserIndex());
+			BodyWriter w = new BodyWriter().Byte(me == null ? NOT_EXIST_USER : SUCCESS).Byte((byte)(me != null ? me.RecipeExp.Count : 0));
+			if (me != null)
+				foreach (KeyValuePair<int, int> e in me.RecipeExp)
+					w.Int(e.Key).Int(e.Value);
+			Answer(c, PROTOCOL.MC_LOAD_CHEF_MENU_STATE, w);
 		}
 
 		//============================================================

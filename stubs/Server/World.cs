@@ -88,6 +88,8 @@ namespace StandInServer
 
 		/// <summary>Chefs bought, by chef id; chef 0 comes with every shop.</summary>
 		public readonly List<byte> Chefs = new List<byte> { 0 };
+		/// <summary>Harvests of each recipe cooked, by cook id (its grade follows, cook_attribute).</summary>
+		public readonly Dictionary<int, int> RecipeExp = new Dictionary<int, int>();
 		public readonly List<Placed> Objects = new List<Placed>();
 		public readonly QuestSlot[] Quests = { new QuestSlot(), new QuestSlot(), new QuestSlot(), new QuestSlot(), new QuestSlot() };
 		public readonly List<int> Friends = new List<int>();

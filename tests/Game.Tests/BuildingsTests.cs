@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Buildings (job 13): the action bar, the build timer, coop production and harvest, candy speed-ups, selling,
-/// edit mode, each from the player's start on the starting shop (World.StartingShop).
+/// edit mode; cooking at a table (job 33); each from the player's start on the starting shop (World.StartingShop).
 /// </summary>
 public class BuildingsTests : IDisposable
 {
@@ -236,5 +236,54 @@ public class BuildingsTests : IDisposable
 			Assert.Contains("ui_systemPopup_txt_data  " + Label(70000140, 2), s.Step("click " + Oven + "\nwait 1"));
 			Assert.Equal(6, a.Exp);
 		}
+	}
+
+	[Fact]
+	public void Cooking_TheTablesRecipeButtonCooksTomatoSoup_ATapHarvestsIt_CandyFinishesIt_TheThirdHarvestPassesAGrade()
+	{
+		const int Soup = 40000000;
+		Account a = GameRun.Account("Cook", "dev-bld-cook");
+		a.Candy = 1;
+		string cook = "click " + Table + "\nwait 1\nclick ui_underBt_bt_recipe\nwait 1\nshow\n";
+		// Too little candy for the Secret Stew: the not-enough popup; then the Tomato Soup.
+		GameRun.Run run = GameRun.Play("dev-bld-cook", GameRun.LogIn + cook + "click ui_recipeNew_bt_cook5\nwait 1\nshow\nclick ui_systemPopup_bt_cancel\nwait 1\n"
+			+ "click ui_recipeNew_bt_cook0\nwait 1\nshow\nwait 3\nshow");
+		// The bar's recipe button opened the recipe book.
+		Assert.Contains("ui_recipeNew_txt_cook0  \"Tomato Soup\"", run.Shown(0));
+		Assert.Contains("ui_systemPopup_txt_data  " + Label(70000005, 1), run.Shown(1));
+		Assert.Contains("ui_icon_txt_text  " + Label(70000491), run.Shown(2));
+		Assert.Contains("ui_icon_txt_text  " + Label(70000316), run.Shown(3));
+		Assert.Contains("ui_userInfo0_txt_coin  \"995\"", run.Shown(3));
+		Assert.Equal(Soup, Find(a, World.TABLE_BASIC).MenuId);
+		Assert.Equal(1, a.Candy);
+
+		// A restart loads it still cooking; its end shows; a tap harvests the recipe's row.
+		run = GameRun.Play("dev-bld-cook", GameRun.LogIn + "show\nwait 20\nshow\nclick " + Table + "\nwait 1\nshow\nwait 3\nshow");
+		Assert.Contains("ui_icon_txt_text  " + Label(70000316), run.Shown(0));
+		Assert.Contains("ui_icon_coopEnd  <balloon_icon_coopEnd>", run.Shown(1));
+		Assert.Contains("ui_icon_txt_text  " + Label(70000317), run.Shown(2));
+		foreach (string shown in new[] { "coin  \"1005\"", "exp  \"1/20\"", "powder  \"101/300\"" })
+			Assert.Contains("ui_userInfo0_txt_" + shown, run.Shown(3));
+		Assert.DoesNotContain("ui_icon_coopEnd", run.Shown(3));
+		Assert.Equal(0, Find(a, World.TABLE_BASIC).MenuId);
+		Assert.Equal(1, a.RecipeExp[Soup]);
+
+		// A cook finished at once for a candy; as the third harvest (grade 0 counts 3) it passes to grade 1.
+		a.Candy = 30;
+		a.RecipeExp[Soup] = 2;
+		run = GameRun.Play("dev-bld-cook", GameRun.LogIn + cook + "click ui_recipeNew_bt_cook0\nwait 4\nclick " + Table + "\nwait 1\nclick ui_underBt_bt_candy\nwait 1\nshow\n"
+			+ "click ui_systemPopup_bt_ok\nwait 2\nshow\nwait 3\nclick " + Table + "\nwait 5\nshow\nclick ui_infoRecipe_bt_close\nwait 1\nshow");
+		Assert.Contains("ui_systemPopup_txt_data  " + Label(70000060, 1), run.Shown(1));
+		Assert.Contains("ui_userInfo0_txt_candy  \"29\"", run.Shown(2));
+		Assert.Contains("ui_icon_coopEnd", run.Shown(2));
+		Assert.Contains("ui_infoRecipe_txt_count  \"3/43\"\n      ui_infoRecipe_img_grade0\n      ui_infoRecipe_img_pass", run.Shown(3));
+		Assert.DoesNotContain("ui_infoRecipe", run.Shown(4));
+		Assert.Equal(3, a.RecipeExp[Soup]);
+
+		// The count comes back after a restart, with no pass popup.
+		run = GameRun.Play("dev-bld-cook", GameRun.LogIn + "show\nclick ui_mainBt0_bt_recipe\nwait 1\nclick ui_recipeNew_bt_cook0\nwait 1\nshow");
+		Assert.DoesNotContain("ui_infoRecipe", run.Shown(0));
+		Assert.Contains("ui_infoRecipe_txt_count  \"3/43\"\n      ui_infoRecipe_img_grade0\n      ui_infoRecipe_bt_close", run.Shown(1));
+		Assert.DoesNotContain("no prefab", run.Log);
 	}
 }

@@ -59,6 +59,19 @@ public class EditorToolsTests : IDisposable
 	}
 
 	[Fact]
+	public void Miremex_Offline_Alpha7CooksOnATable_NHarvestsItWhenDone()
+	{
+		GameRun.Run run = GameRun.Play("dev-keys-cook", "wait 10\nkey Alpha7\nwait 1\nshow\nwait 3\npause\nresume\nwait 1\nshow\nkey N\nwait 1\nshow",
+			"--scene GameMain --gameinfo ______Log______=1 " + Miremex);
+		// Alpha7 holds the cook's time (2 s of Tomato Soup's 30 s left) until a resume sets the clocks again.
+		Assert.Contains("ui_icon_prog  [0.93]", run.Shown(0));
+		Assert.Contains("ui_icon_coopEnd", run.Shown(1));
+		Assert.DoesNotContain("ui_icon_coopEnd", run.Shown(2));
+		Assert.Contains(Label("ui_userInfo0_txt_coin", 11), run.Shown(2));
+		Assert.Contains(Label("ui_userInfo0_txt_exp", 10001), run.Shown(2));
+	}
+
+	[Fact]
 	public void Miremex_SocialTutorial_VisitsTheModelHouse_PagesItsLines_ThenGoesHome()
 	{
 		GameRun.Account("KeysSocial", "dev-keys-social");

@@ -121,6 +121,8 @@ public class ShopLoadTests : System.IDisposable
 		GameRun.Account("Viewer", "dev-view");
 		GameRun.Run run = GameRun.Play("dev-view", GameRun.LogIn + "click ui_mainBt0_bt_rotate\nwait 1\nshow\nclick ui_view_bt_back\nwait 2\nshow\n"
 			+ "click ui_mainBt0_bt_recipe\nwait 1\nclick ui_recipeNew_bt_cook0\nwait 1\nshow\nclick ui_infoRecipe_bt_close\nwait 1\nshow");
+		// The globe that view mode turns, and the sky, are there.
+		Assert.Contains("BG_Etc\n  32000000\n  32000001\n", run.Shown(0));
 		for (int i = 0; i < 2; i++)
 		{
 			Assert.Equal(i == 0, run.Shown(i).Contains("ui_view_bt_back  [button]"));
