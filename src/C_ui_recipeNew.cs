@@ -175,19 +175,9 @@ public class C_ui_recipeNew : UiBase
 		return "Lv." + _Chef.Require_Level + "  " + price;
 	}
 
-	RecipeData Find_Recipe(int _CookID)
-	{
-		foreach (RecipeData data in RecipeMgr.m_RecipeList)
-		{
-			if (data.m_ID == _CookID)
-				return data;
-		}
-		return null;
-	}
-
 	void Click_Cook(int _Slot)
 	{
-		RecipeData data = Find_Recipe(m_CookID[_Slot]);
+		RecipeData data = RecipeMgr.Find_Recipe(m_CookID[_Slot]);
 		if (data == null)
 			return;
 

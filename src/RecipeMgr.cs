@@ -57,12 +57,20 @@ public static class RecipeMgr
 	}
 
 	/// <summary>
+	/// The recipe of that cook id, or null.
+	/// </summary>
+	public static RecipeData Find_Recipe(int _CookID)
+	{
+		return m_RecipeList.Find(r => r.m_ID == _CookID);
+	}
+
+	/// <summary>
 	/// A recipe's harvest count, from the server; its grade follows the count. A harvest that
 	/// reaches a new grade queues the recipe's pass popup.
 	/// </summary>
 	public static void Receive_Exp(int _CookID, int _Exp, bool _IsHarvest)
 	{
-		RecipeData data = m_RecipeList.Find(r => r.m_ID == _CookID);
+		RecipeData data = Find_Recipe(_CookID);
 		if (null == data)
 			return;
 
