@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Answer to CM_ACTION_FRIEND (add or remove a friend): the user and what the user is to the player
-/// now (eFriendState). The friend list is loaded again and the user info tab shows the new state.
+/// now (eFriendState). The friend list is loaded again and the user info tab shows the new state; a
+/// visited user who becomes a friend turns the guests' bubbles into hearts.
 /// </summary>
 public class PK_MC_ACTION_FRIEND : PACKET
 {
@@ -41,5 +42,14 @@ public class PK_MC_ACTION_FRIEND : PACKET
 		Tap_UserInfo tap = Tap_UserInfo.Get();
 		if (tap != null)
 			tap.Set_FriendState(iFriend_UserKey, (eFriendState)byFriendState);
+
+		// The visited user became a friend: the guests there now take hearts.
+		eFriendState state = (eFriendState)byFriendState;
+		if (!Global.Get_IsMyHouse() && iFriend_UserKey == Global.m_VisitUser.UKey &&
+			(state == eFriendState.Buddy || state == eFriendState.Support))
+		{
+			Global.m_VisitUser.FriendState = state;
+			HGMgr.Change_All_Heart();
+		}
 	}
 }

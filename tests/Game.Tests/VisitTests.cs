@@ -69,6 +69,22 @@ public class VisitTests : System.IDisposable
 	}
 
 	[Fact]
+	public void Hearts_AUserVisitedFromTheBoardAndAddedInTheHouse_TakesAHeartAtOnce()
+	{
+		StandInServer.Account me = GameRun.Account("Stranger", "dev-stranger");
+		StandInServer.Account host = GameRun.Account("Poster2", "dev-poster2");
+		lock (GameRun.World) GameRun.World.AddComment(host, "hello", 1);
+		GameRun.Run run = GameRun.Play("dev-stranger", GameRun.LogIn + "click ui_mainBt0_bt_social\nwait 2\nclick ui_socialBoard_bt_img0\nwait 1\n"
+			+ "click ui_socialInfo_bt_visit\nwait 3\nshow\nclick ui_userInfo1_bt_photo\nwait 1\nclick ui_socialInfo_bt_add\nwait 1\nclick ui_social_bt_close\nwait 1\n"
+			+ "show\nclick ui_icon_heart_friend\nwait 3\nshow");
+		Assert.Equal(0, Count(run.Shown(0), "ui_icon_heart_friend"));
+		Assert.Equal(3, Count(run.Shown(1), "ui_icon_heart_friend"));
+		Assert.Equal(2, Count(run.Shown(2), "ui_icon_heart_friend"));
+		Assert.Equal(1, me.Heart);
+		Assert.Single(host.LeftHearts);
+	}
+
+	[Fact]
 	public void Balloons_ThreeADayAFriend_HeartsGivenEarlierTodayAreNotOfferedAgain()
 	{
 		StandInServer.Account me = GameRun.Account("Counter", "dev-counter");
