@@ -198,6 +198,9 @@ public class AddFriendBase
 		pk.iFriend_UserKey	= li.mKey;
 		pk.Send();
 
+		if (li.mBtnType == (int)Type.Random)
+			QuestMgr.Checking_RandomFriend();
+
 		Set_Done(li, true);
 	}
 

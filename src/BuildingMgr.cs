@@ -585,6 +585,19 @@ public static class BuildingMgr
 			}
 
 			TileMgr.Set( _pBD );
+
+			// A new size step counts as a scale, a new place as a move (onto a floor or off it).
+			int _i = m_History.FindLastIndex( h => h._BD == _pBD );
+			int _Code = _pBD.GetItemCode();
+			Point _At = _pBD.GetIndex();
+			if( _i >= 0 && m_History[ _i ]._ScaleStep != _pBD.GetScaleStep() )
+				QuestMgr.Object_Scale_QuestComplete( _Code );
+			else if( _i >= 0 && ( m_History[ _i ]._Index.x != _At.x || m_History[ _i ]._Index.y != _At.y ) )
+			{
+				QuestMgr.Object_Move_QuestComplete( _Code );
+				QuestMgr.Checking_Object_Move( TileMgr.Get( TileMgr.LAYER_FLOOR, _At.x, _At.y ) != null, _Code );
+			}
+
 			m_History.RemoveAll( h => h._BD == _pBD );
 			m_IsNeedSortingBalloonUI = true;
 		}

@@ -454,6 +454,11 @@ public class MyInfo
 
 	public void SetCandy(int _value)
 	{
+		// Only spending feeds the candy quest check.
+		if (_value < this.m_Candy)
+		{
+			QuestMgr.Candy_Use_QuestComplete();
+		}
 		this.m_Candy = _value;
 		UiMain.Refresh(eUI.UserInfo0);
 	}

@@ -47,5 +47,7 @@ public class PK_MC_ACCEPT_COOP : PACKET
 		Tap_UserInfo tap = Tap_UserInfo.Get();
 		if (tap != null)
 			tap.Refresh_Coop(iFriend_UserKey);
+
+		QuestMgr.Checking_Coop_Accept();
 	}
 }

@@ -59,11 +59,17 @@ public class PK_MC_BUY_ETC_ITEM : PACKET
 		{
 			InventoryMgr.Get(byInvenType).AddData(iInvenKey, iItemID, Global.GetCurrentTime(), 0, 1, 3);
 			InventoryMgr.Sort((eInvenType)byInvenType);
+
+			if (byInvenType == (byte)eInvenType.eTYPE_BACKIMAGE_INVEN)
+				QuestMgr.Checking_BackGround_Change(iItemID);
+			else if (byInvenType == (byte)eInvenType.eTYPE_MUSIC_INVEN)
+				QuestMgr.Checking_Music_Change(iItemID);
 		}
 		else if (Global.m_MyInfo.GetGlobeScaleID() != iGlobeScale)
 		{
 			Global.m_MyInfo.SetGlobeScaleID(iGlobeScale);
 			BG_EtcMgr.Refresh_BGG_immediately(false, 0);
+			QuestMgr.Checking_Glove_Expand_QuestCondition(iGlobeScale);
 		}
 
 		UiMain.ShoprenewalAnsUpdate();

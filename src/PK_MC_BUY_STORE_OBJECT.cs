@@ -63,6 +63,10 @@ public class PK_MC_BUY_STORE_OBJECT : PACKET
 		pBD.Set_Info(0, m_timeHarvestTime, (eBS_ByServer)m_byBuildState);
 
 		QuestMgr.Checking_Object_Buy(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Object_Placement(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Functionality_Object_Placement(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Deco_Object_Placement(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Exterior_Object_Placement(m_cBaseInfo.m_Item_ID);
 	}
 
 	/// <summary>

@@ -44,5 +44,6 @@ public class PK_MC_COOK_FAST_HARVEST : PACKET
 		Global.m_MyInfo.SetCandy(m_iCandy);
 		UiMain.Show(eUI.RecipeBook_New, false);
 		BuildingMgr.SetState(m_i64MePaObject_Key, eDbType.Mepa, i64HarvestTime, eBS_ByServer._2_Producing);
+		QuestMgr.Checking_Object_Fast_Cook(m_iCookID);
 	}
 }

@@ -43,6 +43,7 @@ public class PK_MC_EQUIP_INVENITEM : PACKET
 		case eInvenType.eTYPE_GLOBE_INVEN:
 			Global.m_MyInfo.SetGlobe(iItemID);
 			BG_EtcMgr.Load_Globe(iItemID);
+			QuestMgr.Checking_SnowGlove_Change(iItemID);
 			break;
 		case eInvenType.eTYPE_BACKIMAGE_INVEN:
 			Global.m_MyInfo.SetBackImage(iItemID);

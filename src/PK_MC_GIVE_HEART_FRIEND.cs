@@ -46,6 +46,7 @@ public class PK_MC_GIVE_HEART_FRIEND : PACKET
 			if (p != null)
 				p.m_byHeartCount++;
 			UiMain.Refresh(eUI.UserInfo1);
+			QuestMgr.Checking_Heart_byFriendRoom_QuestCondition();
 		}
 
 		HGMgr.Receive_Give(iNpcKey, iEarnHeart);

@@ -50,5 +50,11 @@ public class PK_MC_HARVEST_STORE_COOP_OBJECT : PACKET
 		Global.m_MyInfo.SetCoin(m_iCoin);
 		Global.m_MyInfo.SetCandy(m_iCandy);
 		Global.m_MyInfo.SetExp(m_iExp);
+
+		if (pBD != null)
+		{
+			QuestMgr.Checking_ObjectHarvest(pBD.GetItemCode());
+			QuestMgr.Checking_Functionality_Object_Harves(pBD.GetItemCode());
+		}
 	}
 }

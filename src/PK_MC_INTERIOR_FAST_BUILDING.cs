@@ -40,5 +40,9 @@ public class PK_MC_INTERIOR_FAST_BUILDING : PACKET
 
 		Global.m_MyInfo.SetCandy(m_iCandy);
 		BuildingMgr.SetState(m_i64CoopObject_Key, eDbType.Coop, i64HarvestTime, eBS_ByServer._0_Normal);
+
+		BuildingData pBD = BuildingMgr.Get(m_i64CoopObject_Key, eDbType.Coop);
+		if (pBD != null)
+			QuestMgr.Checking_Object_FastBuild(pBD.GetItemCode());
 	}
 }

@@ -40,5 +40,9 @@ public class PK_MC_INTERIOR_FAST_HARVEST : PACKET
 
 		Global.m_MyInfo.SetCandy(m_iCandy);
 		BuildingMgr.SetState(m_i64CoopObject_Key, eDbType.Coop, i64HarvestTime, eBS_ByServer._2_Producing);
+
+		BuildingData pBD = BuildingMgr.Get(m_i64CoopObject_Key, eDbType.Coop);
+		if (pBD != null)
+			QuestMgr.Checking_Object_Fast_Interior(pBD.GetItemCode());
 	}
 }

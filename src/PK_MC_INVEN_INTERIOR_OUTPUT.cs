@@ -58,5 +58,10 @@ public class PK_MC_INVEN_INTERIOR_OUTPUT : PACKET
 			pBD.Set_Info(0, 0, eBS_ByServer._0_Normal);
 		else
 			pBD.SetAniState(BuildingType.eAniState.Producing);
+
+		QuestMgr.Checking_Object_Placement(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Functionality_Object_Placement(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Deco_Object_Placement(m_cBaseInfo.m_Item_ID);
+		QuestMgr.Checking_Exterior_Object_Placement(m_cBaseInfo.m_Item_ID);
 	}
 }

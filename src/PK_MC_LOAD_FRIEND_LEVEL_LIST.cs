@@ -78,5 +78,8 @@ public class PK_MC_LOAD_FRIEND_LEVEL_LIST : PACKET
 		Global.Sorting_FriendList();
 		Global.Refresh_FriendCount();
 		UiMain.Refresh(eUI.FriendList);
+
+		// A friend added counts once the list holds it.
+		QuestMgr.Checking_AddFriend_QuestCondition();
 	}
 }

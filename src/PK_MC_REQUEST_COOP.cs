@@ -38,6 +38,9 @@ public class PK_MC_REQUEST_COOP : PACKET
 		if (Global.Get_IsMyHouse() || Global.m_VisitUser.UKey != iFriend_UserKey)
 			return;
 
+		QuestMgr.Checking_Coop();
+		QuestMgr.Checking_Friend_MagicPowder();
+
 		BuildingData bd = BuildingMgr.Get(iCoopObjectKey, eDbType.Coop);
 		if (bd != null)
 			C_ui_coopBuy.Set_Requested(bd);

@@ -34,5 +34,7 @@ public class PK_MC_SET_MYPICTURE : PACKET
 		Tap_UserInfo tap = Tap_UserInfo.Get();
 		if (tap != null)
 			tap.Refresh_Photo(Global.m_MyUserIndex.m_UKey);
+
+		QuestMgr.Checking_Change_Picture_QuestCondition();
 	}
 }

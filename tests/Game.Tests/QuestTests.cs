@@ -12,7 +12,7 @@ using Xunit;
 /// </summary>
 public class QuestTests : IDisposable
 {
-	const int CHAMO_OVEN = 50000000, DARJE_HARVEST = 50010000, THYME_COINS = 50030000;
+	const int CHAMO_OVEN = 50000000, DARJE_HARVEST = 50010000, SAGE_OVEN_HARVEST = 50020001, THYME_COINS = 50030000;
 	static readonly D_string_quest s_Quest = new D_string_quest("string_quest_en", true);
 	static readonly D_string_common s_Common = new D_string_common("string_common_en");
 
@@ -88,6 +88,24 @@ public class QuestTests : IDisposable
 		Assert.Contains("ui_quest_txt_reward0  \"30\"", run.Shown(1));
 		Assert.Equal(2, Slot(a, 0).State);
 		Assert.Equal(1, Slot(a, 0).Count);
+	}
+
+	[Fact]
+	public void Progress_HarvestingTheOvenCountsForTheHarvestQuest_ItsEndPageOpens()
+	{
+		Account a = GameRun.Account("Reaper", "dev-q-reaper");
+		Hold(a, SAGE_OVEN_HARVEST, 1, 0, 1);
+		lock (GameRun.World)
+		{
+			Placed oven = a.Objects.Find(o => o.Item == World.COOP_OVEN);
+			oven.BuildState = 2;
+			oven.HarvestTime = Clock.Now() - 10;
+		}
+		GameRun.Run run = GameRun.Play("dev-q-reaper", GameRun.LogIn + "click " + World.COOP_OVEN + "\nwait 6\nshow");
+
+		Assert.Contains(Quest(75000214), run.Shown());
+		Assert.Equal(2, Slot(a, 2).State);
+		Assert.Equal(1, Slot(a, 2).Count);
 	}
 
 	[Fact]
