@@ -15,11 +15,7 @@ public class C_ui_food : UiBase
 	public void Reserve_Recipe(RecipeData _Data)
 	{
 		m_Reserved_RecipeData = _Data;
-		m_Reserved_Recipe_Index = 0;
-
-		D_chef_attribute._Data chef = csvLoader.m_chef_attribute.GetData(_Data.m_Attr.Chef_ID);
-		if (chef != null)
-			m_Reserved_Recipe_Index = chef.Get_Index_By_Cook_ID(_Data.m_ID);
+		m_Reserved_Recipe_Index = RecipeMgr.Get_Index(_Data);
 	}
 
 	/// <summary>

@@ -52,8 +52,7 @@ public class PK_MC_SELECT_MAKE_COOKING : PACKET
 
 		// A chef's secret recipe (the slot after the chef's _Max_Cook recipes).
 		RecipeData recipe = RecipeMgr.Find_Recipe(m_iCookID);
-		D_chef_attribute._Data chef = recipe != null ? csvLoader.m_chef_attribute.GetData(recipe.m_Attr.Chef_ID) : null;
-		if (chef != null && chef.Get_Index_By_Cook_ID(m_iCookID) == D_chef_attribute._Max_Cook)
+		if (recipe != null && RecipeMgr.Get_Index(recipe) == D_chef_attribute._Max_Cook)
 			QuestMgr.Checking_Secret_Recipe();
 	}
 }

@@ -65,6 +65,15 @@ public static class RecipeMgr
 	}
 
 	/// <summary>
+	/// The recipe's place among its chef's recipes (_Max_Cook for the secret one); 0 without its chef.
+	/// </summary>
+	public static byte Get_Index(RecipeData _Data)
+	{
+		D_chef_attribute._Data chef = csvLoader.m_chef_attribute.GetData(_Data.m_Attr.Chef_ID);
+		return (null != chef) ? chef.Get_Index_By_Cook_ID(_Data.m_ID) : (byte)0;
+	}
+
+	/// <summary>
 	/// A recipe's harvest count, from the server; its grade follows the count. A harvest that
 	/// reaches a new grade queues the recipe's pass popup.
 	/// </summary>
@@ -80,10 +89,7 @@ public static class RecipeMgr
 		data.m_Grade = grade;
 
 		if (isPass)
-		{
-			D_chef_attribute._Data chef = csvLoader.m_chef_attribute.GetData(data.m_Attr.Chef_ID);
-			MsgMgr.AddMsg(eMsgType.RecipInfoPopup, data, data.m_Attr.Chef_ID, (null != chef) ? chef.Get_Index_By_Cook_ID(_CookID) : (byte)0);
-		}
+			MsgMgr.AddMsg(eMsgType.RecipInfoPopup, data, data.m_Attr.Chef_ID, Get_Index(data));
 	}
 
 	public static void Release()
