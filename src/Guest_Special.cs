@@ -236,10 +236,16 @@ public class Guest_Special : Guest
 
     public override void Click()
     {
-	    // Outside the tutorial, tapping the manager opens the manager screen. During step 9_1 taps
-	    // are ignored. Step 9_2 ends the tutorial and then falls through to the quest handling.
+	    // Outside the tutorial, tapping the manager collects its finished harvest, or else opens the manager
+	    // screen. During step 9_1 taps are ignored. Step 9_2 ends the tutorial and then falls through to the
+	    // quest handling.
 	    if (m_ID == 10000000 && Global.m_MyInfo.IsTutorial() == false)
 	    {
+		    if (ManagerEventMgr.GetIsComplete())
+		    {
+			    new PK_CM_MANAGER_HARVEST().Send();
+			    return;
+		    }
 		    UiMain.Show(eUI.UnderBt, false);
 		    UiMain.Show_Manager(true);
 		    return;

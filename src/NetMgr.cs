@@ -233,6 +233,7 @@ public static class NetMgr
 		case PROTOCOL.MC_DAILY_CHECK_EVENT:			pk = new PK_MC_DAILY_CHECK_EVENT(ref p);			break;
 		case PROTOCOL.MC_SHOW_MYSTERY_LETTER:		pk = new PK_MC_SHOW_MYSTERY_LETTER(ref p);			break;
 		case PROTOCOL.MC_MANAGER_MIDDLE_CALC:		pk = new PK_MC_MANAGER_MIDDLE_CALC(ref p);			break;
+		case PROTOCOL.MC_MANAGER_HARVEST:			pk = new PK_MC_MANAGER_HARVEST(ref p);				break;
 
 		// messages
 		case PROTOCOL.MC_NOTICE_SEND_ALLUSER:		pk = new PK_MC_NOTICE_SEND_ALLUSER(ref p);			break;

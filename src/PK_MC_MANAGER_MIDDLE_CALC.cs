@@ -36,6 +36,5 @@ public class PK_MC_MANAGER_MIDDLE_CALC : PACKET
 		Global.m_MyManagerInfo.SetMiddleSumCoin(iMiddleSumCoin);
 		Global.m_MyManagerInfo.SetMiddleSumExp(iMiddleSumExp);
 		Global.m_MyManagerInfo.SettimeManagerMiddleTime(timeManagerMiddleTime);
-		QuestMgr.Checking_Ceylon_Harvest();
 	}
 }

@@ -1,6 +1,7 @@
 // The events: the login-hour reward, event amounts (the daily check's reward, the debug grant), the
-// daily check, the mystery letter and the manager's middle settlement.
+// daily check, the mystery letter, the manager's middle settlement and its harvest.
 using System;
+using System.Collections.Generic;
 
 namespace StandInServer
 {
@@ -97,6 +98,27 @@ namespace StandInServer
 			a.ManagerMiddleTime = time;
 			Log.Write("manager settlement: " + a.Nick + " coin " + coin + ", exp " + exp + " over " + time + " s");
 			Answer(c, PROTOCOL.MC_MANAGER_MIDDLE_CALC, new BodyWriter().Byte(SUCCESS).Int(a.MiddleSumCoin).Int(a.MiddleSumExp).Long(a.ManagerMiddleTime));
+		}
+
+		/// <summary>The finished manager's harvest: the settled sums go to the account once its harvest time
+		/// has passed, and the next harvest counts from now. Answer: the result, coins, exp, the new harvest time.</summary>
+		void CM_MANAGER_HARVEST(Client c, BodyReader r)
+		{
+			Account a = Me(c, r.UserIndex());
+			string[] row = a != null ? ShopTables.Row("manager_attribute", a.ManagerId) : null;
+			byte ans = a == null ? NOT_EXIST_USER : row == null || Now() - a.ManagerHarvestTime < ShopTables.Int(row, 3) ? BAD_STATE : SUCCESS;
+			List<BodyWriter> ups = new List<BodyWriter>();
+			if (ans == SUCCESS)
+			{
+				a.Coin += a.MiddleSumCoin;
+				ups = GainExp(a, a.MiddleSumExp);
+				Log.Write("manager harvest: " + a.Nick + " coin " + a.MiddleSumCoin + ", exp " + a.MiddleSumExp);
+				a.ManagerHarvestTime = Now();
+				a.ManagerMiddleTime = 0;
+				a.MiddleSumCoin = a.MiddleSumExp = 0;
+			}
+			Answer(c, PROTOCOL.MC_MANAGER_HARVEST, new BodyWriter().Byte(ans).Int(a != null ? a.Coin : 0).Int(a != null ? a.Exp : 0).Long(a != null ? a.ManagerHarvestTime : 0));
+			SendLevelUps(c, ups);
 		}
 	}
 }

@@ -4,7 +4,7 @@ using System.Threading;
 using StandInServer;
 using Xunit;
 
-/// <summary>The events (job 24): the login-hour reward, the daily check, the manager's settlement, the mystery letter.</summary>
+/// <summary>The events (job 24): the login-hour reward, the daily check, the manager's settlement and harvest, the mystery letter.</summary>
 public class EventTests : IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
@@ -116,6 +116,34 @@ public class EventTests : IDisposable
 		lock (GameRun.World) { a.ManagerHarvestTime -= 36000; a.ManagerMiddleTime = 0; a.MiddleSumCoin = a.MiddleSumExp = 0; }
 		GameRun.Play("dev-managed", GameRun.LogIn + "wait 150");
 		Assert.Equal(28800L, a.ManagerMiddleTime);
+	}
+
+	[Fact]
+	public void ManagerHarvest_TheFinishedManagerTapped_TakesTheSettledSums_TheNextCountsFromNow()
+	{
+		Account a = GameRun.Account("Harvester", "dev-mharvest");
+		lock (GameRun.World) { a.ManagerId = 10000005; a.ManagerHarvestTime = Clock.Now() - 30000; }
+		using (GameRun.Session s = new GameRun.Session("dev-mharvest"))
+		{
+			// The first tap after 150 s without a touch only comes back from view mode.
+			string screen = s.Step(GameRun.LogIn + "wait 150\nclick 10000000\nwait 1");
+			Assert.Equal(28800L, a.ManagerMiddleTime);
+			// Back from view mode, the finished manager's balloon.
+			Assert.Contains("ui_icon_manager_img  <balloon_icon_M>", screen);
+			int coin = a.Coin, exp = a.Exp, sumCoin = a.MiddleSumCoin, sumExp = a.MiddleSumExp;
+			Assert.True(sumCoin > 0);
+
+			screen = s.Step("click 10000000\nwait 2");
+			Assert.Equal(coin + sumCoin, a.Coin);
+			Assert.Equal(exp + sumExp, a.Exp);
+			Assert.Contains("ui_userInfo0_txt_coin  \"" + a.Coin + "\"", screen);
+			Assert.DoesNotContain("<balloon_icon_M>", screen);
+			Assert.DoesNotContain("ui_underBtMgr", screen);
+
+			// A settlement comes each 120 s, counted from the harvest.
+			s.Step("wait 130");
+			Assert.InRange(a.ManagerMiddleTime, 1, 130);
+		}
 	}
 
 	[Fact]
