@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Main buttons of the own house: the side row (shop, inventory, social, ranking, gotcha, recipe
 /// book, photo, option, edit mode, model house), the quest icons of the five quest givers and of
-/// the time-limited quest in the centre, the gift alarm on the inventory button and the quest
-/// guide arrow.
+/// the time-limited quest in the centre, the gift alarm on the inventory button, the quest
+/// guide arrow and the mystery letter with the time to the next one.
 /// </summary>
 public class C_ui_mainBt0 : UiBase
 {
@@ -15,6 +15,8 @@ public class C_ui_mainBt0 : UiBase
 	GameObject		m_Bt_Rotate;
 	GameObject		m_Img_Gift;
 	GameObject		m_Img_Guide;
+	GameObject		m_Bt_Letter;
+	UILabel			m_Txt_Letter;
 
 	GameObject[]	m_Bt_Quest = new GameObject[QUEST_COUNT];
 	UILabel[]		m_Txt_Quest = new UILabel[QUEST_COUNT];
@@ -46,6 +48,8 @@ public class C_ui_mainBt0 : UiBase
 		m_Bt_Rotate	= Util.FindChild(m_pGO, "ui_mainBt0_bt_rotate");
 		m_Img_Gift	= Util.FindChild(m_pGO, "ui_mainBt0_img_gift");
 		m_Img_Guide	= Util.FindChild(m_pGO, "ui_mainBt0_img_guide");
+		m_Bt_Letter	= Util.FindChild(m_pGO, "ui_mainBt0_bt_letter");
+		m_Txt_Letter	= Util.FindChild(m_pGO, "ui_mainBt0_txt_letter").GetComponent<UILabel>();
 
 		for (int i = 0; i < QUEST_COUNT; ++i)
 		{
@@ -103,6 +107,7 @@ public class C_ui_mainBt0 : UiBase
 			Show_UI(m_Img_Gift,		m_Is_Alarm_Gift);
 			Show_UI(m_Img_Guide,	m_IsGuide_1 && !m_IsGuide_1_Hidden);
 		}
+		Refresh_Letter();
 
 		if (m_IsShow_Buttons && !m_IsDown_Center)
 		{
@@ -115,6 +120,18 @@ public class C_ui_mainBt0 : UiBase
 		}
 	}
 
+	/// <summary>
+	/// The letter button while a letter waits, the time to the next one while it is counted.
+	/// </summary>
+	void Refresh_Letter()
+	{
+		if (!IsShowing || !m_IsShow_Buttons || m_IsDown_Side)
+			return;
+
+		Show_UI(m_Bt_Letter,	UnkownLetterEventMgr.m_IsShowIcon);
+		Show_UI(m_Txt_Letter.gameObject,	UnkownLetterEventMgr.m_IsShowTime);
+	}
+
 	void Show_UI(GameObject _go, bool _Is)
 	{
 		if (_go == null)
@@ -125,8 +142,15 @@ public class C_ui_mainBt0 : UiBase
 
 	public override void Process(float _deltaTime)
 	{
-		if (m_IsLimitQuest && m_Txt_QuestLimit != null && Util.GetMomment(Util.eMoment.T_1s))
+		if (!Util.GetMomment(Util.eMoment.T_1s))
+			return;
+
+		if (m_IsLimitQuest && m_Txt_QuestLimit != null)
 			m_Txt_QuestLimit.text = TimeLimit_Constant_QuestMgr.GetTime();
+
+		if (UnkownLetterEventMgr.m_IsShowTime)
+			m_Txt_Letter.text = Global.Get_RemainTimeString_ByHour_min((int)UnkownLetterEventMgr.GetGapTime());
+		Refresh_Letter();
 	}
 
 	//==================================================================
@@ -386,6 +410,12 @@ public class C_ui_mainBt0 : UiBase
 	//==================================================================
 	// Buttons
 	//==================================================================
+	public void ui_mainBt0_bt_letter()
+	{
+		PK_CM_LOAD_MYSTERY_LETTER pk = new PK_CM_LOAD_MYSTERY_LETTER();
+		pk.Send();
+	}
+
 	public void ui_mainBt0_bt_shop()
 	{
 		UiMain.ShowShopRenewal(0);

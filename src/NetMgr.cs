@@ -232,6 +232,7 @@ public static class NetMgr
 		case PROTOCOL.MC_EVENT_UP_VALUE:			pk = new PK_MC_EVENT_UP_VALUE(ref p);				break;
 		case PROTOCOL.MC_DAILY_CHECK_EVENT:			pk = new PK_MC_DAILY_CHECK_EVENT(ref p);			break;
 		case PROTOCOL.MC_SHOW_MYSTERY_LETTER:		pk = new PK_MC_SHOW_MYSTERY_LETTER(ref p);			break;
+		case PROTOCOL.MC_LOAD_MYSTERY_LETTER:		pk = new PK_MC_LOAD_MYSTERY_LETTER(ref p);			break;
 		case PROTOCOL.MC_MANAGER_MIDDLE_CALC:		pk = new PK_MC_MANAGER_MIDDLE_CALC(ref p);			break;
 		case PROTOCOL.MC_MANAGER_HARVEST:			pk = new PK_MC_MANAGER_HARVEST(ref p);				break;
 

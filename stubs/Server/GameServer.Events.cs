@@ -1,5 +1,5 @@
 // The events: the login-hour reward, event amounts (the daily check's reward, the debug grant), the
-// daily check, the mystery letter, the manager's middle settlement and its harvest.
+// daily check, the mystery letter and its recommended user, the manager's middle settlement and its harvest.
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +11,7 @@ namespace StandInServer
 		const byte EVENT_COIN = 1, EVENT_CANDY = 2, EVENT_HEART = 4;
 		/// <summary>A mystery letter every 12 hours; its states.</summary>
 		const long LETTER_GAP = 43200;
-		const byte LETTER_ARRIVED = 2;
+		const byte LETTER_READ = 1, LETTER_ARRIVED = 2, LETTER_NOBODY = 3;
 
 		/// <summary>The login-hour reward of a slot (the game's table names type and value), once a day for
 		/// each slot, in slot order: the currency grows by the value. The answer carries what was given
@@ -84,6 +84,27 @@ namespace StandInServer
 			a.LetterAskedBy = c;
 			Log.Write("mystery letter: " + a.Nick + " state " + a.LetterState + " at " + a.LetterTime);
 			Answer(c, PROTOCOL.MC_SHOW_MYSTERY_LETTER, new BodyWriter().Byte(SUCCESS).Byte(a.LetterState).Long(a.LetterTime));
+		}
+
+		/// <summary>
+		/// Opens an arrived letter: it recommends one user as CM_RECOMMEND_FRIEND does and is read until the
+		/// next one comes; with nobody to recommend it stays empty. Answer: the result, the letter's state,
+		/// the user's key, nickname and introduction.
+		/// </summary>
+		void CM_LOAD_MYSTERY_LETTER(Client c, BodyReader r)
+		{
+			Account a = Me(c, r.UserIndex());
+			r.Byte();
+			byte ans = a == null ? NOT_EXIST_USER : a.LetterState != LETTER_ARRIVED ? BAD_STATE : SUCCESS;
+			List<Account> users = ans == SUCCESS ? Recommended(a, a.Level, 1) : new List<Account>();
+			Account user = users.Count > 0 ? users[0] : null;
+			if (ans == SUCCESS)
+			{
+				a.LetterState = user != null ? LETTER_READ : LETTER_NOBODY;
+				Log.Write("mystery letter: " + a.Nick + " read, state " + a.LetterState + (user != null ? ", " + user.Nick : ""));
+			}
+			Answer(c, PROTOCOL.MC_LOAD_MYSTERY_LETTER, new BodyWriter().Byte(ans).Byte(a != null ? a.LetterState : (byte)0)
+				.Int(user != null ? user.UKey : 0).Str(user != null ? user.Nick : "", 13).Str(user != null ? user.Introduce : "", 121));
 		}
 
 		/// <summary>The manager's harvest so far: the sums and the time since its harvest time they cover.</summary>

@@ -40,13 +40,20 @@ namespace StandInServer
 			byte level = r.Byte();
 			byte flag = r.Byte();
 			Account me = Me(c, ukey);
+			List<Account> order = Recommended(me, level, RECOMMEND_COUNT);
+			BodyWriter w = new BodyWriter().Byte(me == null ? NOT_EXIST_USER : SUCCESS).Byte(flag).Byte(order.Count);
+			foreach (Account a in order) w.Int(a.UKey).Str(a.Nick, 13);
+			Answer(c, PROTOCOL.MC_RECOMMEND_FRIEND, w);
+		}
+
+		/// <summary>Up to that many users who are not the player or already added, closest to the level first.</summary>
+		List<Account> Recommended(Account me, int level, int count)
+		{
 			List<Account> list = World.Accounts.FindAll(a => me != null && a != me && !me.Friends.Contains(a.UKey));
 			List<(int, int, Account)> order = list.ConvertAll(a => (Math.Abs(a.Level - level), s_Random.Next(), a));
 			order.Sort((x, y) => x.Item1 != y.Item1 ? x.Item1.CompareTo(y.Item1) : x.Item2.CompareTo(y.Item2));
-			if (order.Count > RECOMMEND_COUNT) order.RemoveRange(RECOMMEND_COUNT, order.Count - RECOMMEND_COUNT);
-			BodyWriter w = new BodyWriter().Byte(me == null ? NOT_EXIST_USER : SUCCESS).Byte(flag).Byte(order.Count);
-			foreach ((int, int, Account) o in order) w.Int(o.Item3.UKey).Str(o.Item3.Nick, 13);
-			Answer(c, PROTOCOL.MC_RECOMMEND_FRIEND, w);
+			if (order.Count > count) order.RemoveRange(count, order.Count - count);
+			return order.ConvertAll(o => o.Item3);
 		}
 
 		/// <summary>

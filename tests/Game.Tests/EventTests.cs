@@ -165,4 +165,24 @@ public class EventTests : IDisposable
 			Assert.Equal(1, Regex.Matches(s.Log, "Update\\(\\) Send_PK_CM_SHOW_MYSTERY_LETTER").Count);
 		}
 	}
+
+	[Fact]
+	public void MysteryLetter_Opened_ShowsARecommendedUserToVisit_ThenTheTimeToTheNext()
+	{
+		GameRun.Account("Penpal", "dev-penpal");
+		Account a = GameRun.Account("Reader", "dev-reader");
+		GameRun.Run run = GameRun.Play("dev-reader", GameRun.LogIn + "show\nclick ui_mainBt0_bt_letter\nwait 2\nshow\nclick ui_recommend_bt_visit\nwait 5\nshow");
+		Assert.Contains("ui_mainBt0_bt_letter  [button]", run.Shown(0));
+
+		string letter = run.Shown(1);
+		string nick = Regex.Match(letter, "ui_recommend_txt_id  \"(.*)\"").Groups[1].Value;
+		Account user = GameRun.World.Accounts.Find(u => u.Nick == nick);
+		Assert.NotSame(a, user);
+		Assert.Contains("ui_recommend_txt_board  " + Label(user.Introduce), letter);
+		Assert.DoesNotContain("ui_mainBt0_bt_letter", letter);
+		Assert.Contains("ui_mainBt0_txt_letter  \"11h59m\"", letter);
+		Assert.Equal(1, a.LetterState);
+
+		Assert.Contains("ui_userInfo1_txt_nick  \"" + nick + "\"", run.Shown(2));
+	}
 }
