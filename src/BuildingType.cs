@@ -1032,13 +1032,13 @@ public class BuildingType
 	private void Click_When_Editing( bool _CanEdit )
 	{
 
-		__Log( "Click_WhenEditing() " + _CanEdit + "\n m_Current_Level=" + m_Current_Level() + "\n m_pLimited.Edit_Lv=" + m_pLimited.Edit_Lv );
+		__Log( "Click_WhenEditing() " + _CanEdit + "\n m_Current_Level=" + m_Current_Level() + "\n m_pLimited.Edit_Lv=" + ( m_pLimited != null ? m_pLimited.Edit_Lv.ToString() : "null" ) );
 
 
 		UiMain.Show( eUI.FriendList , false );
 
 
-		if( m_Current_Level() < m_pLimited.Edit_Lv )
+		if( m_pLimited == null || m_Current_Level() < m_pLimited.Edit_Lv )
 		{
 			return;
 		}
@@ -1778,7 +1778,7 @@ public class BuildingType
 		case eState.Building:	SetAniState( eAniState.Building );						break;
 		// Buildings that have a build-end clip return to the end pose when Normal; others fall
 		// back to the production clip.
-		case eState.Normal:		if( HasAni( "BA_BuildingEnd" ) ) SetAniState( eAniState.Producing_End );
+		case eState.Normal:		if( HasAni() && HasAni( "BA_BuildingEnd" ) ) SetAniState( eAniState.Producing_End );
 			else SetAniState( eAniState.Producing );
 			break;
 		default:				SetAniState( eAniState.Producing );						break;
