@@ -2320,7 +2320,7 @@ public class C_ui_multiQuest : UiBase {
 	/// </summary>
 	public void ui_multiQuest_bt_cash1()
 	{
-		if(false == m_IsComplete1)
+		if(false == m_IsComplete1 && 0 != m_SubQuestID_2)
 		{
 			PacketSendMgr.Send_PK_CM_USE_CANDY_END_ALWAYS_QUEST(m_GetAlways_Limit_QuestList_2.m_ID, 1);
 			TimeLimit_Constant_QuestMgr.ChangeState(m_GetAlways_Limit_QuestList_2.m_ID, 2);
@@ -2333,7 +2333,7 @@ public class C_ui_multiQuest : UiBase {
 	/// </summary>
 	public void ui_multiQuest_bt_cash2()
 	{
-		if(false == m_IsComplete2)
+		if(false == m_IsComplete2 && 0 != m_SubQuestID_3)
 		{
 			PacketSendMgr.Send_PK_CM_USE_CANDY_END_ALWAYS_QUEST(m_GetAlways_Limit_QuestList_3.m_ID, 1);
 			TimeLimit_Constant_QuestMgr.ChangeState(m_GetAlways_Limit_QuestList_3.m_ID, 2);
