@@ -122,7 +122,7 @@ public class CircleGrid
     /// </summary>
     public static void ReDraw()
     {
-        if ( m_IsShow )
+        if ( m_IsShow && null != mGrid )
         {
             mGrid.Draw3D();
         }
