@@ -999,14 +999,14 @@ public static class Global
     {
         public int Compare(CFriendList_Ex _data1, CFriendList_Ex _data2)
         {
-            // Ties return 1 and never 0, so friends with equal support points can come out in any
+            // Ties return 0, so friends with equal support points can come out in any
             // order.
             if (_data1.m_SupportPoint > _data2.m_SupportPoint)
             {
                 return -1;
             }
 
-            return 1;
+            return _data1.m_SupportPoint < _data2.m_SupportPoint ? 1 : 0;
         }
     }
 
@@ -1019,7 +1019,7 @@ public static class Global
                 return -1;
             }
 
-            return 1;
+            return _data1.m_SupportPoint < _data2.m_SupportPoint ? 1 : 0;
         }
     }
 
@@ -1032,7 +1032,7 @@ public static class Global
                 return -1;
             }
 
-            return 1;
+            return _data1.m_SupportPoint < _data2.m_SupportPoint ? 1 : 0;
         }
     }
 
