@@ -1,7 +1,3 @@
-/// <summary>
-/// This constructor never creates cUserIdx, unlike the other packets, and cUserIdx is private, so
-/// it stays null when SetData writes it.
-/// </summary>
 public class PK_CM_GET_SOCIAL_FRIEND_GIFT :PACKET
 {
 	CUserIndex		cUserIdx;	
@@ -11,6 +7,8 @@ public class PK_CM_GET_SOCIAL_FRIEND_GIFT :PACKET
 	public PK_CM_GET_SOCIAL_FRIEND_GIFT()			
 	{
 		ptcl = (int)PROTOCOL.CM_GET_SOCIAL_FRIEND_GIFT;
+		cUserIdx = new CUserIndex();
+		cUserIdx.Set_Value (Global.m_MyUserIndex.m_UKey);
 	}
 
 	public override void Send()		
