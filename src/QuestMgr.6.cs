@@ -173,9 +173,9 @@ public static partial class QuestMgr
         if (Util.IsLoging)
             Util.Log("Checking_Glove_Expand_QuestCondition : " + GlobeScale);
         
-        // Expand_Size is still 0 when the time-limited check runs, because the lookup below
-        // happens only inside a matching character block.
-        int Expand_Size = 0;
+        // Expand_Size is looked up before the time-limited check runs, so that check receives
+        // the real expanded size.
+        int Expand_Size = csvLoader.m_item_sg_attribute.GetExpandSize(GlobeScale);
 
         TimeLimit_Constant_QuestMgr.CheckingMisson(30, Expand_Size);
 
@@ -185,8 +185,7 @@ public static partial class QuestMgr
             if (pCsvData.Misson_Type == 30)
             {
                 // Each matching character repeats the lookup for the same GlobeScale, so every
-                // block gets the same size. Only characters whose quest is type 30 trigger the
-                // lookup.
+                // block gets the same size as the lookup made before the time-limited check.
                 Expand_Size = csvLoader.m_item_sg_attribute.GetExpandSize(GlobeScale);
 
                 if (Util.IsLoging)
