@@ -520,15 +520,15 @@ public static class UiMain
 
 	/// <summary>
 	/// Opens the recipe book with no building type when it is not already showing, then queues the
-	/// recipe to display. The book panel has to exist already, because the showing check
-	/// dereferences it before any show.
+	/// recipe to display. The book panel is created by that show when it does not exist yet.
 	/// </summary>
 	public static void Show_RecipeBook(int _Recipe_Code)
 	{
 		C_ui_recipeNew UI_com = (C_ui_recipeNew)Get(eUI.RecipeBook_New);
-		if(false == UI_com.IsShowing )
+		if(null == UI_com || false == UI_com.IsShowing )
 		{
 			Show_RecipeBook((BuildingType)null);
+			UI_com = (C_ui_recipeNew)Get(eUI.RecipeBook_New);
 		}
 		
 		UI_com.Reserve_Direct_Diplay(_Recipe_Code);
@@ -645,6 +645,7 @@ public static class UiMain
 	public static void Show_Loading(bool _ShowFlag, bool _UnlimitWaiting, bool _ShowGuide)
 	{
 		Show_Loading(_ShowFlag);
+		Show_Loading(_ShowFlag, _UnlimitWaiting);
 		if(_ShowGuide)
 		{
 			C_ui_loading_server UI_com = (C_ui_loading_server)Get(eUI.Loading);
@@ -1083,6 +1084,8 @@ public static class UiMain
 	public static void Show_PopUp_BigChance(bool _IsTable)
 	{
 		C_ui_bigchance UI_com = (C_ui_bigchance)Get(eUI.Popup_BigChance);
+		if(null == UI_com)
+			UI_com = (C_ui_bigchance)Create(eUI.Popup_BigChance);
 		
 		if( _IsTable )	
 		{
@@ -1106,9 +1109,9 @@ public static class UiMain
 	
 	public static void __Show_Popup_BigChance(bool _IsTable)
 	{
-		C_ui_bigchance UI_com = (C_ui_bigchance)Get(eUI.Popup_BigChance);
-		
 		Show(eUI.Popup_BigChance, (true));
+		
+		C_ui_bigchance UI_com = (C_ui_bigchance)Get(eUI.Popup_BigChance);
 		
 		UI_com.__Open(_IsTable);
 	}
