@@ -284,7 +284,7 @@ public static class Util
     public static string GetiPhoneDocumentsPath()
     {
 
-        return Application.dataPath;
+        return Application.persistentDataPath;
     }
 
 

@@ -42,6 +42,7 @@ namespace UnityEngine
 		public static int targetFrameRate;
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
+		public static string persistentDataPath { get { return AppContext.BaseDirectory; } }
 
 		public static void LoadLevel(string name) { PlayerLoop.RequestScene(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { return PlayerLoop.RequestScene(name); }
