@@ -907,7 +907,7 @@ public static partial class QuestMgr
     {
         // The time-limited missions are checked first with the _39 type. The same type is used in
         // every character block below.
-        TimeLimit_Constant_QuestMgr.CheckingMisson((int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_INSIDE_TO_OUTSIDE, ItemCode);
+        TimeLimit_Constant_QuestMgr.CheckingMisson((int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_OUTSIDE_TO_INSIDE, ItemCode);
 
 
         // Same five-character pass, keyed on the _39 mission type and ItemCode.
@@ -920,7 +920,7 @@ public static partial class QuestMgr
                     pCsvData = pCsv.GetData(m_Sage.GetHaveQuestID());
                     // Only quests of the _39 type count here. A _38 quest for the same item is not
                     // advanced by this path.
-                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_INSIDE_TO_OUTSIDE)
+                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_OUTSIDE_TO_INSIDE)
                     {
                         if (pCsvData.Misson_ID == ItemCode)
                         {
@@ -939,7 +939,7 @@ public static partial class QuestMgr
                 if (m_Thyme.GetHaveQuestState() == QuestData.HaveQuestState.HaveQuest_Progress_State)
                 {
                     pCsvData = pCsv.GetData(m_Thyme.GetHaveQuestID());
-                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_INSIDE_TO_OUTSIDE)
+                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_OUTSIDE_TO_INSIDE)
                     {
                         if (pCsvData.Misson_ID == ItemCode)
                         {
@@ -958,7 +958,7 @@ public static partial class QuestMgr
                 if (m_Chamo.GetHaveQuestState() == QuestData.HaveQuestState.HaveQuest_Progress_State)
                 {
                     pCsvData = pCsv.GetData(m_Chamo.GetHaveQuestID());
-                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_INSIDE_TO_OUTSIDE)
+                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_OUTSIDE_TO_INSIDE)
                     {
                         if (pCsvData.Misson_ID == ItemCode)
                         {
@@ -977,7 +977,7 @@ public static partial class QuestMgr
                 if (m_Darje.GetHaveQuestState() == QuestData.HaveQuestState.HaveQuest_Progress_State)
                 {
                     pCsvData = pCsv.GetData(m_Darje.GetHaveQuestID());
-                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_INSIDE_TO_OUTSIDE)
+                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_OUTSIDE_TO_INSIDE)
                     {
                         if (pCsvData.Misson_ID == ItemCode)
                         {
@@ -996,7 +996,7 @@ public static partial class QuestMgr
                 if (m_Mate.GetHaveQuestState() == QuestData.HaveQuestState.HaveQuest_Progress_State)
                 {
                     pCsvData = pCsv.GetData(m_Mate.GetHaveQuestID());
-                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_INSIDE_TO_OUTSIDE)
+                    if (pCsvData.Misson_Type == (int)D_quest.misson_type._39_FREE_OBJECT_MOVE_FROM_OUTSIDE_TO_INSIDE)
                     {
                         if (pCsvData.Misson_ID == ItemCode)
                         {
