@@ -109,12 +109,12 @@ public class CircleGrid
 
         TileMgr.IndexToPos(centerTileIndex, centerTileIndex, out vCenter, eTPosType.start);
 
-        int countal = Global.Get_Limit_Tile_Count();
+        int tileCount = Global.Get_Limit_Tile_Count();
 
         vCenter.y = 0.01f;
         Color tileColor = new Color(0.7f, 1f, 0.7f);
 
-        Set(vCenter, 0.1f, countal, tileColor);
+        Set(vCenter, 0.1f, tileCount, tileColor);
 	}
 
     /// <summary>

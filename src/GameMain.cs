@@ -103,11 +103,11 @@ public partial class GameMain : MonoBehaviour
 		//-- FPS pos
 		if( true == Util.IsLoging )
 		{ 
-			GameObject aaa = GameObject.Find( "__showFPS" );
-			if( null == aaa )
+			GameObject _GO_FPS = GameObject.Find( "__showFPS" );
+			if( null == _GO_FPS )
 			{
-				aaa = ObjLoader.Create( "LoginScene/forDebuging/", "__showFPS", Global.GetUICamera().transform );
-				aaa.transform.localScale = Vector3.one * 20f;
+				_GO_FPS = ObjLoader.Create( "LoginScene/forDebuging/", "__showFPS", Global.GetUICamera().transform );
+				_GO_FPS.transform.localScale = Vector3.one * 20f;
 			}
 		}
 
