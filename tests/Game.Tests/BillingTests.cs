@@ -8,7 +8,7 @@ using StandInServer;
 using Xunit;
 
 /// <summary>
-/// Cash purchases, the DrateRel purchase count and gift codes (job 23). The store stand-in answers
+/// Cash purchases, the DrateRel purchase count and gift codes. The store stand-in answers
 /// every purchase unpaid; only a test's own call on it makes one pay, and only in the test's process,
 /// so the tests that follow a paid purchase or a gift code run the player here (PlayerHere).
 /// </summary>

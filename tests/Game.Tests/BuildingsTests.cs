@@ -3,8 +3,8 @@ using StandInServer;
 using Xunit;
 
 /// <summary>
-/// Buildings (job 13): the action bar, the build timer, coop production and harvest, candy speed-ups, selling,
-/// edit mode; cooking at a table (job 33); each from the player's start on the starting shop (World.StartingShop).
+/// Buildings: the action bar, the build timer, coop production and harvest, candy speed-ups, selling,
+/// edit mode; cooking at a table; each from the player's start on the starting shop (World.StartingShop).
 /// </summary>
 public class BuildingsTests : IDisposable
 {

@@ -3,7 +3,7 @@ using StandInServer;
 using Xunit;
 
 /// <summary>
-/// The editor's tools (job 28): the two developers' test keys in GameMain (the player's --editor option and
+/// The editor's tools: the two developers' test keys in GameMain (the player's --editor option and
 /// GameInfo's test flags), the tester-account picker, and the tool scene's loading bar, scene loader,
 /// Vectrosity grid and delayed events.
 /// </summary>

@@ -4,7 +4,7 @@ using System.Threading;
 using StandInServer;
 using Xunit;
 
-/// <summary>The events (job 24): the login-hour reward, the daily check, the manager's settlement and harvest, the mystery letter.</summary>
+/// <summary>The events: the login-hour reward, the daily check, the manager's settlement and harvest, the mystery letter.</summary>
 public class EventTests : IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Friends and the message board (jobs 17-18): the social window, the add-friend tabs, search, comments.</summary>
+/// <summary>Friends and the message board: the social window, the add-friend tabs, search, comments.</summary>
 public class FriendsTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");

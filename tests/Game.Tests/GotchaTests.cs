@@ -4,7 +4,7 @@ using StandInServer;
 using Xunit;
 
 /// <summary>
-/// The chef draw (job 31), from the player's start: the draw button lists the decks; a deck's plays are
+/// The chef draw, from the player's start: the draw button lists the decks; a deck's plays are
 /// paid (Price, then Continue_Price), drawn and granted by the server, the drawn slot marked; a free draw
 /// shows the chef icons and costs nothing; too little money opens the not-enough popup and sends nothing.
 /// </summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using StandInServer;
 using Xunit;
 
-/// <summary>The inventory (job 12): open and page it, sell, use, place, expand, store; InventoryMgr's cells.</summary>
+/// <summary>The inventory: open and page it, sell, use, place, expand, store; InventoryMgr's cells.</summary>
 public class InventoryTests : System.IDisposable
 {
 	const int JUICER = 30000007, FLOWER_POT = 30000005, JAZZ = 32000005;

@@ -6,7 +6,7 @@ using StandInServer;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Popups and notices (job 25), posting a picture (26), account linkage and logout (27).</summary>
+/// <summary>Popups and notices, posting a picture, account linkage and logout.</summary>
 public class MessageTests : IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");

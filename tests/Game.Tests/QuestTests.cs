@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Quests and level up (jobs 14-15): the givers' dialog, accepting, progress from the game's own actions,
+/// Quests and level up: the givers' dialog, accepting, progress from the game's own actions,
 /// the candy skip, the reward and the level-up popup, the time-limited quest and the social quest
 /// manager; then the rules they rest on.
 /// </summary>

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using StandInServer;
 using Xunit;
 
-/// <summary>Guestbook and favour board, rankings and roses (jobs 19, 20, 22).</summary>
+/// <summary>Guestbook and favour board, rankings and roses.</summary>
 public class RankingTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");

@@ -2,8 +2,8 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
-/// <summary>Into the game (jobs 8-10): my shop loads, the offline editor layout, the game loop; view mode and the
-/// recipe book (job 32).</summary>
+/// <summary>Into the game: my shop loads, the offline editor layout, the game loop; view mode and the
+/// recipe book.</summary>
 public class ShopLoadTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");

@@ -2,7 +2,7 @@ using StandInServer;
 using Xunit;
 
 /// <summary>
-/// The shop (job 11), from the player's start: open it, switch tabs, buy and place an item, buy a
+/// The shop, from the player's start: open it, switch tabs, buy and place an item, buy a
 /// consumable, preview and buy snow-globe items, and what stops a purchase (too little money, a
 /// level lock). A list's last item is the one a click reaches (the newest of the same name).
 /// </summary>

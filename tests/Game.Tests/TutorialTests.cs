@@ -4,7 +4,7 @@ using StandInServer;
 using Xunit;
 
 /// <summary>
-/// The tutorial (job 16), as a new account goes through it: the steps and their next button, the shop
+/// The tutorial, as a new account goes through it: the steps and their next button, the shop
 /// step, buying and placing the table, the completion popup and its last steps, and the skip.
 /// </summary>
 public class TutorialTests : IDisposable

@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Visiting a friend's house (job 21): the visit and going home, heart balloons, coop requests and their ends.</summary>
+/// <summary>Visiting a friend's house: the visit and going home, heart balloons, coop requests and their ends.</summary>
 public class VisitTests : System.IDisposable
 {
 	static readonly D_string_common s_Strings = new D_string_common("string_common_en");
