@@ -147,12 +147,6 @@ public static class Social_Constant_QuestMgr
                 
                 Util.Log("Sp Max Not Over");
 
-                // Points are added before the duplicate check, so a repeated quest still raises
-                // the sum without being added to the selection.
-                SumSpCount += Temp_SpCount;
-
-                Util.Log("SumSpCount : " + SumSpCount);
-
                 bool isCheck = false;
 
                 //Check Same Item
@@ -171,6 +165,10 @@ public static class Social_Constant_QuestMgr
                 }
                 else
                 {
+                    SumSpCount += Temp_SpCount;
+
+                    Util.Log("SumSpCount : " + SumSpCount);
+
                     Selected_Social_Limit_Quest_list.Add(Social_Limit_Quest_list[SubIndex]);
                     Util.Log("Add Sub Item : " + Social_Limit_Quest_list[SubIndex]);
 

@@ -245,12 +245,18 @@ public class QuestTests : IDisposable
 		Pump(() => false, 300);
 		lock (GameRun.World) Assert.Equal(0, a.SocialQuest.Id[0]);
 
+		// This draw picks the one-point task twice before it may end: the repeat adds no points.
+		UnityEngine.Random.seed = 35;
 		Global.m_MyInfo.SetLevel(200);
 		Social_Constant_QuestMgr.CheckingLevel();
 		Pump(() => Social_Constant_QuestMgr.m_MainQuestID != 0, 3000);
 		lock (GameRun.World)
 		{
 			LimitQuest q = a.SocialQuest;
+			int points = 0;
+			for (int i = 1; i < 4; i++)
+				if (q.Id[i] != 0) points += csvLoader.m_Social_Limit_Quest_list_attribute.GetData(q.Id[i]).m_Point;
+			Assert.True(points >= csvLoader.m_Social_Limit_Quest_attribute.GetData(q.Id[0]).m_Start_Point, "points " + points);
 			Assert.Equal(q.Id[0], Social_Constant_QuestMgr.m_MainQuestID);
 			Assert.NotNull(csvLoader.m_Social_Limit_Quest_attribute.GetData(q.Id[0]));
 			Assert.Equal(q.Id[1], Social_Constant_QuestMgr.m_SubQuestID_1);
