@@ -21,6 +21,7 @@ public static class HGMgr
 		m_List = new List<HG>() ;
 		
 		m_IsInspectStart = false;
+		_IsShow = true ;
 		
 		m_List_Reservation = new List<_RH>() ;
 	}
